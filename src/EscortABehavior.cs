@@ -1,0 +1,40 @@
+using UnityEngine;
+
+public class EscortABehavior : EnemyBaseBehavior
+{
+    // Use this for initialization
+    public override void Start() {
+		base.Start();		
+    }
+
+    // Update is called once per frame
+    public override void Update() {
+		MoveHandler.AngleRotate();		
+		base.Update();
+    }
+	
+	public override void AfterSpawned()
+	{
+		base.AfterSpawned ();
+	}
+
+	public override void TransformAttackReady()    
+    {
+		Invoke("FireReady", 0f);
+	}
+	
+	public override void FireReady()
+	{
+		Invoke ("FireRocket", 0f);
+	}
+	
+	public override void FireRocket()
+	{
+		MissileTargetToFixed ();
+	}
+	
+	public override void MoveToDisappearPos()
+	{
+		base.MoveToDisappearPos();
+	}
+}

@@ -1,0 +1,7 @@
+using System;
+
+public class GuestGameData 
+{
+	public DateTime lastPlayed;
+	public int countPlayed;
+}

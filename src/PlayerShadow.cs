@@ -1,0 +1,37 @@
+using UnityEngine;
+
+public class PlayerShadow : MonoBehaviour 
+{
+    private GameObject followObject;
+    private Vector3 position;
+
+    private Transform followTransform;
+    public Material targetMaterial;
+
+    private GameObject plane;
+    public bool inverse = false;
+
+	void Start () 
+	{
+        followObject = transform.parent.gameObject;
+        if(followObject) followTransform = followObject.GetComponent<Transform>();
+
+        if (followTransform) position = transform.position - followTransform.position;
+        Debug.Log(followObject.name);
+	}
+	
+	void Update () 
+	{
+		if (followTransform != null)
+		{
+
+            transform.position = followTransform.position + position;
+
+            if (inverse == true)
+            {
+                transform.Rotate(new Vector3(0, 1, 0) * 180);
+            }
+		}
+
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class QGameDataLoder : MonoBehaviour
+{
+	// Use this for initialization
+	void Start()
+	{
+		QGameDataMgr.Get.Init();
+	}
+}
