@@ -1,10 +1,6 @@
 using UnityEngine;
-using InGameServerAPI;
-using ServerCommon;
-using MainServerAPI;
 using System;
 using System.Text;
-using LitJson;
 
 public class ContinueGameDialog : MonoBehaviour
 {

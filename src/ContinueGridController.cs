@@ -1,9 +1,5 @@
 using UnityEngine;
-using InGameServerAPI;
-using ServerCommon;
-using MainServerAPI;
 using System;
-using LitJson;
 
 
 public class ContinueGridController : MonoBehaviour

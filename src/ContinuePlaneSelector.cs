@@ -1,8 +1,4 @@
 using UnityEngine;
-using InGameServerAPI;
-using ServerCommon;
-using MainServerAPI;
-using LitJson;
 
 public class ContinuePlaneSelector : MonoBehaviour
 {

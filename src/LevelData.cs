@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using VectorExtensions;
 
 /// <summary>
 /// This is the base script used for all level trigger data files during gameplay.

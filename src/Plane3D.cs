@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using QDataTable;
 
 public class Plane3D : MonoBehaviour {
 
@@ -17,7 +16,7 @@ public class Plane3D : MonoBehaviour {
 	public GameObject SubPlaneObject_R;
 	
 	MAIN_PLANE_TYPE MainPlaneType = MAIN_PLANE_TYPE.SMALL;
-	SUB_TYPE SubPlaneType = SUB_TYPE.NONE;
+	SUB_TYPE SubPlaneType = SUB_TYPE.None;
 
 	CameraViewState ViewState = CameraViewState.eFront;
 	public CameraViewState _ViewState
@@ -159,7 +158,7 @@ public class Plane3D : MonoBehaviour {
 		if (ShipInfo == null)
 			return;
 
-		if (ShipInfo.Detail.SubType != SubPlaneType && SUB_TYPE.NONE != SubPlaneType)
+		if (ShipInfo.Detail.SubType != SubPlaneType && SUB_TYPE.None != SubPlaneType)
             QSoundMgr.Get.Play("Sound/Sound/ViewTouch_Obj", false);
 
 		SubPlaneType = ShipInfo.Detail.SubType;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using QDataTable;
 
 public class PlaneItem {
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using QDataTable;
 
 public class PlaneItemGrid : MonoBehaviour {
 	public GameObject RootGrid;

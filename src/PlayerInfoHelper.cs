@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class PlayerInfoHelper
 {
-	public static MainShipInfo CreateMainShip(int idx, QGame.MAIN_PLANE_TYPE planeType, int weaponLevel, int abilityLevel, int bombLevel)
+	public static MainShipInfo CreateMainShip(int idx, MAIN_PLANE_TYPE planeType, int weaponLevel, int abilityLevel, int bombLevel)
     {
         QDataPlaneAbility data      = QGameDataMgr.Get.FindPlaneAbilityData(planeType);
         int   planeId   = data.PlaneID;
@@ -25,7 +25,7 @@ public class PlayerInfoHelper
         return info;
     }
 
-    public static SubShipInfo CreateSubShip(int idx, QGame.SUB_TYPE subType, int level)
+    public static SubShipInfo CreateSubShip(int idx, SUB_TYPE subType, int level)
     {
         int id = -1;
         QDataSubAbility data   = QGameDataMgr.Get.FindSubAbilityData(subType);

@@ -1,4 +1,3 @@
-using LitJson;
 
 /// <summary>
 /// 서브쉽 정보

@@ -1,11 +1,7 @@
 using System;
 
 using UnityEngine;
-using Message;
 using ClientCommon;
-using GeneratedMessage;
-using NetworkParse;
-using Global;
 public class TutorialMission_PowerUpItem : TutorialMissionBase {
 	public int m_CompleteCount = 1;
 

@@ -1,10 +1,7 @@
 using System;
 
 using UnityEngine;
-using Message;
 using ClientCommon;
-using GeneratedMessage;
-using NetworkParse;
 
 public class TutorialMission_Start : TutorialMissionBase {
 

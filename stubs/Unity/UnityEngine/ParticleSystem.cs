@@ -1,0 +1,49 @@
+// Stand-in for UnityEngine.ParticleSystem (not Unity): alive for its duration after Play; no particles.
+namespace UnityEngine
+{
+	public class ParticleSystem : Component
+	{
+		public float duration = 1f;
+		public bool loop;
+		public bool playOnAwake = true;
+
+		float m_startTime = -1f;
+		bool m_stopped = true;
+
+		void Awake()
+		{
+			if (playOnAwake)
+				Play();
+		}
+
+		public bool isPlaying
+		{
+			get { return !m_stopped && (loop || Time.time - m_startTime < duration); }
+		}
+
+		public bool isStopped
+		{
+			get { return !isPlaying; }
+		}
+
+		public void Play()
+		{
+			m_startTime = Time.time;
+			m_stopped = false;
+		}
+
+		public void Stop()
+		{
+			m_stopped = true;
+		}
+
+		public void Clear()
+		{
+		}
+
+		public bool IsAlive()
+		{
+			return isPlaying;
+		}
+	}
+}

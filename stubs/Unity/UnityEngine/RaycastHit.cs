@@ -1,0 +1,15 @@
+// Stand-in for UnityEngine.RaycastHit (not Unity): where a ray met a collider.
+namespace UnityEngine
+{
+	public struct RaycastHit
+	{
+		public Vector3 point;
+		public float distance;
+		public Collider collider;
+
+		public Transform transform
+		{
+			get { return collider == null ? null : collider.transform; }
+		}
+	}
+}
