@@ -44,6 +44,210 @@ public class QDataUpGradeSub
 }
 #endregion
 
+#region [Plane Ability]
+[Serializable]
+public class QDataPlaneAbility
+{
+	public int PlaneID;
+	public MAIN_PLANE_TYPE PlaneType;
+	public string PlaneName;
+	public string PlaneClass;
+	public string SPAbility;
+	public string Script;
+	public string Icon_Resource;
+	public BUY_TYPE BuyType;
+	public int UnLockPrice;
+	public CLASS_UPGRADE_STEP Step;
+	public STEPUP_TYPE[] StepUPType = new STEPUP_TYPE[2];
+	public int[] StepUpPlane = new int[2];
+	public int[] StepUpPrice = new int[2];
+	public int MaxUpgradeWeapon;
+	public int MaxUpgradeBomb;
+	public int MaxUpgradeAbility;
+	public int BombPower;
+	public int BombTicDamage;
+	public int ChargeBP;
+	public bool IsFullBPStart;
+	public int HitSafetyTime;
+
+	public static QDataPlaneAbility Create(QGameDataTable dataTable, ArrayList arrayData)
+	{
+		QDataPlaneAbility data		= new QDataPlaneAbility();
+		data.PlaneID				= dataTable.GetDataByInt(arrayData, "PlaneID");
+		data.PlaneType				= (MAIN_PLANE_TYPE)Enum.Parse(typeof(MAIN_PLANE_TYPE), dataTable.GetDataByString(arrayData, "PlaneType"));
+		data.PlaneName				= dataTable.GetDataByString(arrayData, "PlaneName");
+		data.PlaneClass				= dataTable.GetDataByString(arrayData, "PlaneClass");
+		data.SPAbility				= dataTable.GetDataByString(arrayData, "SPAbility");
+		data.Script					= dataTable.GetDataByString(arrayData, "Script");
+		data.Icon_Resource			= dataTable.GetDataByString(arrayData, "Icon_Resource");
+		data.BuyType				= (BUY_TYPE)Enum.Parse(typeof(BUY_TYPE), dataTable.GetDataByString(arrayData, "BuyType"));
+		data.UnLockPrice			= dataTable.GetDataByInt(arrayData, "UnLockPrice");
+		data.Step					= (CLASS_UPGRADE_STEP)Enum.Parse(typeof(CLASS_UPGRADE_STEP), dataTable.GetDataByString(arrayData, "Step"));
+		for(int i = 0; i < 2; i++)
+		{
+			data.StepUPType[i]		= (STEPUP_TYPE)Enum.Parse(typeof(STEPUP_TYPE), dataTable.GetDataByString(arrayData, "StepUPType" + (i+1)));
+			data.StepUpPlane[i]		= dataTable.GetDataByInt(arrayData, "StepUpPlane" + (i+1));
+			data.StepUpPrice[i]		= dataTable.GetDataByInt(arrayData, "StepUpPrice" + (i+1));
+		}
+		data.MaxUpgradeWeapon		= dataTable.GetDataByInt(arrayData, "MaxUpgradeWeapon");
+		data.MaxUpgradeBomb			= dataTable.GetDataByInt(arrayData, "MaxUpgradeBomb");
+		data.MaxUpgradeAbility		= dataTable.GetDataByInt(arrayData, "MaxUpgradeAbility");
+		data.BombPower				= dataTable.GetDataByInt(arrayData, "BombPower");
+		data.BombTicDamage			= dataTable.GetDataByInt(arrayData, "BombTicDamage");
+		data.ChargeBP				= dataTable.GetDataByInt(arrayData, "ChargeBP");
+		data.IsFullBPStart			= dataTable.GetDataByInt(arrayData, "IsFullBPStart") > 0;
+		data.HitSafetyTime			= dataTable.GetDataByInt(arrayData, "HitSafetyTime");
+		return data;
+	}
+}
+#endregion
+
+#region [Upgrade Weapon]
+[Serializable]
+public class QDataUpGradeWeapon
+{
+	public int PartsID;
+	public int PlaneID;
+	public int PartsLevel;
+	public int NextUpgrade;
+	public int RequireCore;
+
+	public static QDataUpGradeWeapon Create(QGameDataTable dataTable, ArrayList arrayData)
+	{
+		return new QDataUpGradeWeapon()
+		{
+			PartsID = dataTable.GetDataByInt(arrayData, "PartsID"),
+			PlaneID = dataTable.GetDataByInt(arrayData, "PlaneID"),
+			PartsLevel = dataTable.GetDataByInt(arrayData, "PartsLevel"),
+			NextUpgrade = dataTable.GetDataByInt(arrayData, "NextUpgrade"),
+			RequireCore = dataTable.GetDataByInt(arrayData, "RequireCore")
+		};
+	}
+}
+#endregion
+
+#region [Upgrade Ability]
+[Serializable]
+public class QDataUpGradeAbility
+{
+	public int PartsID;
+	public int PlaneID;
+	public int PartsLevel;
+	public int NextUpgrade;
+	public int RequireCore;
+
+	public static QDataUpGradeAbility Create(QGameDataTable dataTable, ArrayList arrayData)
+	{
+		return new QDataUpGradeAbility()
+		{
+			PartsID = dataTable.GetDataByInt(arrayData, "PartsID"),
+			PlaneID = dataTable.GetDataByInt(arrayData, "PlaneID"),
+			PartsLevel = dataTable.GetDataByInt(arrayData, "PartsLevel"),
+			NextUpgrade = dataTable.GetDataByInt(arrayData, "NextUpgrade"),
+			RequireCore = dataTable.GetDataByInt(arrayData, "RequireCore")
+		};
+	}
+}
+#endregion
+
+#region [Upgrade Bomb]
+[Serializable]
+public class QDataUpGradeBomb
+{
+	public int PartsID;
+	public int PlaneID;
+	public int PartsLevel;
+	public int NextUpgrade;
+	public int RequireCore;
+	public int AddBombPower;
+	public int AddBombTickDamage;
+
+	public static QDataUpGradeBomb Create(QGameDataTable dataTable, ArrayList arrayData)
+	{
+		return new QDataUpGradeBomb()
+		{
+			PartsID = dataTable.GetDataByInt(arrayData, "PartsID"),
+			PlaneID = dataTable.GetDataByInt(arrayData, "PlaneID"),
+			PartsLevel = dataTable.GetDataByInt(arrayData, "PartsLevel"),
+			NextUpgrade = dataTable.GetDataByInt(arrayData, "NextUpgrade"),
+			RequireCore = dataTable.GetDataByInt(arrayData, "RequireCore"),
+			AddBombPower = dataTable.GetDataByInt(arrayData, "AddBombPower"),
+			AddBombTickDamage = dataTable.GetDataByInt(arrayData, "AddBombTickDamage")
+		};
+	}
+}
+#endregion
+
+#region [Weapon Add Shot]
+[Serializable]
+public class QDataWeaponAddShot
+{
+	public int AddShotID;
+	public int PlaneID;
+	public int Level;
+	public int ShotCooltime;
+	public string ShotType;
+	public int ShotCount;
+	public int ShotDamage;
+	public float ColliderSize;
+	public string ShotFX;
+
+	public static QDataWeaponAddShot Create(QGameDataTable dataTable, ArrayList arrayData)
+	{
+		return new QDataWeaponAddShot()
+		{
+			AddShotID = dataTable.GetDataByInt(arrayData, "AddShotID"),
+			PlaneID = dataTable.GetDataByInt(arrayData, "PlaneID"),
+			Level = dataTable.GetDataByInt(arrayData, "Level"),
+			ShotCooltime = dataTable.GetDataByInt(arrayData, "ShotCooltime"),
+			ShotType = dataTable.GetDataByString(arrayData, "ShotType"),
+			ShotCount = dataTable.GetDataByInt(arrayData, "ShotCount"),
+			ShotDamage = dataTable.GetDataByInt(arrayData, "ShotDamage"),
+			ColliderSize = dataTable.GetDataByFloat(arrayData, "ColliderSize"),
+			ShotFX = dataTable.GetDataByString(arrayData, "ShotFX")
+		};
+	}
+}
+#endregion
+
+#region [Sub Ability]
+[Serializable]
+public class QDataSubAbility
+{
+	public int SubID;
+	public SUB_TYPE SubType;
+	public string SubName;
+	public string Class;
+	public string Script;
+	public string Icon_Resource;
+	public BUY_TYPE BuyType;
+	public int Price;
+	public int MaxUpgradeSub;
+	public STEPUP_TYPE StepUPType;
+	public int StepUpSub;
+	public int StepUpPrice;
+
+	public static QDataSubAbility Create(QGameDataTable dataTable, ArrayList arrayData)
+	{
+		return new QDataSubAbility()
+		{
+			SubID = dataTable.GetDataByInt(arrayData, "SubID"),
+			SubType = (SUB_TYPE)Enum.Parse(typeof(SUB_TYPE), dataTable.GetDataByString(arrayData, "SubType")),
+			SubName = dataTable.GetDataByString(arrayData, "SubName"),
+			Class = dataTable.GetDataByString(arrayData, "Class"),
+			Script = dataTable.GetDataByString(arrayData, "Script"),
+			Icon_Resource = dataTable.GetDataByString(arrayData, "Icon_Resource"),
+			BuyType = (BUY_TYPE)Enum.Parse(typeof(BUY_TYPE), dataTable.GetDataByString(arrayData, "BuyType")),
+			Price = dataTable.GetDataByInt(arrayData, "Price"),
+			MaxUpgradeSub = dataTable.GetDataByInt(arrayData, "MaxUpgradeSub"),
+			StepUPType = (STEPUP_TYPE)Enum.Parse(typeof(STEPUP_TYPE), dataTable.GetDataByString(arrayData, "StepUPType")),
+			StepUpSub = dataTable.GetDataByInt(arrayData, "StepUpSub"),
+			StepUpPrice = dataTable.GetDataByInt(arrayData, "StepUpPrice")
+		};
+	}
+}
+#endregion
+
 #region [Enemy Ability]
 [Serializable]
 public class QDataEnemyAbility
@@ -353,6 +557,22 @@ public class QDataEnemyAppear
 		}
 
 		return data;
+	}
+}
+#endregion
+
+#region [Stream Apper]
+[Serializable]
+public class QDataStreamAppear
+{
+	public int SpawnID;
+
+	public static QDataStreamAppear Create(QGameDataTable dataTable, ArrayList arrayData)
+	{
+		return new QDataStreamAppear()
+		{
+			SpawnID = dataTable.GetDataByInt(arrayData,"SpawnID")
+		};
 	}
 }
 #endregion

@@ -904,6 +904,8 @@ public class PlayerInfo
         
 		//각종 기록에 관여하는 기능. 접속 후 서버에서 받는다---------------------------------------
 		MsgCount = 0;
+		MsgList = new List<MsgData>();
+		ScoreDataList = new List<ScoreData>();
 		CheckInCount = 3;
 		CheckInReward = false;
 		AcceptableMsg = false;

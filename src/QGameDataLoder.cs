@@ -5,6 +5,6 @@ public class QGameDataLoder : MonoBehaviour
 	// Use this for initialization
 	void Start()
 	{
-		QGameDataMgr.Get.Init();
+		QGameDataMgr dataMgr = QGameDataMgr.Get;
 	}
 }

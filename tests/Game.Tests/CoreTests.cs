@@ -1,13 +1,8 @@
 using UnityEngine;
 using Xunit;
 
-public class CoreTests
+public class CoreTests : GameTest
 {
-	public CoreTests()
-	{
-		EngineDriver.Reset();
-	}
-
 	[Fact]
 	public void BezierCurvesPassThroughTheirEndsAndBlendTheControlPoints()
 	{

@@ -1,0 +1,4 @@
+public enum ACHIEVEMENT_TITLETYPE
+{
+	Score
+}

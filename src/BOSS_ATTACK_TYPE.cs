@@ -1,0 +1,4 @@
+public enum BOSS_ATTACK_TYPE
+{
+	Shot
+}

@@ -1,0 +1,4 @@
+public enum BOSS_TYPE
+{
+	Boss
+}

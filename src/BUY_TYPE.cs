@@ -1,0 +1,8 @@
+public enum BUY_TYPE
+{
+	None,
+	Core,
+	Crystal,
+	Invite,
+	InLegion
+}

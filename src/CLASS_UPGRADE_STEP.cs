@@ -1,0 +1,6 @@
+public enum CLASS_UPGRADE_STEP
+{
+	eFirst,
+	eSecond,
+	eThird
+}

@@ -1,0 +1,4 @@
+public enum GIFTBOX_REWARDTYPE
+{
+	Core
+}

@@ -1,0 +1,7 @@
+using System;
+
+public class GameTicket
+{
+	public int Quantity;
+	public DateTime NextUpdate;
+}

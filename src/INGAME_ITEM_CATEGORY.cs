@@ -1,0 +1,4 @@
+public enum INGAME_ITEM_CATEGORY
+{
+	PowerUp
+}

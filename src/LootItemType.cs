@@ -1,0 +1,5 @@
+public enum LootItemType
+{
+	PowerUp,
+	Bomb
+}

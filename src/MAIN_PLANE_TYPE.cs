@@ -1,0 +1,9 @@
+public enum MAIN_PLANE_TYPE
+{
+	SMALL,
+	MEDIUM,
+	LARGE,
+	FAST,
+	HEAVY,
+	ACE
+}

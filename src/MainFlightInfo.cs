@@ -1,0 +1,8 @@
+public class MainFlightInfo
+{
+	public int FlightID;
+	public int IDX;
+	public int WeaponLevelID;
+	public int AbilityLevelID;
+	public int BombLevelID;
+}

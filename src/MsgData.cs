@@ -1,0 +1,5 @@
+public class MsgData
+{
+	public string MsgID;
+	public int MsgType;
+}

@@ -1,0 +1,8 @@
+namespace NetModule.Protocol
+{
+	public class PlaneDeleteRequest
+	{
+		public ulong UserIdx;
+		public ulong PlaneIdx;
+	}
+}

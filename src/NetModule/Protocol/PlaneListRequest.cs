@@ -1,0 +1,7 @@
+namespace NetModule.Protocol
+{
+	public class PlaneListRequest
+	{
+		public ulong UserIdx;
+	}
+}

@@ -1,0 +1,20 @@
+namespace NetModule.Protocol
+{
+	public class PlaneSaveRequest
+	{
+		public ulong UserIdx;
+		public ulong PlaneIdx;
+		public int Bullet;
+		public int BombGuage;
+		public int Engine;
+		public int Amor;
+		public int Weapon;
+		public int Serve;
+		public int BonusGold;
+		public int Plazma;
+		public int Magnetic;
+		public int Charge;
+		public int Guided;
+		public int Laser;
+	}
+}

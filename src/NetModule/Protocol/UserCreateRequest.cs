@@ -1,0 +1,7 @@
+namespace NetModule.Protocol
+{
+	public class UserCreateRequest
+	{
+		public string UUID;
+	}
+}

@@ -1,0 +1,7 @@
+namespace NetModule.Protocol
+{
+	public class UserLoginRequest
+	{
+		public string UUID;
+	}
+}

@@ -1,0 +1,7 @@
+namespace NetModule.Protocol
+{
+	public class UserLogoutRequest
+	{
+		public ulong UserIdx;
+	}
+}

@@ -1,0 +1,31 @@
+using System;
+using UnityEngine;
+
+// LoginScene's start: once the dummy Kakao login is done, this offline port answers the login itself
+// (RES_INIT from the Kakao token and PlayerPrefs), fills the profile, fetches the friends and goes to the lobby.
+public class QLoginMgr : MonoBehaviour
+{
+	void Awake()
+	{
+		QKakaoDummyMgr.Get.LocalUserEvent += eventLocalUser;
+	}
+
+	void eventLocalUser()
+	{
+		if (string.IsNullOrEmpty(PlayerPrefs.GetString("JoinDate")))
+			PlayerPrefs.SetString("JoinDate", DateTime.Now.Ticks.ToString());
+
+		RES_INIT res_init = new RES_INIT();
+		res_init.UserID = Global.PlayerInfo.KakaoToken;
+		res_init.Code = Global.PlayerInfo.KakaoToken;
+		res_init.JoinDate = new DateTime(long.Parse(PlayerPrefs.GetString("JoinDate")));
+		res_init.LastLogin = new DateTime(long.Parse(PlayerPrefs.GetString("m_LastLoginDataForLong", "0")));
+		res_init.GroupID = PlayerPrefs.GetString("GroupID");
+
+		Global.AccountInfo.AccessToken = Global.PlayerInfo.KakaoToken;
+		Global.PlayerInfo.OnInit(res_init);
+		QKakaoDummyMgr.Get.SendFriendInfo();
+
+		Application.LoadLevel("RenewalLobbyScene");
+	}
+}

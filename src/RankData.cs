@@ -1,0 +1,5 @@
+public class RankData
+{
+	public string Id;
+	public long Score;
+}

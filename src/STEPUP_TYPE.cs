@@ -1,0 +1,6 @@
+public enum STEPUP_TYPE
+{
+	None,
+	PowerUp,
+	Transform
+}

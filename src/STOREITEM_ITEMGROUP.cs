@@ -1,0 +1,4 @@
+public enum STOREITEM_ITEMGROUP
+{
+	Item
+}

@@ -1,0 +1,5 @@
+public enum STOREITEM_USETYPE
+{
+	Passive,
+	Active
+}

@@ -1,0 +1,9 @@
+public enum STOREITEM_VALUETYPE
+{
+	ScoreBonus,
+	MagneticRange,
+	SaveShield,
+	BossStunner,
+	HyperBooster,
+	BombOn
+}

@@ -1,0 +1,5 @@
+public enum STORE_RETURN_TYPE
+{
+	StorageItem,
+	PeriodItem
+}

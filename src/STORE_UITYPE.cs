@@ -1,0 +1,4 @@
+public enum STORE_UITYPE
+{
+	Item
+}
