@@ -14,4 +14,6 @@ public static partial class Scenes
 	static partial void RegisterGameData();
 	static partial void RegisterLogin();
 	static partial void RegisterLobby();
+	// the small lobby and HUD parts placed in the lobby built so far (its root is "UI Root (2D)")
+	static partial void BuildLobbyWidgets(GameObject root);
 }
