@@ -12,8 +12,8 @@ public static class Program
 		EngineDriver.UsePlayerPrefsFile("PlayerPrefs.json");
 		Scenes.Register();
 		Application.LoadLevel("LoginScene");
-		EngineDriver.Step();
-		Console.WriteLine("[" + Application.loadedLevelName + "]");
+		EngineDriver.Run(1f);
+		Show();
 
 		string line;
 		while (!EngineDriver.QuitRequested && (line = Console.ReadLine()) != null)
@@ -36,17 +36,82 @@ public static class Program
 			return false;
 		case "wait":
 			if (words.Length < 2)
-			{
-				Console.WriteLine("usage: wait SECONDS");
-				return true;
-			}
+				return Usage("wait SECONDS");
 			EngineDriver.Run(float.Parse(words[1], CultureInfo.InvariantCulture));
+			break;
+		case "tap":
+			if (words.Length < 2)
+				return Usage("tap NAME");
+			if (!UICamera.Tap(GameObject.Find(words[1])))
+				Console.WriteLine("nothing to tap at " + words[1]);
+			EngineDriver.Run(0.5f);
+			break;
+		case "drag":
+			if (words.Length < 4)
+				return Usage("drag NAME DX DY");
+			Vector2 delta = new Vector2(float.Parse(words[2], CultureInfo.InvariantCulture), float.Parse(words[3], CultureInfo.InvariantCulture));
+			if (!UICamera.Drag(GameObject.Find(words[1]), delta))
+				Console.WriteLine("nothing to drag at " + words[1]);
+			EngineDriver.Run(0.5f);
+			break;
+		case "type":
+			if (words.Length < 3)
+				return Usage("type NAME TEXT");
+			if (!UICamera.Type(GameObject.Find(words[1]), string.Join(" ", words, 2, words.Length - 2)))
+				Console.WriteLine("nothing to type into at " + words[1]);
+			EngineDriver.Step();
+			break;
+		case "show":
 			break;
 		default:
 			Console.WriteLine("unknown command: " + words[0]);
 			return true;
 		}
-		Console.WriteLine("[" + Application.loadedLevelName + "]");
+		Show();
 		return true;
+	}
+
+	static bool Usage(string usage)
+	{
+		Console.WriteLine("usage: " + usage);
+		return true;
+	}
+
+	// the screen: every active label's path and text, every active sprite's name (what lies on the screen: a panel
+	// slid away to the side is off it)
+	static void Show()
+	{
+		Console.WriteLine("[" + Application.loadedLevelName + "]");
+		foreach (GameObject root in RootObjects())
+			ShowTree(root.transform, root.name);
+		Console.WriteLine();
+	}
+
+	static System.Collections.Generic.List<GameObject> RootObjects()
+	{
+		System.Collections.Generic.List<GameObject> roots = new System.Collections.Generic.List<GameObject>();
+		foreach (Transform t in UnityEngine.Object.FindObjectsOfType(typeof(Transform)))
+		{
+			if (t.parent == null)
+				roots.Add(t.gameObject);
+		}
+		return roots;
+	}
+
+	static void ShowTree(Transform t, string path)
+	{
+		if (!t.gameObject.activeInHierarchy || Mathf.Abs(t.position.x) >= 1000f)
+			return;
+		UILabel label = t.GetComponent<UILabel>();
+		if (label != null && label.enabled && !string.IsNullOrEmpty(label.text))
+			Console.WriteLine("  " + path + ": " + label.text);
+		UIButton button = t.GetComponent<UIButton>();
+		if (button != null)
+			Console.WriteLine("  " + path + (button.isEnabled ? " [button]" : " [button off]"));
+		UISprite sprite = t.GetComponent<UISprite>();
+		if (sprite != null && sprite.enabled && !string.IsNullOrEmpty(sprite.spriteName))
+			Console.WriteLine("  " + path + " <" + sprite.spriteName + ">");
+		foreach (Transform child in t)
+			ShowTree(child, path + "/" + child.name);
 	}
 }

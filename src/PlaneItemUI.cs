@@ -385,7 +385,7 @@ public class PlaneItemUI : MonoBehaviour
                 }
                 else if (mainShip.Detail.BuyType == BUY_TYPE.Invite)
                 {
-                    QDataMessage msg = QGameDataMgr.Get.FindMessage(59);
+                    QDataMessage msg = QGameDataMgr.Get.FindMessage(58);
                     SetPanelState(item, PlaneItemUI.DisplayType.eScript,  msg.Context);
                 }
                 else

@@ -1,4 +1,5 @@
 using UnityEngine;
+using Xunit;
 
 // Each test starts as a new run of the game: a fresh engine with the host's scenes and prefabs registered,
 // and the static state a new process would have.
@@ -11,6 +12,8 @@ public abstract class GameTest
 		Global.PlayerInfo = new PlayerInfo();
 		Global.AccountInfo = new AccountInfo();
 		Global.ClientInfo = new ClientInfo();
+		Global.GroupInfo = new GroupInfo();
+		Global.LobbyPanelType = TopMenuEvent.TopMenuPanelType.Panel_Hanger;
 		QKakaoDummyMgr.bInit = false;
 	}
 
@@ -20,5 +23,18 @@ public abstract class GameTest
 		Application.LoadLevel("LoginScene");
 		for (int i = 0; i < 30 && Application.loadedLevelName != "RenewalLobbyScene"; i++)
 			EngineDriver.Step();
+		EngineDriver.Run(0.5f);
+	}
+
+	// the player's touch on the object of that name or path, then half a second
+	protected void Tap(string name)
+	{
+		Assert.True(UICamera.Tap(GameObject.Find(name)), "nothing to tap at " + name);
+		EngineDriver.Run(0.5f);
+	}
+
+	protected string Text(string path)
+	{
+		return GameObject.Find(path).GetComponent<UILabel>().text;
 	}
 }

@@ -76,6 +76,12 @@ namespace UnityEngine
 			m_playing = null;
 		}
 
+		// back to the start of the clip
+		public void Rewind()
+		{
+			m_startTime = Time.time;
+		}
+
 		public void AddClip(AnimationClip c, string newName)
 		{
 			c.name = newName;

@@ -45,5 +45,18 @@ namespace UnityEngine
 		{
 			return isPlaying;
 		}
+
+		// alive itself or, with withChildren, any particle system under it
+		public bool IsAlive(bool withChildren)
+		{
+			if (!withChildren)
+				return IsAlive();
+			foreach (ParticleSystem ps in GetComponentsInChildren<ParticleSystem>(true))
+			{
+				if (ps.IsAlive())
+					return true;
+			}
+			return false;
+		}
 	}
 }

@@ -1,0 +1,137 @@
+using UnityEngine;
+
+// The lobby's and HUD's small parts, placed in the lobby built so far (root: "UI Root (2D)"): the currency buttons, the
+// level and friendship gauges, the options, the locked button, the hangar's gauges and stars, the texts, the FPS label,
+// last week's rank, the letterbox and the device ids; and the placeholder prefabs they load.
+public static partial class Scenes
+{
+	static partial void BuildLobbyWidgets(GameObject root)
+	{
+		EngineDriver.RegisterPrefab("Prefabs/DebuggingPanel", BuildDebuggingPanel);
+		EngineDriver.RegisterPrefab("Widgets/LastWeekPanel", () => BlankPanel("LastWeekPanel"));
+		EngineDriver.RegisterPrefab("Widgets/Star", () => Sprite(null, "Star", "COM_ICO_STAR").gameObject);
+		EngineDriver.RegisterPrefab("Widgets/BackScissor", () => new GameObject("BackScissor", typeof(Camera)));
+
+		// the shop the currency buttons open (the lobby's, else a placeholder), with the shop's message box
+		ItemShopPanel shopPanel = root.GetComponentInChildren<ItemShopPanel>();
+		GameObject shop = null != shopPanel ? shopPanel.Shop : WidgetParent(root, "ItemShopPanel");
+		GameObject shopBox = WidgetParent(shop, "ShopMessageBox");
+		if (null == shopPanel)
+			shop.SetActive(false);
+
+		// the top menu: Core and Crystal, level, friendship, options, a time-locked button
+		GameObject top = WidgetParent(root, "CommonTopMenuPrefab");
+		GameObject core = Tappable(top, "Button_Core");
+		Label(core, "Label", "");
+		CoreEventHandler coreHandler = core.AddComponent<CoreEventHandler>();
+		coreHandler.CoreShop = shop;
+		coreHandler.CoreShopMessageBox = shopBox;
+		GameObject crystal = Tappable(top, "Button_Crystal");
+		Label(crystal, "Label", "");
+		CrystalEventHandler crystalHandler = crystal.AddComponent<CrystalEventHandler>();
+		crystalHandler.CrytalShop = shop;
+		crystalHandler.CrytalShopMsgBox = shopBox;
+
+		GameObject level = Child(top, "LevelInfo");
+		Label(level, "Exp", "");
+		Label(level, "Level", "");
+		Child(level, "ExpGauge").AddComponent<UISlider>();
+		level.AddComponent<LevelInfo>().root = level;
+
+		GameObject friendship = Child(top, "FriendShipScore");
+		FriendShipScoreScript friendshipScore = friendship.AddComponent<FriendShipScoreScript>();
+		friendshipScore.m_uidSlider = Child(friendship, "Gauge").AddComponent<UISlider>();
+		friendshipScore.m_labelText = Label(friendship, "Label", "");
+
+		GameObject common = GameObject.FindWithTag("CommonPanel") ?? WidgetParent(root, "CommonPanel");
+		GameObject setup = Child(common, "SetupPanel");
+		SetupPanel setupPanel = setup.AddComponent<SetupPanel>();
+		setupPanel.Options = new UICheckbox[3];
+		for (int i = 0; i < setupPanel.Options.Length; i++)
+			setupPanel.Options[i] = Tappable(setup, "Option" + (i + 1)).AddComponent<UICheckbox>();
+		setup.SetActive(false);
+		Tappable(top, "Button_Option").AddComponent<OptionSetEventHandler>().setup = setup;
+
+		GameObject refresh = Tappable(top, "Button_Refresh");
+		refresh.AddComponent<UIButton>().tweenTarget = Sprite(refresh, "Background", "Button_Refresh").gameObject;
+		refresh.AddComponent<ButtonTimeLocker>();
+
+		// the bottom menu: the message box's trial button
+		GameObject bottom = WidgetParent(root, "CommonBottomMenuPrefab");
+		Tappable(bottom, "Button_EventStart").AddComponent<EventStartHandler>().msgBox = common.GetComponentInChildren<CommonMessageBox>();
+
+		// the hangar: the current plane's part gauges, the price and level panel, the stars, its slide between panels
+		GameObject hangar = WidgetParent(root, "HangarPanel");
+		WidgetChild(hangar, "Gauge_Weapon", typeof(UIFilledSprite), typeof(FillSprite1));
+		WidgetChild(hangar, "Gauge_Bomb", typeof(UIFilledSprite), typeof(FillSprite2));
+		WidgetChild(hangar, "Gauge_Ability", typeof(UIFilledSprite), typeof(FillSprite3));
+		GameObject price = Child(hangar, "MainPriceAndLevelPanel");
+		MainPriceAndLevelPanel pricePanel = price.AddComponent<MainPriceAndLevelPanel>();
+		pricePanel.Label_Level = Label(price, "Label_Level", "");
+		pricePanel.Label_Price = Label(price, "Label_Price", "");
+		pricePanel.Label_PriceName = Label(price, "Label_PriceName", "");
+		pricePanel.Sprite_Core = Sprite(price, "Sprite_Core", "COM_ICO_GOLD").gameObject;
+		GameObject starPanel = Child(hangar, "StarPanel");
+		starPanel.AddComponent<UIPanel>();
+		GameObject stars = Child(starPanel, "StarSlot");
+		stars.AddComponent<UIGrid>().cellWidth = 40f;
+		StarSlot starSlot = stars.AddComponent<StarSlot>();
+		starSlot.RootGrid = stars;
+		starSlot.ItemPref = Prefab("Widgets/Star");
+		hangar.AddComponent<TweenHangarPanel>();
+
+		// the HUD's texts and the FPS label
+		GameObject hud = Child(root, "HUD");
+		Label(hud, "Label_Coin", "").gameObject.AddComponent<CoinText>();
+		Label(hud, "Label_Core", "").gameObject.AddComponent<CoreText>();
+		Label(hud, "Label_Fps", "").gameObject.AddComponent<HudLabelFps>();
+
+		// the lobby's own scripts: the last game's info cleared, last week's rank, the letterbox, the device ids
+		Child(root, "InitPlaneInfo").AddComponent<InitPlaneInfo>();
+		Child(root, "LastWeekRankChecker").AddComponent<LastWeekRankChecker>().LastWeekPanel = Prefab("Widgets/LastWeekPanel");
+		Child(root, "ResolutionMgr").AddComponent<ResolutionMgr>().m_objBackScissor = Prefab("Widgets/BackScissor");
+		GameObject ids = Child(root, "SystemSubHelper");
+		ids.AddComponent<SystemSubHelper>();
+		Child(ids, "GUIId").AddComponent<GUIText>();
+		Child(ids, "GUIMacAdress").AddComponent<GUIText>();
+	}
+
+	// the object of that name below root (inactive too), else a new one under root
+	static GameObject WidgetParent(GameObject root, string name)
+	{
+		return Global.UtilFunction.GetChild(root, name) ?? Child(root, name);
+	}
+
+	static GameObject WidgetChild(GameObject parent, string name, params System.Type[] components)
+	{
+		GameObject go = Child(parent, name);
+		foreach (System.Type type in components)
+			go.AddComponent(type);
+		return go;
+	}
+
+	// an object a touch reaches
+	static GameObject Tappable(GameObject parent, string name)
+	{
+		GameObject go = Child(parent, name);
+		go.AddComponent<BoxCollider>();
+		return go;
+	}
+
+	static GameObject BlankPanel(string name)
+	{
+		GameObject go = new GameObject(name);
+		go.AddComponent<UIPanel>();
+		return go;
+	}
+
+	// Preloader.DebuggingPanel: the on-screen log, tagged "Logger", its text on a label below it
+	static GameObject BuildDebuggingPanel()
+	{
+		GameObject go = BlankPanel("DebuggingPanel");
+		go.tag = "Logger";
+		go.AddComponent<Logger>();
+		Label(go, "Label", "");
+		return go;
+	}
+}

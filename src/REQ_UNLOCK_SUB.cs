@@ -1,0 +1,6 @@
+public class REQ_UNLOCK_SUB
+{
+	public string userid;
+	public string accesstoken;
+	public int flight_idx;
+}

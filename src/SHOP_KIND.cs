@@ -1,0 +1,5 @@
+public enum SHOP_KIND
+{
+	Core,
+	Crystal,
+}
