@@ -71,6 +71,7 @@ public static partial class Scenes
 		foreach (string tab in System.Enum.GetNames(typeof(TopMenuEvent.TopMenuPanelType)))
 			Button(top, tab, top, "OnTabClick");
 
+		BuildParty(root, topMenu);
 		BuildLobbyWidgets(root);
 	}
 
