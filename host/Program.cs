@@ -103,7 +103,7 @@ public static class Program
 		if (!t.gameObject.activeInHierarchy || Mathf.Abs(t.position.x) >= 1000f)
 			return;
 		UILabel label = t.GetComponent<UILabel>();
-		if (label != null && label.enabled && !string.IsNullOrEmpty(label.text))
+		if (label != null && label.enabled && !string.IsNullOrWhiteSpace(label.text))
 			Console.WriteLine("  " + path + ": " + label.text);
 		UIButton button = t.GetComponent<UIButton>();
 		if (button != null)

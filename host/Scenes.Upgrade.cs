@@ -74,7 +74,7 @@ public static partial class Scenes
 		card.Label_SkillScript = Label(go, "Label_SkillScript", "");
 		card.SlicedSprite_Bg = Child(go, "SlicedSprite_Bg").AddComponent<UISlicedSprite>();
 		card.PlaneTexture = Sprite(go, "PlaneTexture", "");
-		card.Sprite_HaveMark = Sprite(go, "Sprite_HaveMark", "HaveMark").gameObject;
+		card.Sprite_HaveMark = Sprite(go, "Sprite_HaveMark", "").gameObject;
 		card.Sprite_RenderTexture = Child(go, "Sprite_RenderTexture");
 		card.Sprite_RenderTexture.AddComponent<QRenderToTexture>();
 		card.Panel_Core = Child(go, "Panel_Core");

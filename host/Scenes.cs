@@ -25,7 +25,10 @@ public static partial class Scenes
 	{
 		GameObject go = new GameObject(name);
 		if (null != parent)
+		{
 			go.transform.parent = parent.transform;
+			go.transform.localPosition = Vector3.zero;
+		}
 		return go;
 	}
 

@@ -322,7 +322,7 @@ public class HangarUIManager : MonoBehaviour
 		if(null == playerInfo)
 			return false;
 		MainShipInfo findShip = playerInfo.Inventory.FindMainShipByDataId(nextPlaneID);
-		return  (findShip == null ? false : true);
+		return  (findShip == null ? false : !findShip.IsLocked);
 	}
 	private void BuyPlane()
 	{

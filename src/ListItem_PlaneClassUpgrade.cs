@@ -167,12 +167,12 @@ public class ListItem_PlaneClassUpgrade : MonoBehaviour {
         switch(_PlaneType) {
         case HangarUIManager.UI_PLANETYPE.MAINPLANE: {
             MainShipInfo ship = info.Inventory.FindMainShipByDataId(_Id);
-            UpdatePanel(null != ship);
+            UpdatePanel(null != ship && !ship.IsLocked);
         }
             break;
         case HangarUIManager.UI_PLANETYPE.SUBPLANE: {
             SubShipInfo ship = info.Inventory.FindSubShipByDataId(_Id);
-            UpdatePanel(null != ship);
+            UpdatePanel(null != ship && !ship.IsLocked);
         }
             break;
         }
