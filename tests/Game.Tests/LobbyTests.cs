@@ -68,6 +68,10 @@ public class LobbyTests : GameTest
 	public void ThePreviewSwitchesViewAndLoadsTheModel()
 	{
 		Boot();
+		Transform model = GameObject.Find("MainPlaneObject").transform;
+		float angle = model.eulerAngles.y;
+		EngineDriver.Run(1f);
+		Assert.Equal(angle + 30f, model.eulerAngles.y, 0);
 		Tap("Button_View");
 
 		Assert.Equal("Plane view", Text("Button_View/Label"));

@@ -72,6 +72,9 @@ public class UpgradeTests : GameTest
 		Assert.Equal(100103, Global.PlayerInfo.CurrentMainShip.Weapon.Id);
 		proShipInfo saved = ProtoManager.Instance.ToObj<proShipInfo>(ProtoManager.Instance.StringToBytes(PlayerPrefs.GetString("MainShipInfo0")));
 		Assert.Equal(100103, saved.WeaponId);
+
+		Tap("UpgradePanel/Button_Back");
+		Assert.Equal(2000f, GameObject.Find("UpgradePanel").transform.localPosition.x, 0);
 	}
 
 	[Fact]
