@@ -22,7 +22,7 @@ public class QLoginMgr : MonoBehaviour
 		res_init.LastLogin = new DateTime(long.Parse(PlayerPrefs.GetString("m_LastLoginDataForLong", "0")));
 		res_init.GroupID = PlayerPrefs.GetString("GroupID");
 		// the first login of a week (weeks start on Monday): the last one was in an earlier week (none yet: not)
-		bool firstInWeek = true || WeekStart(res_init.LastLogin) < WeekStart(DateTime.Now);
+		bool firstInWeek = res_init.LastLogin.Ticks != 0 && WeekStart(res_init.LastLogin) < WeekStart(DateTime.Now);
 		PlayerPrefs.SetString("FirstLoginInWeek", firstInWeek ? "true" : "false");
 
 		Global.AccountInfo.AccessToken = Global.PlayerInfo.KakaoToken;
