@@ -77,7 +77,7 @@ public static class Program
 		return true;
 	}
 
-	// the screen: every active label's path and text, every active sprite's name (what lies on the screen: a panel
+	// the screen: every active label's (and GUIText's) path and text, every active sprite's name (what lies on the screen: a panel
 	// slid away to the side is off it)
 	static void Show()
 	{
@@ -108,6 +108,9 @@ public static class Program
 		UIButton button = t.GetComponent<UIButton>();
 		if (button != null)
 			Console.WriteLine("  " + path + (button.isEnabled ? " [button]" : " [button off]"));
+		GUIText guiText = t.GetComponent<GUIText>();
+		if (guiText != null && !string.IsNullOrWhiteSpace(guiText.text))
+			Console.WriteLine("  " + path + ": " + guiText.text);
 		UISprite sprite = t.GetComponent<UISprite>();
 		if (sprite != null && sprite.enabled && !string.IsNullOrEmpty(sprite.spriteName))
 			Console.WriteLine("  " + path + " <" + sprite.spriteName + ">");

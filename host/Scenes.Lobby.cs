@@ -167,7 +167,7 @@ public static partial class Scenes
 		hangar.PopUpScript = Child(panel, "PopUpScript");
 		GameObject alarm = Child(panel, "PartyAlarmPanel");
 		hangar.BattleAlarmPanel = alarm.AddComponent<PartyAlarmPanel>();
-		hangar.BattleAlarmPanel.BattleStateSprite = Sprite(alarm, "BattleState", "");
+		hangar.BattleAlarmPanel.BattleStateSprite = Sprite(alarm, "BattleState", "FORMATION_ICO_LOSE");
 		hangar.BattleAlarmPanel.TitleLabel = Label(alarm, "Label_Title", "");
 		hangar.BattleAlarmPanel.JoinLabel = Label(alarm, "Label_Join", "");
 		hangar.BattleAlarmPanel.TimeLabel = Label(alarm, "Label_Time", "");

@@ -87,6 +87,7 @@ public class HangarUIManager : MonoBehaviour
 			Transform tf = obj.transform.FindChild("CommonMessageBox");
 			MessageBox = tf.GetComponent<CommonMessageBox>();
 		}
+		UpdatePartyBattle();
 	}
 
 	#region Event

@@ -27,6 +27,8 @@ public class QLoginMgr : MonoBehaviour
 
 		Global.AccountInfo.AccessToken = Global.PlayerInfo.KakaoToken;
 		Global.PlayerInfo.OnInit(res_init);
+		if (!string.IsNullOrEmpty(res_init.GroupID))
+			Global.GroupInfo.groupData = ProtoManager.Instance.ToObj<GroupData>(ProtoManager.Instance.StringToBytes(PlayerPrefs.GetString("GroupData")));
 		QKakaoDummyMgr.Get.SendFriendInfo();
 
 		Application.LoadLevel("RenewalLobbyScene");

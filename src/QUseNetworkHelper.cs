@@ -118,6 +118,119 @@ public class QUseNetworkHelper
 		HangarUIManager.Get.SubUpgradePanel.GetComponent<ClassUpgradePanel>().UpdateUpgradeItem();
 	}
 
+	// the party: info settles a battle past its end time (a win adds to the wins and the streak, a loss ends the streak)
+	public void SendGroupInfo(REQ_GROUP_INFO req)
+	{
+		GroupData data = Global.GroupInfo.groupData;
+		if (null != data && data.IsBattle() && data.myEndTime <= System.DateTime.Now)
+		{
+			data.WinScore += data.IsWin() ? 1 : 0;
+			data.KeepWin = data.IsWin() ? data.KeepWin + 1 : 0;
+			data.EnemyName = "";
+			data.Applied = false;
+			SaveGroup();
+		}
+		RefreshParty();
+	}
+
+	// a new party led by the player
+	public void SendGroupCreate(REQ_GROUP_CREATE req)
+	{
+		if (null != Global.GroupInfo.groupData || string.IsNullOrEmpty(req.groupname))
+			return;
+		GroupData data = new GroupData();
+		data.Name = req.groupname;
+		data.Comment = req.comment;
+		data.Members.Add(req.userid);
+		data.MemberScores.Add(0);
+		Global.GroupInfo.groupData = data;
+		Global.PlayerInfo.GroupID = System.DateTime.Now.Ticks.ToString();
+		SaveGroup();
+		RefreshParty();
+	}
+
+	// the invited friend (one of the player's friends) joins while there is room
+	public void SendGroupInvite(REQ_GROUP_INVITE req)
+	{
+		GroupData data = Global.GroupInfo.groupData;
+		if (null == data || data.IsMax() || data.IsPartyMember(req.friendid) || null == Global.PlayerInfo.GetFriendData(req.friendid))
+			return;
+		data.Members.Add(req.friendid);
+		data.MemberScores.Add(0);
+		SaveGroup();
+		RefreshParty();
+	}
+
+	public void SendGroupComment(REQ_GROUP_COMMENT req)
+	{
+		GroupData data = Global.GroupInfo.groupData;
+		if (null == data)
+			return;
+		data.Comment = req.comment;
+		SaveGroup();
+		PartyPanel panel = (PartyPanel)Object.FindObjectOfType(typeof(PartyPanel));
+		if (null != panel)
+			panel.UpdateComment();
+	}
+
+	public void SendGroupLeave(REQ_GROUP_LEAVE req)
+	{
+		EndGroup();
+	}
+
+	public void SendGroupDestroy(REQ_GROUP_DESTROY req)
+	{
+		EndGroup();
+	}
+
+	// a full party applies for a battle; with no other party here, a LegionAI party takes it on at once and the battle
+	// runs until the rival's last battle time (seconds) has passed
+	public void SendGroupRequest(REQ_GROUP_REQUEST req)
+	{
+		GroupData data = Global.GroupInfo.groupData;
+		if (null == data || !data.IsMax() || data.Applied)
+			return;
+		System.Collections.Generic.List<object> rivals = new System.Collections.Generic.List<object>(QGameDataMgr.Get.GetDataTable(GAME_DATA_TYPE.eLegionAI).Values);
+		QDataLegionAI rival = (QDataLegionAI)rivals[Random.Range(0, rivals.Count)];
+		data.Applied = true;
+		data.EnemyName = rival.AI_Name;
+		data.myEndTime = System.DateTime.Now.AddSeconds(rival.BattleTime[rival.BattleTime.Length - 1]);
+		SaveGroup();
+		RefreshParty();
+	}
+
+	// no photo is downloaded here: the friend's photo is the blank none-image
+	public void LoadFriendPhoto(FriendData friend)
+	{
+		friend.KakaoImage = KakaoManager.Get.GetKakaoNoneImage();
+		friend.bDownloadImage = true;
+	}
+
+	void EndGroup()
+	{
+		Global.GroupInfo.groupData = null;
+		Global.PlayerInfo.GroupID = "";
+		SaveGroup();
+		RefreshParty();
+	}
+
+	// under "GroupID" (which the login passes on) and "GroupData" (which it reads back)
+	void SaveGroup()
+	{
+		GroupData data = Global.GroupInfo.groupData;
+		PlayerPrefs.SetString("GroupID", Global.PlayerInfo.GroupID);
+		PlayerPrefs.SetString("GroupData", null == data ? "" : ProtoManager.Instance.BytesToString(ProtoManager.Instance.ToBytes(data)));
+	}
+
+	// the party tab, where it shows, and the hangar's battle alarm
+	void RefreshParty()
+	{
+		PartyPanel panel = (PartyPanel)Object.FindObjectOfType(typeof(PartyPanel));
+		if (null != panel)
+			panel.UpdatePartyState();
+		HangarUIManager.Get.UpdatePartyBattle();
+	}
+
 	// the price in core or crystal; false when there isn't enough or the ship isn't sold
 	bool Pay(BUY_TYPE buyType, int price)
 	{

@@ -50,7 +50,7 @@ public class GameDataTests : GameTest
 		Assert.Equal(0, data.FindUpgradeWeaponData(weapon.NextUpgrade).NextUpgrade);
 		Assert.Equal(121, data.FindSubAbilityData(SUB_TYPE.Laser1).SubID);
 		Assert.Equal("Level 2", string.Format(data.FindUIText(eUIText.MSG_FitSubpgradeScore).Context, 2));
-		Assert.Equal(4, data.GetDataTable(GAME_DATA_TYPE.eFriendList).Count);
+		Assert.Equal(5, data.GetDataTable(GAME_DATA_TYPE.eFriendList).Count);
 	}
 
 	[Fact]

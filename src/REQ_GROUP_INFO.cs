@@ -1,0 +1,5 @@
+public class REQ_GROUP_INFO
+{
+	public string userid;
+	public string accesstoken;
+}
