@@ -2,7 +2,7 @@ using UnityEngine;
 
 // This offline port answers its own requests: each is applied to the profile as the server would, saved as
 // PlayerInfo.OnInit keeps it in PlayerPrefs, and the screen that asked is refreshed. A request that doesn't hold
-// (an unknown ship, not enough money) changes nothing.
+// (an unknown or unowned ship, not enough money) changes nothing.
 public class QUseNetworkHelper
 {
 	static QUseNetworkHelper m_instance = null;
@@ -39,7 +39,7 @@ public class QUseNetworkHelper
 	public void SendUpgradeMain(REQ_UPGRADE_MAIN req)
 	{
 		MainShipInfo ship = Global.PlayerInfo.Inventory.FindMainShip(req.flight_idx);
-		if (null == ship)
+		if (null == ship || ship.IsLocked)
 			return;
 		switch ((ListItem_Upgrade.UI_UPGRADE_PARTS)req.upgrade_type)
 		{
@@ -72,7 +72,7 @@ public class QUseNetworkHelper
 	public void SendUpgradeSub(REQ_UPGRADE_SUB req)
 	{
 		SubShipInfo sub = Global.PlayerInfo.Inventory.FindSubShip(req.flight_idx);
-		if (null == sub)
+		if (null == sub || sub.IsLocked)
 			return;
 		QDataUpGradeSub next = QGameDataMgr.Get.FindUpgradeSubData(req.upgrade_id);
 		if (null == next || sub.UpgradeData.NextUpgrade != req.upgrade_id || !Pay(BUY_TYPE.Core, next.RequireCore))
@@ -87,7 +87,7 @@ public class QUseNetworkHelper
 	{
 		PlayerInfo info = Global.PlayerInfo;
 		MainShipInfo ship = info.Inventory.FindMainShip(req.flight_idx);
-		if (null == ship || !ship.IsMaxLevel)
+		if (null == ship || ship.IsLocked || !ship.IsMaxLevel)
 			return;
 		int index = System.Array.IndexOf(ship.Detail.StepUpPlane, req.change_id);
 		MainShipInfo target = info.Inventory.FindMainShipByDataId(req.change_id);
@@ -105,7 +105,7 @@ public class QUseNetworkHelper
 	{
 		PlayerInfo info = Global.PlayerInfo;
 		SubShipInfo sub = info.Inventory.FindSubShip(req.flight_idx);
-		if (null == sub || !sub.IsMaxLevel || sub.Detail.StepUpSub != req.change_id)
+		if (null == sub || sub.IsLocked || !sub.IsMaxLevel || sub.Detail.StepUpSub != req.change_id)
 			return;
 		SubShipInfo target = info.Inventory.FindSubShipByDataId(req.change_id);
 		if (null == target || !target.IsLocked || !Pay(BUY_TYPE.Core, sub.Detail.StepUpPrice))

@@ -98,4 +98,30 @@ public class UpgradeTests : GameTest
 		Assert.Equal(1002, Global.PlayerInfo.CurrentMainShip.Id);
 		Assert.Equal("Name: Falcon", Text("NamePanel/Label_Name"));
 	}
+
+	[Fact]
+	public void RequestsThatDoNotHoldChangeNothing()
+	{
+		BootWithCore(150);
+		PlayerInfo info = Global.PlayerInfo;
+		QUseNetworkHelper helper = QUseNetworkHelper.Get;
+
+		helper.SendUnlockMain(new REQ_UNLOCK_MAIN { flight_idx = 9 });
+		helper.SendUnlockMain(new REQ_UNLOCK_MAIN { flight_idx = 3 });
+		helper.SendUpgradeMain(new REQ_UPGRADE_MAIN { flight_idx = 1, upgrade_type = 0, upgrade_id = 100103 });
+		helper.SendUpgradeMain(new REQ_UPGRADE_MAIN { flight_idx = 1, upgrade_type = 2, upgrade_id = 100202 });
+		helper.SendChangeMain(new REQ_CHANGE_MAIN { flight_idx = 1, change_id = 1002 });
+		helper.SendUpgradeSub(new REQ_UPGRADE_SUB { flight_idx = 1, upgrade_id = 10102 });
+
+		Assert.Equal(150, info.Core);
+		Assert.True(info.Inventory.FindMainShip(3).IsLocked);
+		Assert.True(info.Inventory.FindMainShip(2).IsLocked);
+		Assert.Equal(100101, info.CurrentMainShip.Weapon.Id);
+		Assert.Equal(100101, info.CurrentMainShip.Bomb.Id);
+		Assert.Equal(10101, info.Inventory.FindSubShip(1).LevelId);
+
+		helper.SendUpgradeMain(new REQ_UPGRADE_MAIN { flight_idx = 1, upgrade_type = 1, upgrade_id = 100102 });
+		Assert.Equal(100102, info.CurrentMainShip.Ability.Id);
+		Assert.Equal(50, info.Core);
+	}
 }
