@@ -55,7 +55,14 @@ public static class GameServer
 			{
 				return;		// closed
 			}
-			Answer(context);
+			try
+			{
+				Answer(context);
+			}
+			catch (Exception e)
+			{
+				Console.Error.WriteLine("err: " + e.Message);		// the client went away: serve the next one
+			}
 		}
 	}
 

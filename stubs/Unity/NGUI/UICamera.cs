@@ -9,7 +9,6 @@ public class UICamera : MonoBehaviour
 	public enum ClickNotification
 	{
 		None,
-		Always,
 		BasedOnDelta,
 	}
 

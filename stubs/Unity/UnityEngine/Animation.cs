@@ -14,17 +14,11 @@ namespace UnityEngine
 		public AnimationClip clip;
 		public List<AnimationClip> clips = new List<AnimationClip>();
 		public WrapMode wrapMode = WrapMode.Default;
-		public bool playAutomatically = true;
 
 		string m_playing;
 		float m_startTime;
 		float m_length;
 		bool m_loop;
-
-		public string playingClip
-		{
-			get { return isPlaying ? m_playing : null; }
-		}
 
 		public bool isPlaying
 		{
@@ -66,11 +60,6 @@ namespace UnityEngine
 			return true;
 		}
 
-		public bool CrossFade(string name)
-		{
-			return Play(name);
-		}
-
 		public void Stop()
 		{
 			m_playing = null;
@@ -95,6 +84,5 @@ namespace UnityEngine
 		Once = 1,
 		Loop = 2,
 		PingPong = 4,
-		ClampForever = 8,
 	}
 }

@@ -12,31 +12,17 @@ namespace UnityEngine
 			get { return s_loadedLevelName; }
 		}
 
-		public static bool isEditor
-		{
-			get { return platform == RuntimePlatform.WindowsEditor || platform == RuntimePlatform.OSXEditor; }
-		}
-
 		// the level is built at the end of the frame, as Unity does
 		public static void LoadLevel(string name)
 		{
 			EngineDriver.RequestLevel(name);
-		}
-
-		public static void Quit()
-		{
-			EngineDriver.QuitRequested = true;
 		}
 	}
 
 	public enum RuntimePlatform
 	{
 		OSXEditor = 0,
-		OSXPlayer = 1,
-		WindowsPlayer = 2,
 		WindowsEditor = 7,
-		IPhonePlayer = 8,
-		Android = 11,
 		LinuxPlayer = 13,
 	}
 }

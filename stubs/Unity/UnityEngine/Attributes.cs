@@ -23,14 +23,4 @@ namespace UnityEngine
 	public sealed class HideInInspector : Attribute
 	{
 	}
-
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class SerializeField : Attribute
-	{
-	}
-
-	[AttributeUsage(AttributeTargets.Class)]
-	public sealed class ExecuteInEditMode : Attribute
-	{
-	}
 }

@@ -27,12 +27,6 @@ namespace UnityEngine
 			return a0.x <= b1.x && a1.x >= b0.x && a0.y <= b1.y && a1.y >= b0.y && a0.z <= b1.z && a1.z >= b0.z;
 		}
 
-		public bool Contains(Vector3 point)
-		{
-			Vector3 a0 = min, a1 = max;
-			return point.x >= a0.x && point.x <= a1.x && point.y >= a0.y && point.y <= a1.y && point.z >= a0.z && point.z <= a1.z;
-		}
-
 		// the distance along the ray to the box, or false when it misses (slab test)
 		public bool IntersectRay(Ray ray, out float distance)
 		{

@@ -6,23 +6,6 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		public Rect rect = new Rect(0f, 0f, 1f, 1f);
-		public float depth;
-		public float orthographicSize = 1f;
-		public bool orthographic;
-		public float fieldOfView = 60f;
-
-		public static Camera main
-		{
-			get
-			{
-				foreach (Camera c in allCameras)
-				{
-					if (c.CompareTag("MainCamera"))
-						return c;
-				}
-				return null;
-			}
-		}
 
 		public static Camera[] allCameras
 		{

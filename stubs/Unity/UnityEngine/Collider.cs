@@ -58,8 +58,5 @@ namespace UnityEngine
 
 	public class Rigidbody : Component
 	{
-		public bool isKinematic;
-		public bool useGravity = true;
-		public Vector3 velocity;
 	}
 }

@@ -23,14 +23,6 @@ namespace UnityEngine
 		}
 	}
 
-	public sealed class WaitForEndOfFrame : YieldInstruction
-	{
-	}
-
-	public sealed class WaitForFixedUpdate : YieldInstruction
-	{
-	}
-
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal readonly MonoBehaviour m_owner;
@@ -58,7 +50,7 @@ namespace UnityEngine
 		{
 			if (m_done)
 				return false;
-			if (Time.s_frameCount < m_resumeFrame || Time.time < m_resumeTime)
+			if (Time.s_frameCount < m_resumeFrame || Time.time + 1e-5f < m_resumeTime)
 				return true;
 			if (m_waitOn != null)
 			{

@@ -10,33 +10,14 @@ namespace UnityEngine
 			Console.Error.WriteLine(message);
 		}
 
-		public static void Log(object message, Object context)
-		{
-			Log(message);
-		}
-
 		public static void LogWarning(object message)
 		{
 			Console.Error.WriteLine("Warning: " + message);
 		}
 
-		public static void LogWarning(object message, Object context)
-		{
-			LogWarning(message);
-		}
-
 		public static void LogError(object message)
 		{
 			Console.Error.WriteLine("Error: " + message);
-		}
-
-		public static void LogError(object message, Object context)
-		{
-			LogError(message);
-		}
-
-		public static void DrawLine(Vector3 start, Vector3 end, Color color)
-		{
 		}
 	}
 }

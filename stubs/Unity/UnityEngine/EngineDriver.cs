@@ -107,8 +107,6 @@ namespace UnityEngine
 			Time.s_time += Time.deltaTime;
 			Time.s_realtime += Time.Step;
 
-			Physics();
-
 			List<MonoBehaviour> behaviours = LiveBehaviours();
 			foreach (MonoBehaviour b in behaviours)
 			{
@@ -118,6 +116,7 @@ namespace UnityEngine
 					Message(b, "Start", null);
 				}
 			}
+			Physics();
 			foreach (MonoBehaviour b in behaviours)
 			{
 				if (b.m_started && b.isActiveAndEnabled && !b.m_destroyed)
@@ -236,17 +235,6 @@ namespace UnityEngine
 		internal static GameObject[] SceneObjects()
 		{
 			return s_objects.ToArray();
-		}
-
-		internal static Type FindType(string className)
-		{
-			foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
-			{
-				Type t = a.GetType(className);
-				if (t != null)
-					return t;
-			}
-			return null;
 		}
 
 		internal static GameObject FindByPath(string path)
@@ -554,8 +542,6 @@ namespace UnityEngine
 				Type pt = ps[0].ParameterType;
 				if (value == null && pt.IsValueType)
 					value = Activator.CreateInstance(pt);
-				else if (value != null && !pt.IsInstanceOfType(value) && value is IConvertible && typeof(IConvertible).IsAssignableFrom(pt))
-					value = Convert.ChangeType(value, pt);
 				args[0] = value;
 			}
 			try
@@ -565,8 +551,12 @@ namespace UnityEngine
 			catch (TargetInvocationException e)
 			{
 				Debug.LogError(e.InnerException);
-				return null;
 			}
+			catch (ArgumentException e)
+			{
+				Debug.LogError("Failed to call function " + methodName + " of class " + target.GetType().Name + ": " + e.Message);
+			}
+			return null;
 		}
 
 		// a message to one component: a method that returns IEnumerator starts as a coroutine, as in Unity
@@ -638,16 +628,6 @@ namespace UnityEngine
 		internal static void AddInvoke(MonoBehaviour owner, string methodName, float time, float repeatRate)
 		{
 			s_invokes.Add(new InvokeEntry { owner = owner, methodName = methodName, time = Time.time + time, repeatRate = repeatRate });
-		}
-
-		internal static void CancelInvoke(MonoBehaviour owner, string methodName)
-		{
-			s_invokes.RemoveAll(e => e.owner == (object)owner && (methodName == null || e.methodName == methodName));
-		}
-
-		internal static bool IsInvoking(MonoBehaviour owner, string methodName)
-		{
-			return s_invokes.Exists(e => e.owner == (object)owner && e.methodName == methodName);
 		}
 
 		static void RunInvokes()

@@ -15,10 +15,6 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public int layer;
 
-		public GameObject() : this("New Game Object")
-		{
-		}
-
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -109,12 +105,6 @@ namespace UnityEngine
 			return (T)AddComponent(typeof(T));
 		}
 
-		public Component AddComponent(string className)
-		{
-			Type t = EngineDriver.FindType(className);
-			return t == null ? null : AddComponent(t);
-		}
-
 		public Component GetComponent(Type type)
 		{
 			foreach (Component c in m_components)
@@ -128,16 +118,6 @@ namespace UnityEngine
 		public T GetComponent<T>() where T : Component
 		{
 			return GetComponent(typeof(T)) as T;
-		}
-
-		public Component GetComponent(string type)
-		{
-			foreach (Component c in m_components)
-			{
-				if (c.GetType().Name == type && !c.m_destroyed)
-					return c;
-			}
-			return null;
 		}
 
 		public Component[] GetComponents(Type type)
@@ -182,11 +162,6 @@ namespace UnityEngine
 			List<Component> list = new List<Component>();
 			CollectInChildren(type, includeInactive, list);
 			return list.ToArray();
-		}
-
-		public Component[] GetComponentsInChildren(Type type)
-		{
-			return GetComponentsInChildren(type, false);
 		}
 
 		public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component
@@ -262,32 +237,9 @@ namespace UnityEngine
 			return received;
 		}
 
-		public void SendMessageUpwards(string methodName)
-		{
-			SendMessageUpwards(methodName, null, SendMessageOptions.RequireReceiver);
-		}
-
-		public void SendMessageUpwards(string methodName, object value)
-		{
-			SendMessageUpwards(methodName, value, SendMessageOptions.RequireReceiver);
-		}
-
-		public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
-		{
-			bool received = false;
-			for (Transform t = m_transform; t != null; t = t.parent)
-				received |= EngineDriver.Message(t.gameObject, methodName, value);
-			if (!received && options == SendMessageOptions.RequireReceiver)
-				Debug.LogError("SendMessageUpwards " + methodName + " has no receiver! (" + name + ")");
-		}
-
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public Collider collider { get { return GetComponent<Collider>(); } }
 		public Camera camera { get { return GetComponent<Camera>(); } }
-		public Animation animation { get { return GetComponent<Animation>(); } }
-		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
-		public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
-		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 
 		public static GameObject Find(string name)
 		{

@@ -5,12 +5,5 @@ namespace UnityEngine
 {
 	public class MissingReferenceException : Exception
 	{
-		public MissingReferenceException()
-		{
-		}
-
-		public MissingReferenceException(string message) : base(message)
-		{
-		}
 	}
 }

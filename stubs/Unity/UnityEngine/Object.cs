@@ -92,11 +92,6 @@ namespace UnityEngine
 			return EngineDriver.Clone(original, null, null);
 		}
 
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-		{
-			return EngineDriver.Clone(original, position, rotation);
-		}
-
 		public static Object FindObjectOfType(Type type)
 		{
 			foreach (Object o in FindObjectsOfType(type))
@@ -123,11 +118,6 @@ namespace UnityEngine
 				}
 			}
 			return found.ToArray();
-		}
-
-		public static T FindObjectOfType<T>() where T : Object
-		{
-			return (T)FindObjectOfType(typeof(T));
 		}
 	}
 }

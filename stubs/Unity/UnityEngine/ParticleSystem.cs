@@ -21,24 +21,10 @@ namespace UnityEngine
 			get { return !m_stopped && (loop || Time.time - m_startTime < duration); }
 		}
 
-		public bool isStopped
-		{
-			get { return !isPlaying; }
-		}
-
 		public void Play()
 		{
 			m_startTime = Time.time;
 			m_stopped = false;
-		}
-
-		public void Stop()
-		{
-			m_stopped = true;
-		}
-
-		public void Clear()
-		{
 		}
 
 		public bool IsAlive()

@@ -55,11 +55,9 @@ namespace UnityEngine
 
 		public static void SetString(string key, string value) { Set(key, value); }
 		public static void SetInt(string key, int value) { Set(key, value); }
-		public static void SetFloat(string key, float value) { Set(key, value); }
 
 		public static string GetString(string key) { return GetString(key, ""); }
 		public static int GetInt(string key) { return GetInt(key, 0); }
-		public static float GetFloat(string key) { return GetFloat(key, 0f); }
 
 		public static string GetString(string key, string defaultValue)
 		{
@@ -71,29 +69,6 @@ namespace UnityEngine
 		{
 			object v;
 			return s_values.TryGetValue(key, out v) && v is int ? (int)v : defaultValue;
-		}
-
-		public static float GetFloat(string key, float defaultValue)
-		{
-			object v;
-			return s_values.TryGetValue(key, out v) && v is float ? (float)v : defaultValue;
-		}
-
-		public static bool HasKey(string key)
-		{
-			return s_values.ContainsKey(key);
-		}
-
-		public static void DeleteKey(string key)
-		{
-			s_values.Remove(key);
-			Save();
-		}
-
-		public static void DeleteAll()
-		{
-			s_values.Clear();
-			Save();
 		}
 	}
 }

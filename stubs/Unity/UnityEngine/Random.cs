@@ -16,11 +16,6 @@ namespace UnityEngine
 			}
 		}
 
-		public static float value
-		{
-			get { return (float)s_random.NextDouble(); }
-		}
-
 		// max exclusive, as Unity's int Range
 		public static int Range(int min, int max)
 		{
@@ -31,16 +26,6 @@ namespace UnityEngine
 		public static float Range(float min, float max)
 		{
 			return min + (float)s_random.NextDouble() * (max - min);
-		}
-
-		public static Vector2 insideUnitCircle
-		{
-			get
-			{
-				double a = s_random.NextDouble() * System.Math.PI * 2.0;
-				double r = System.Math.Sqrt(s_random.NextDouble());
-				return new Vector2((float)(System.Math.Cos(a) * r), (float)(System.Math.Sin(a) * r));
-			}
 		}
 	}
 }

@@ -6,10 +6,5 @@ namespace UnityEngine
 		public Vector3 point;
 		public float distance;
 		public Collider collider;
-
-		public Transform transform
-		{
-			get { return collider == null ? null : collider.transform; }
-		}
 	}
 }

@@ -7,7 +7,6 @@ namespace UnityEngine
 		public Vector2[] uv = new Vector2[0];
 		public int[] triangles = new int[0];
 		public Vector3[] normals = new Vector3[0];
-		public Color[] colors = new Color[0];
 		public Bounds bounds;
 
 		public void RecalculateBounds()
@@ -50,17 +49,10 @@ namespace UnityEngine
 	public class MeshFilter : Component
 	{
 		public Mesh mesh;
-
-		public Mesh sharedMesh
-		{
-			get { return mesh; }
-			set { mesh = value; }
-		}
 	}
 
 	public class Renderer : Component
 	{
-		public bool enabled = true;
 		public bool castShadows = true;
 		public bool receiveShadows = true;
 		public Material[] materials = new Material[1];
@@ -75,17 +67,6 @@ namespace UnityEngine
 				materials[0] = value;
 			}
 		}
-
-		public Material sharedMaterial
-		{
-			get { return material; }
-			set { material = value; }
-		}
-
-		public Bounds bounds
-		{
-			get { return new Bounds(transform.position, transform.lossyScale); }
-		}
 	}
 
 	public class MeshRenderer : Renderer
@@ -94,12 +75,6 @@ namespace UnityEngine
 
 	public class Shader : Object
 	{
-		public static Shader Find(string name)
-		{
-			Shader s = new Shader();
-			s.name = name;
-			return s;
-		}
 	}
 
 	public class Material : Object
@@ -128,11 +103,6 @@ namespace UnityEngine
 		public void SetColor(string propertyName, Color value)
 		{
 			color = value;
-		}
-
-		public Color GetColor(string propertyName)
-		{
-			return color;
 		}
 	}
 

@@ -25,20 +25,5 @@ namespace UnityEngine
 			}
 			return null;
 		}
-
-		public static Object Load(string path, Type systemTypeInstance)
-		{
-			Object o = Load(path);
-			if (o != null && !systemTypeInstance.IsInstanceOfType(o))
-			{
-				GameObject go = o as GameObject;
-				return go == null ? null : go.GetComponent(systemTypeInstance);
-			}
-			return o;
-		}
-
-		public static void UnloadUnusedAssets()
-		{
-		}
 	}
 }

@@ -6,10 +6,6 @@ namespace UnityEngine
 		string m_text;
 		byte[] m_bytes;
 
-		public TextAsset()
-		{
-		}
-
 		public TextAsset(string name, string text, byte[] bytes)
 		{
 			this.name = name;
@@ -20,11 +16,6 @@ namespace UnityEngine
 		public string text
 		{
 			get { return m_text; }
-		}
-
-		public byte[] bytes
-		{
-			get { return m_bytes; }
 		}
 	}
 }

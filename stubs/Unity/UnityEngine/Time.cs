@@ -13,10 +13,6 @@ namespace UnityEngine
 
 		public static float deltaTime { get { return Step * timeScale; } }
 		public static float smoothDeltaTime { get { return deltaTime; } }
-		public static float fixedDeltaTime { get { return Step; } }
 		public static float time { get { return s_time; } }
-		public static float realtimeSinceStartup { get { return s_realtime; } }
-		public static float timeSinceLevelLoad { get { return s_time; } }
-		public static int frameCount { get { return s_frameCount; } }
 	}
 }

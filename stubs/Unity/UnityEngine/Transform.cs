@@ -78,16 +78,6 @@ namespace UnityEngine
 				child.parent = null;
 		}
 
-		public bool IsChildOf(Transform other)
-		{
-			for (Transform t = this; t != null; t = t.m_parent)
-			{
-				if (t == other)
-					return true;
-			}
-			return false;
-		}
-
 		public Transform Find(string path)
 		{
 			Transform current = this;
@@ -148,16 +138,6 @@ namespace UnityEngine
 			get { return rotation * Vector3.forward; }
 		}
 
-		public Vector3 right
-		{
-			get { return rotation * Vector3.right; }
-		}
-
-		public Vector3 up
-		{
-			get { return rotation * Vector3.up; }
-		}
-
 		public Vector3 TransformPoint(Vector3 point)
 		{
 			Vector3 p = localPosition + localRotation * Vector3.Scale(localScale, point);
@@ -174,16 +154,6 @@ namespace UnityEngine
 		public Vector3 TransformDirection(Vector3 direction)
 		{
 			return rotation * direction;
-		}
-
-		public Vector3 InverseTransformDirection(Vector3 direction)
-		{
-			return Quaternion.Inverse(rotation) * direction;
-		}
-
-		public void Translate(Vector3 translation)
-		{
-			Translate(translation, Space.Self);
 		}
 
 		public void Translate(Vector3 translation, Space relativeTo)
@@ -210,11 +180,6 @@ namespace UnityEngine
 				rotation = q * rotation;
 		}
 
-		public void Rotate(float x, float y, float z)
-		{
-			Rotate(new Vector3(x, y, z), Space.Self);
-		}
-
 		public void Rotate(Vector3 axis, float angle)
 		{
 			Rotate(axis, angle, Space.Self);
@@ -228,28 +193,10 @@ namespace UnityEngine
 			else
 				rotation = q * rotation;
 		}
-
-		public void LookAt(Transform target)
-		{
-			LookAt(target.position, Vector3.up);
-		}
-
-		public void LookAt(Vector3 worldPosition)
-		{
-			LookAt(worldPosition, Vector3.up);
-		}
-
-		public void LookAt(Vector3 worldPosition, Vector3 worldUp)
-		{
-			Vector3 dir = worldPosition - position;
-			if (dir.sqrMagnitude > 0f)
-				rotation = Quaternion.LookRotation(dir, worldUp);
-		}
 	}
 
 	public enum Space
 	{
-		World,
 		Self,
 	}
 }

@@ -52,11 +52,6 @@ namespace UnityEngine
 			return !m_isDone;
 		}
 
-		public bool isDone
-		{
-			get { return m_isDone; }
-		}
-
 		public string error
 		{
 			get { return m_error; }
