@@ -1,5 +1,3 @@
-using UnityEngine;
-
 public static class Global
 {
 	public static PlayerInfo PlayerInfo = new PlayerInfo();

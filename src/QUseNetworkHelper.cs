@@ -1,4 +1,7 @@
+using System;
+using System.Collections.Generic;
 using UnityEngine;
+using Random = UnityEngine.Random;
 
 // This offline port answers its own requests: each is applied to the profile as the server would, saved as
 // PlayerInfo.OnInit keeps it in PlayerPrefs, and the screen that asked is refreshed. A request that doesn't hold
@@ -66,7 +69,7 @@ public class QUseNetworkHelper
 		}
 		SaveMainShip(ship);
 		HangarUIManager.Get.UpdateUI();
-		HangarUIManager.Get.UpgradePanel.GetComponent<PartsUpgradePanel>().CreateMainItem();
+		HangarUIManager.Get.UpdateUpgradePanel();
 	}
 
 	public void SendUpgradeSub(REQ_UPGRADE_SUB req)
@@ -80,7 +83,7 @@ public class QUseNetworkHelper
 		sub.LevelId = req.upgrade_id;
 		SaveSubShip(sub);
 		HangarUIManager.Get.UpdateUI();
-		HangarUIManager.Get.SubUpgradePanel.GetComponent<SubPartsUpgradePanel>().CreateSubItem();
+		HangarUIManager.Get.UpdateUpgradePanel();
 	}
 
 	public void SendChangeMain(REQ_CHANGE_MAIN req)
@@ -89,14 +92,12 @@ public class QUseNetworkHelper
 		MainShipInfo ship = info.Inventory.FindMainShip(req.flight_idx);
 		if (null == ship || ship.IsLocked || !ship.IsMaxLevel)
 			return;
-		int index = System.Array.IndexOf(ship.Detail.StepUpPlane, req.change_id);
+		int index = Array.IndexOf(ship.Detail.StepUpPlane, req.change_id);
 		MainShipInfo target = info.Inventory.FindMainShipByDataId(req.change_id);
 		if (index < 0 || null == target || !target.IsLocked || !Pay(BUY_TYPE.Core, ship.Detail.StepUpPrice[index]))
 			return;
 		target.IsLocked = false;
 		SaveMainShip(target);
-		info.CurrentMainShip = target;
-		PlayerPrefs.SetString("mainShipIdx", target.Idx.ToString());
 		RefreshHangar();
 		HangarUIManager.Get.UpgradePanel.GetComponent<ClassUpgradePanel>().UpdateUpgradeItem();
 	}
@@ -112,8 +113,6 @@ public class QUseNetworkHelper
 			return;
 		target.IsLocked = false;
 		SaveSubShip(target);
-		info.CurrentSub = target;
-		PlayerPrefs.SetString("subShipIdx", target.Idx.ToString());
 		RefreshHangar();
 		HangarUIManager.Get.SubUpgradePanel.GetComponent<ClassUpgradePanel>().UpdateUpgradeItem();
 	}
@@ -122,7 +121,7 @@ public class QUseNetworkHelper
 	public void SendGroupInfo(REQ_GROUP_INFO req)
 	{
 		GroupData data = Global.GroupInfo.groupData;
-		if (null != data && data.IsBattle() && data.myEndTime <= System.DateTime.Now)
+		if (null != data && data.IsBattle() && data.myEndTime <= DateTime.Now)
 		{
 			data.WinScore += data.IsWin() ? 1 : 0;
 			data.KeepWin = data.IsWin() ? data.KeepWin + 1 : 0;
@@ -144,7 +143,7 @@ public class QUseNetworkHelper
 		data.Members.Add(req.userid);
 		data.MemberScores.Add(0);
 		Global.GroupInfo.groupData = data;
-		Global.PlayerInfo.GroupID = System.DateTime.Now.Ticks.ToString();
+		Global.PlayerInfo.GroupID = DateTime.Now.Ticks.ToString();
 		SaveGroup();
 		RefreshParty();
 	}
@@ -168,7 +167,7 @@ public class QUseNetworkHelper
 			return;
 		data.Comment = req.comment;
 		SaveGroup();
-		PartyPanel panel = (PartyPanel)Object.FindObjectOfType(typeof(PartyPanel));
+		PartyPanel panel = (PartyPanel)GameObject.FindObjectOfType(typeof(PartyPanel));
 		if (null != panel)
 			panel.UpdateComment();
 	}
@@ -190,11 +189,11 @@ public class QUseNetworkHelper
 		GroupData data = Global.GroupInfo.groupData;
 		if (null == data || !data.IsMax() || data.Applied)
 			return;
-		System.Collections.Generic.List<object> rivals = new System.Collections.Generic.List<object>(QGameDataMgr.Get.GetDataTable(GAME_DATA_TYPE.eLegionAI).Values);
+		List<object> rivals = new List<object>(QGameDataMgr.Get.GetDataTable(GAME_DATA_TYPE.eLegionAI).Values);
 		QDataLegionAI rival = (QDataLegionAI)rivals[Random.Range(0, rivals.Count)];
 		data.Applied = true;
 		data.EnemyName = rival.AI_Name;
-		data.myEndTime = System.DateTime.Now.AddSeconds(rival.BattleTime[rival.BattleTime.Length - 1]);
+		data.myEndTime = DateTime.Now.AddSeconds(rival.BattleTime[rival.BattleTime.Length - 1]);
 		SaveGroup();
 		RefreshParty();
 	}
@@ -225,7 +224,7 @@ public class QUseNetworkHelper
 	// the party tab, where it shows, and the hangar's battle alarm
 	void RefreshParty()
 	{
-		PartyPanel panel = (PartyPanel)Object.FindObjectOfType(typeof(PartyPanel));
+		PartyPanel panel = (PartyPanel)GameObject.FindObjectOfType(typeof(PartyPanel));
 		if (null != panel)
 			panel.UpdatePartyState();
 		HangarUIManager.Get.UpdatePartyBattle();

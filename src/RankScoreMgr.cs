@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 
 // The ranking screen isn't in this tree: the manager keeps PlayerInfo's rank list and the player's rank up to date.
 public class RankScoreMgr

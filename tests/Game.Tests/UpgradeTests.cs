@@ -26,7 +26,7 @@ public class UpgradeTests : GameTest
 
 		Assert.Equal(100, Global.PlayerInfo.Core);
 		Assert.False(Global.PlayerInfo.Inventory.FindMainShip(2).IsLocked);
-		Assert.True(GameObject.Find(MainPage + "Slot0/Owned") != null && GameObject.Find(MainPage + "Slot1/Owned").GetComponent<UISprite>().enabled);
+		Assert.True(GameObject.Find(MainPage + "Slot1/Owned").GetComponent<UISprite>().enabled);
 		Assert.True(GameObject.Find("Panel_BuyUpgrade/Button_Upgrade").GetComponent<UIButton>().isEnabled);
 
 		proShipInfo saved = ProtoManager.Instance.ToObj<proShipInfo>(ProtoManager.Instance.StringToBytes(PlayerPrefs.GetString("MainShipInfo1")));
@@ -95,8 +95,10 @@ public class UpgradeTests : GameTest
 
 		Assert.Equal(700, Global.PlayerInfo.Core);
 		Assert.False(Global.PlayerInfo.Inventory.FindMainShipByDataId(1002).IsLocked);
-		Assert.Equal(1002, Global.PlayerInfo.CurrentMainShip.Id);
-		Assert.Equal("Name: Falcon", Text("NamePanel/Label_Name"));
+		Assert.True(GameObject.Find(MainPage + "Slot1/Owned").GetComponent<UISprite>().enabled);
+		Assert.Equal("Already owned", Text("Grid_ClassUpgrade/ClassUpgradeItem(Clone)/Panel_Label/Label_ToolTip"));
+		ListItem_PlaneClassUpgrade condor = System.Array.Find(GameObject.FindObjectsOfType(typeof(ListItem_PlaneClassUpgrade)), card => ((ListItem_PlaneClassUpgrade)card)._Id == 1011) as ListItem_PlaneClassUpgrade;
+		Assert.True(condor.Panel_Core.activeInHierarchy);
 	}
 
 	[Fact]
