@@ -21,8 +21,15 @@ public static class Program
 			string[] words = line.Trim().Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 			if (words.Length == 0)
 				continue;
-			if (!Run(words))
-				break;
+			try
+			{
+				if (!Run(words))
+					break;
+			}
+			catch (FormatException)
+			{
+				Console.WriteLine("not a number in: " + line);
+			}
 		}
 		return 0;
 	}
@@ -77,7 +84,7 @@ public static class Program
 		return true;
 	}
 
-	// the screen: every active label's (and GUIText's) path and text, every active sprite's name (what lies on the screen: a panel
+	// the screen: every active label's (and GUIText's) path and text, every active sprite's name, every object a touch reaches as [button] (what lies on the screen: a panel
 	// slid away to the side is off it)
 	static void Show()
 	{
@@ -105,9 +112,9 @@ public static class Program
 		UILabel label = t.GetComponent<UILabel>();
 		if (label != null && label.enabled && !string.IsNullOrWhiteSpace(label.text))
 			Console.WriteLine("  " + path + ": " + label.text);
-		UIButton button = t.GetComponent<UIButton>();
-		if (button != null)
-			Console.WriteLine("  " + path + (button.isEnabled ? " [button]" : " [button off]"));
+		Collider touch = t.GetComponent<Collider>();
+		if (touch != null)
+			Console.WriteLine("  " + path + (touch.enabled ? " [button]" : " [button off]"));
 		GUIText guiText = t.GetComponent<GUIText>();
 		if (guiText != null && !string.IsNullOrWhiteSpace(guiText.text))
 			Console.WriteLine("  " + path + ": " + guiText.text);

@@ -19,19 +19,6 @@ public static partial class Scenes
 			EngineDriver.RegisterPrefab(path, () => new GameObject(model));
 		}
 		EngineDriver.RegisterPrefab("JuQing/JuQingBox", BuildJuQingBox);
-		EngineDriver.RegisterPrefab("Host/ClassUpgradeItem", BuildClassUpgradeItem);
-		EngineDriver.RegisterPrefab("Host/ItemPref_MainPlane", () => BuildPlanePage("ItemPref_MainPlane", 8));
-		EngineDriver.RegisterPrefab("Host/ItemPref_SubPlane", () => BuildPlanePage("ItemPref_SubPlane", 5));
-		for (int i = 0; i < 6; i++)
-		{
-			string name = "MainPlane" + i;
-			EngineDriver.RegisterPrefab("Host/" + name, () => new GameObject(name));
-		}
-		for (int i = 1; i <= 5; i++)
-		{
-			string name = "SubPlane" + i;
-			EngineDriver.RegisterPrefab("Host/" + name, () => new GameObject(name));
-		}
 	}
 
 	static void BuildLobby()
@@ -59,7 +46,6 @@ public static partial class Scenes
 
 		GameObject common = Child(root, "CommonPanel");
 		common.tag = "CommonPanel";
-		common.AddComponent<UIPanel>();
 		BuildMessageBox(common);
 
 		GameObject hangarPanel = Child(root, "HangarPanel");
@@ -68,7 +54,7 @@ public static partial class Scenes
 		GameObject top = Child(root, "CommonTopMenuPrefab");
 		TopMenuEvent topMenu = top.AddComponent<TopMenuEvent>();
 		topMenu.Panels = new GameObject[] { hangarPanel, null, null };
-		foreach (string tab in System.Enum.GetNames(typeof(TopMenuEvent.TopMenuPanelType)))
+		foreach (string tab in new string[] { "Panel_Hanger", "Panel_Party" })
 			Button(top, tab, top, "OnTabClick");
 
 		BuildParty(root, topMenu);
@@ -124,14 +110,14 @@ public static partial class Scenes
 		hangar.MainGrid = PlaneGrid(hangar.MainBgPanel, "MainPlaneScroll", "MainGrid");
 		PlaneItemGrid mainGrid = hangar.MainGrid.AddComponent<PlaneItemGrid>();
 		mainGrid.RootGrid = hangar.MainGrid;
-		mainGrid.ItemPref_MainPlane = Prefab("Host/ItemPref_MainPlane");
+		mainGrid.ItemPref_MainPlane = Prefab(() => BuildPlanePage("ItemPref_MainPlane", 8));
 		mainGrid.DraggablePanel = hangar.MainGrid.transform.parent.GetComponent<UIDraggablePanel>();
 		mainGrid.NextButton = next;
 		mainGrid.PrevButton = prev;
 		hangar.SubGrid = PlaneGrid(hangar.MainBgPanel, "SubPlaneScroll", "SubGrid");
 		SubPlaneItemGrid subGrid = hangar.SubGrid.AddComponent<SubPlaneItemGrid>();
 		subGrid.RootGrid = hangar.SubGrid;
-		subGrid.ItemPref_SubPlane = Prefab("Host/ItemPref_SubPlane");
+		subGrid.ItemPref_SubPlane = Prefab(() => BuildPlanePage("ItemPref_SubPlane", 5));
 		subGrid.DraggablePanel = hangar.SubGrid.transform.parent.GetComponent<UIDraggablePanel>();
 		subGrid.NextButton = next;
 		subGrid.PrevButton = prev;
@@ -155,8 +141,8 @@ public static partial class Scenes
 		// Buy and Upgrade, and the name panels
 		GameObject buyUpgrade = Child(panel, "Panel_BuyUpgrade");
 		hangar.UpgradeAndBuyButton = buyUpgrade.AddComponent<Event_BuyAndUpgrade>();
-		hangar.UpgradeAndBuyButton.PanelMainButton_Buy = Button(buyUpgrade, "Button_Buy", managerObject, "EventUpgradeAndBuy");
-		hangar.UpgradeAndBuyButton.PanelMainButton_Upgrade = Button(buyUpgrade, "Button_Upgrade", managerObject, "EventUpgradeAndBuy");
+		hangar.UpgradeAndBuyButton.PanelMainButton_Buy = WithUIButton(Button(buyUpgrade, "Button_Buy", managerObject, "EventUpgradeAndBuy"));
+		hangar.UpgradeAndBuyButton.PanelMainButton_Upgrade = WithUIButton(Button(buyUpgrade, "Button_Upgrade", managerObject, "EventUpgradeAndBuy"));
 		hangar.NamePanel = NamePanel(panel, "NamePanel");
 		hangar.MainNamePanel = NamePanel(panel, "MainNamePanel");
 		hangar.SubNamePanel = NamePanel(panel, "SubNamePanel");
@@ -179,10 +165,8 @@ public static partial class Scenes
 		hangar.m_MainPlaneArea = BuildPlane3D(panel);
 		hangar.m_PlaneAreaSmall = Child(panel, "PlaneAreaSmall");
 		hangar.m_PlaneAreaSmall.AddComponent<PlaneUIController>();
-		Child(hangar.m_PlaneAreaSmall, "Plane");
 		hangar.m_PlaneAreaSmall.SetActive(false);
 		hangar.m_Texture = Child(panel, "Texture");
-		hangar.m_Texture.AddComponent<UITexture>();
 	}
 
 	// a clipped draggable panel holding a grid of pages, centred on the nearest
@@ -231,10 +215,10 @@ public static partial class Scenes
 		Plane3D plane3D = area.AddComponent<Plane3D>();
 		plane3D.MainPlaneList = new List<GameObject>();
 		for (int i = 0; i < 6; i++)
-			plane3D.MainPlaneList.Add(Prefab("Host/MainPlane" + i));
+			plane3D.MainPlaneList.Add(Prefab(() => new GameObject("MainPlane" + i)));
 		plane3D.SubPlanesList = new List<GameObject>();
 		for (int i = 1; i <= 5; i++)
-			plane3D.SubPlanesList.Add(Prefab("Host/SubPlane" + i));
+			plane3D.SubPlanesList.Add(Prefab(() => new GameObject("SubPlane" + i)));
 		string[] clips = { "Preview_Rotation180to0", "Preview_Rotation0to180" };
 		plane3D.MainPlaneObject = Animated(area, "MainPlaneObject", clips);
 		plane3D.MainPlaneObject.AddComponent<BoxCollider>();

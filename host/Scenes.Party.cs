@@ -6,23 +6,22 @@ public static partial class Scenes
 {
 	static partial void BuildParty(GameObject root, TopMenuEvent topMenu)
 	{
-		EngineDriver.RegisterPrefab("Host/PopupPartyInviteItem", BuildInviteItem);
 
 		GameObject party = Child(root, "PartyPanel");
 		PartyPanel panel = party.AddComponent<PartyPanel>();
 
 		// no party yet: create one
 		GameObject init = Child(party, "PartyInitPanel");
-		PartyButton(init, "Button_Create").AddComponent<PartyEventHandler>().eventState = PartyEventState.OnPartyCreate;
+		Tappable(init, "Button_Create").AddComponent<PartyEventHandler>().eventState = PartyEventState.OnPartyCreate;
 
 		// the party: name, comment, the captain's and the member's buttons, the five member slots
 		GameObject main = Child(party, "PartyMainPanel");
 		Label(main, "Label_PartyName", "");
 		Label(main, "Label_InfoMessage", "");
-		PartyButton(main, "Button_Edit").AddComponent<PartyEventHandler>().eventState = PartyEventState.OnEditPartyMessage;
-		PartyButton(main, "Button_Disband").AddComponent<PartyEventHandler>().eventState = PartyEventState.OnCancleParty;
-		PartyButton(main, "Button_Quit").AddComponent<PartyEventHandler>().eventState = PartyEventState.OnOutParty;
-		PartyButton(main, "Button_PartyRefresh").AddComponent<PartyEventHandler>().eventState = PartyEventState.OnRefresh;
+		Tappable(main, "Button_Edit").AddComponent<PartyEventHandler>().eventState = PartyEventState.OnEditPartyMessage;
+		Tappable(main, "Button_Disband").AddComponent<PartyEventHandler>().eventState = PartyEventState.OnCancleParty;
+		Tappable(main, "Button_Quit").AddComponent<PartyEventHandler>().eventState = PartyEventState.OnOutParty;
+		Tappable(main, "Button_PartyRefresh").AddComponent<PartyEventHandler>().eventState = PartyEventState.OnRefresh;
 		Button(main, "Button_Event", party, "OnEventClick");
 		for (int i = 1; i <= 5; i++)
 		{
@@ -39,8 +38,8 @@ public static partial class Scenes
 		// and the scores with their gauges
 		GameObject sub = Child(main, "SubPanel");
 		GameObject blue = Child(sub, "SubPanelBlue");
-		PartyButton(blue, "Button_Invite").AddComponent<PartyEventHandler>().eventState = PartyEventState.OnOpenIvitePopup;
-		PartyButton(blue, "Button_FindBattle").AddComponent<PartyEventHandler>().eventState = PartyEventState.OnPartyGameStart;
+		Tappable(blue, "Button_Invite").AddComponent<PartyEventHandler>().eventState = PartyEventState.OnOpenIvitePopup;
+		Tappable(blue, "Button_FindBattle").AddComponent<PartyEventHandler>().eventState = PartyEventState.OnPartyGameStart;
 		Sprite(blue, "ImgFindOtherParty", "FORMATION_IMG_FIND").gameObject.SetActive(false);
 		GameObject red = Child(sub, "SubPanelRed");
 		Label(red, "Label_RedPanelBattleCount", "");
@@ -58,9 +57,9 @@ public static partial class Scenes
 		GameObject invite = Child(party, "PartyInvitePopupPanel");
 		invite.AddComponent<UIPanel>().clipRange = new Vector4(0f, -100f, 400f, 400f);
 		invite.AddComponent<UIDraggablePanel>();
-		invite.AddComponent<PartyInvitePopup>().popupPartyInviteItem = Prefab("Host/PopupPartyInviteItem");
+		invite.AddComponent<PartyInvitePopup>().popupPartyInviteItem = Prefab(BuildInviteItem);
 		Label(invite, "Label_PartyInfo_InviteMsg", "");
-		PartyButton(invite, "Button_Close").AddComponent<PopupMessageBoxContinueEvent>();
+		Tappable(invite, "Button_Close").AddComponent<PopupMessageBoxContinueEvent>();
 		GameObject grid = Child(invite, "PupupInviteGrid");
 		grid.AddComponent<UIGrid>().cellHeight = 80f;
 		grid.AddComponent<InviteScrollMng>();
@@ -70,28 +69,19 @@ public static partial class Scenes
 		GameObject eventPopup = Child(party, "PartyEventPopupPanel");
 		eventPopup.AddComponent<PartyEventPopup>();
 		Label(eventPopup, "Label_PartyEventInfo", "");
-		PartyButton(eventPopup, "Button_Continue").AddComponent<PopupMessageBoxContinueEvent>().nextPopupName = "PartyInfoPopupPanel";
+		Tappable(eventPopup, "Button_Continue").AddComponent<PopupMessageBoxContinueEvent>().nextPopupName = "PartyInfoPopupPanel";
 		eventPopup.SetActive(false);
 		GameObject infoPopup = Child(party, "PartyInfoPopupPanel");
 		infoPopup.AddComponent<PartyInfoPopup>();
-		PartyButton(infoPopup, "Button_Continue").AddComponent<PopupMessageBoxContinueEvent>().nextPopupName = "PartyEnjoyPopupPanel";
+		Tappable(infoPopup, "Button_Continue").AddComponent<PopupMessageBoxContinueEvent>().nextPopupName = "PartyEnjoyPopupPanel";
 		infoPopup.SetActive(false);
 		GameObject enjoyPopup = Child(party, "PartyEnjoyPopupPanel");
 		enjoyPopup.AddComponent<PartyEnjoyPopup>();
-		PartyButton(enjoyPopup, "Button_Continue").AddComponent<PopupMessageBoxContinueEvent>();
+		Tappable(enjoyPopup, "Button_Continue").AddComponent<PopupMessageBoxContinueEvent>();
 		enjoyPopup.SetActive(false);
 
 		topMenu.Panels[(int)TopMenuEvent.TopMenuPanelType.Panel_Party] = party;
 		party.SetActive(false);
-	}
-
-	// a button whose own script takes the click
-	static GameObject PartyButton(GameObject parent, string name)
-	{
-		GameObject go = Child(parent, name);
-		go.AddComponent<BoxCollider>();
-		go.AddComponent<UIButton>().tweenTarget = Sprite(go, "Background", "").gameObject;
-		return go;
 	}
 
 	// a friend's row in the invite list: name, photo and Invite; a drag on the row drags the list
@@ -103,7 +93,7 @@ public static partial class Scenes
 		row.AddComponent<PopupPartyInviteItem>();
 		Label(row, "Label_Name", "");
 		Child(row, "Photo").AddComponent<UITexture>();
-		PartyButton(row, "Button_Invite").AddComponent<PartyEventHandler>().eventState = PartyEventState.OnInvitePartyMember;
+		WithUIButton(Tappable(row, "Button_Invite")).AddComponent<PartyEventHandler>().eventState = PartyEventState.OnInvitePartyMember;
 		return row;
 	}
 }

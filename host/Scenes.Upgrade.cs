@@ -29,7 +29,7 @@ public static partial class Scenes
 		progressBar = Child(panel, "ProgressBar").AddComponent<UISlider>();
 		progressTitle = Label(panel, "Label_ProgressTitle", "");
 		Button(panel, "Button_Back", managerObject, "OnBackSceneEvent");
-		Button(panel, "Button_Change", null, null).AddComponent<Event_ClassUpgrade>();
+		WithUIButton(Tappable(panel, "Button_Change")).AddComponent<Event_ClassUpgrade>();
 	}
 
 	// a part's row: name, levels, cost and its Upgrade button
@@ -44,7 +44,7 @@ public static partial class Scenes
 		row.Panel_Level = Child(go, "Panel_Level");
 		row.Label_NextLevel = Label(row.Panel_Level, "Label_NextLevel", "");
 		row.Label_Core = Label(row.Panel_Level, "Label_Core", "");
-		GameObject button = Button(go, "Button_Upgrade", go, "UpgradeClick");
+		GameObject button = WithUIButton(Button(go, "Button_Upgrade", go, "UpgradeClick"));
 		Label(button, "Label", "Upgrade");
 		row.UpgradeButtonTM = button.transform;
 	}
@@ -54,7 +54,7 @@ public static partial class Scenes
 	{
 		ClassUpgradePanel classPanel = panel.AddComponent<ClassUpgradePanel>();
 		classPanel.RootGrid = Child(panel, "Grid_ClassUpgrade");
-		classPanel.ClassUpgradeItemPrefab = Prefab("Host/ClassUpgradeItem");
+		classPanel.ClassUpgradeItemPrefab = Prefab(BuildClassUpgradeItem);
 		classPanel.SingleArrow = Child(panel, "SingleArrow");
 		Sprite(classPanel.SingleArrow, "Sprite_Icon", "");
 		classPanel.DoubleArrow = Child(panel, "DoubleArrow");
@@ -79,7 +79,7 @@ public static partial class Scenes
 		card.Sprite_RenderTexture.AddComponent<QRenderToTexture>();
 		card.Panel_Core = Child(go, "Panel_Core");
 		card.Label_Core = Label(card.Panel_Core, "Label_Core", "");
-		card.ClassUpgradeButton_Core = Button(card.Panel_Core, "Button_Core", go, "OnClassUpgrade_Core");
+		card.ClassUpgradeButton_Core = WithUIButton(Button(card.Panel_Core, "Button_Core", go, "OnClassUpgrade_Core"));
 		card.Panel_Label = Child(go, "Panel_Label");
 		Label(card.Panel_Label, "Label_ToolTip", "");
 		return go;

@@ -8,19 +8,13 @@ public static partial class Scenes
 	static partial void BuildLobbyWidgets(GameObject root)
 	{
 		EngineDriver.RegisterPrefab("Prefabs/DebuggingPanel", BuildDebuggingPanel);
-		EngineDriver.RegisterPrefab("Widgets/LastWeekPanel", () => BlankPanel("LastWeekPanel"));
-		EngineDriver.RegisterPrefab("Widgets/Star", () => Sprite(null, "Star", "COM_ICO_STAR").gameObject);
-		EngineDriver.RegisterPrefab("Widgets/BackScissor", () => new GameObject("BackScissor", typeof(Camera)));
 
-		// the shop the currency buttons open (the lobby's, else a placeholder), with the shop's message box
-		ItemShopPanel shopPanel = root.GetComponentInChildren<ItemShopPanel>();
-		GameObject shop = null != shopPanel ? shopPanel.Shop : WidgetParent(root, "ItemShopPanel");
-		GameObject shopBox = WidgetParent(shop, "ShopMessageBox");
-		if (null == shopPanel)
-			shop.SetActive(false);
+		// the shop the currency buttons open, with the shop's message box
+		GameObject shop = root.GetComponentInChildren<ItemShopPanel>().Shop;
+		GameObject shopBox = Child(shop, "ShopMessageBox");
 
 		// the top menu: Core and Crystal, level, friendship, options, a time-locked button
-		GameObject top = WidgetParent(root, "CommonTopMenuPrefab");
+		GameObject top = Global.UtilFunction.GetChild(root, "CommonTopMenuPrefab");
 		GameObject core = Tappable(top, "Button_Core");
 		Label(core, "Label", "");
 		CoreEventHandler coreHandler = core.AddComponent<CoreEventHandler>();
@@ -43,7 +37,7 @@ public static partial class Scenes
 		friendshipScore.m_uidSlider = Child(friendship, "Gauge").AddComponent<UISlider>();
 		friendshipScore.m_labelText = Label(friendship, "Label", "");
 
-		GameObject common = GameObject.FindWithTag("CommonPanel") ?? WidgetParent(root, "CommonPanel");
+		GameObject common = Global.UtilFunction.GetChild(root, "CommonPanel");
 		GameObject setup = Child(common, "SetupPanel");
 		SetupPanel setupPanel = setup.AddComponent<SetupPanel>();
 		setupPanel.Options = new UICheckbox[3];
@@ -52,16 +46,15 @@ public static partial class Scenes
 		setup.SetActive(false);
 		Tappable(top, "Button_Option").AddComponent<OptionSetEventHandler>().setup = setup;
 
-		GameObject refresh = Tappable(top, "Button_Refresh");
-		refresh.AddComponent<UIButton>().tweenTarget = Sprite(refresh, "Background", "Button_Refresh").gameObject;
+		GameObject refresh = WithUIButton(Tappable(top, "Button_Refresh"));
 		refresh.AddComponent<ButtonTimeLocker>();
 
 		// the bottom menu: the message box's trial button
-		GameObject bottom = WidgetParent(root, "CommonBottomMenuPrefab");
+		GameObject bottom = Global.UtilFunction.GetChild(root, "CommonBottomMenuPrefab");
 		Tappable(bottom, "Button_EventStart").AddComponent<EventStartHandler>().msgBox = common.GetComponentInChildren<CommonMessageBox>();
 
 		// the hangar: the current plane's part gauges, the price and level panel, the stars, its slide between panels
-		GameObject hangar = WidgetParent(root, "HangarPanel");
+		GameObject hangar = Global.UtilFunction.GetChild(root, "HangarPanel");
 		WidgetChild(hangar, "Gauge_Weapon", typeof(UIFilledSprite), typeof(FillSprite1));
 		WidgetChild(hangar, "Gauge_Bomb", typeof(UIFilledSprite), typeof(FillSprite2));
 		WidgetChild(hangar, "Gauge_Ability", typeof(UIFilledSprite), typeof(FillSprite3));
@@ -77,7 +70,7 @@ public static partial class Scenes
 		stars.AddComponent<UIGrid>().cellWidth = 40f;
 		StarSlot starSlot = stars.AddComponent<StarSlot>();
 		starSlot.RootGrid = stars;
-		starSlot.ItemPref = Prefab("Widgets/Star");
+		starSlot.ItemPref = Prefab(() => Sprite(null, "Star", "COM_ICO_STAR").gameObject);
 		hangar.AddComponent<TweenHangarPanel>();
 
 		// the HUD's texts and the FPS label
@@ -88,18 +81,12 @@ public static partial class Scenes
 
 		// the lobby's own scripts: the last game's info cleared, last week's rank, the letterbox, the device ids
 		Child(root, "InitPlaneInfo").AddComponent<InitPlaneInfo>();
-		Child(root, "LastWeekRankChecker").AddComponent<LastWeekRankChecker>().LastWeekPanel = Prefab("Widgets/LastWeekPanel");
-		Child(root, "ResolutionMgr").AddComponent<ResolutionMgr>().m_objBackScissor = Prefab("Widgets/BackScissor");
+		Child(root, "LastWeekRankChecker").AddComponent<LastWeekRankChecker>().LastWeekPanel = Prefab(() => BlankPanel("LastWeekPanel"));
+		Child(root, "ResolutionMgr").AddComponent<ResolutionMgr>().m_objBackScissor = Prefab(() => new GameObject("BackScissor", typeof(Camera)));
 		GameObject ids = Child(root, "SystemSubHelper");
 		ids.AddComponent<SystemSubHelper>();
 		Child(ids, "GUIId").AddComponent<GUIText>();
 		Child(ids, "GUIMacAdress").AddComponent<GUIText>();
-	}
-
-	// the object of that name below root (inactive too), else a new one under root
-	static GameObject WidgetParent(GameObject root, string name)
-	{
-		return Global.UtilFunction.GetChild(root, name) ?? Child(root, name);
 	}
 
 	static GameObject WidgetChild(GameObject parent, string name, params System.Type[] components)
@@ -110,14 +97,7 @@ public static partial class Scenes
 		return go;
 	}
 
-	// an object a touch reaches
-	static GameObject Tappable(GameObject parent, string name)
-	{
-		GameObject go = Child(parent, name);
-		go.AddComponent<BoxCollider>();
-		return go;
-	}
-
+	// a blank NGUI panel
 	static GameObject BlankPanel(string name)
 	{
 		GameObject go = new GameObject(name);

@@ -46,22 +46,35 @@ public static partial class Scenes
 		return sprite;
 	}
 
-	// a button the player can tap: its click calls function on target (NGUI's UIButton + UIButtonMessage)
-	static GameObject Button(GameObject parent, string name, GameObject target, string function)
+	// an object the player's touch reaches (NGUI's touch needs a collider)
+	static GameObject Tappable(GameObject parent, string name)
 	{
 		GameObject go = Child(parent, name);
 		go.AddComponent<BoxCollider>();
-		go.AddComponent<UIButton>().tweenTarget = Sprite(go, "Background", "").gameObject;
+		return go;
+	}
+
+	// a button: its click calls function on target (NGUI's UIButtonMessage)
+	static GameObject Button(GameObject parent, string name, GameObject target, string function)
+	{
+		GameObject go = Tappable(parent, name);
 		UIButtonMessage message = go.AddComponent<UIButtonMessage>();
 		message.target = target;
 		message.functionName = function;
 		return go;
 	}
 
-	// a prefab made here: a blank placeholder with what the scripts get from it
-	static GameObject Prefab(string path)
+	// NGUI's UIButton on it, for the scripts that enable it or change its look (its sprite)
+	static GameObject WithUIButton(GameObject go)
 	{
-		return (GameObject)Resources.Load(path);
+		go.AddComponent<UIButton>().tweenTarget = Sprite(go, "Background", "").gameObject;
+		return go;
+	}
+
+	// a prefab a field binds: a blank placeholder with what the scripts get from it
+	static GameObject Prefab(System.Func<GameObject> build)
+	{
+		return EngineDriver.BuildPrefab(build);
 	}
 }
 

@@ -210,18 +210,24 @@ namespace UnityEngine
 			Func<GameObject> build;
 			if (!s_prefabs.TryGetValue(path, out build))
 				return null;
+			prefab = BuildPrefab(build);
+			s_prefabCache[path] = prefab;
+			return prefab;
+		}
+
+		// a prefab (an asset, outside the scene) that a scene binds to a field
+		public static GameObject BuildPrefab(Func<GameObject> build)
+		{
 			bool was = BuildingAsset;
 			BuildingAsset = true;
 			try
 			{
-				prefab = build();
+				return build();
 			}
 			finally
 			{
 				BuildingAsset = was;
 			}
-			s_prefabCache[path] = prefab;
-			return prefab;
 		}
 
 		// ---- objects ---------------------------------------------------------------------------
