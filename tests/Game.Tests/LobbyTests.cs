@@ -39,7 +39,7 @@ public class LobbyTests : GameTest
 	}
 
 	[Fact]
-	public void ADragRecentresTheListOnItsPage()
+	public void ADragRecentresTheListOnItsPageAndItsPlane()
 	{
 		Boot();
 		Tap("Button_MainPlane");
@@ -48,7 +48,8 @@ public class LobbyTests : GameTest
 		EngineDriver.Run(1f);
 
 		Assert.Equal("ItemPref_MainPlane(Clone)", HangarUIManager.Get.GetCenterItem().name);
-		Assert.Equal(0f, GameObject.Find("MainPlaneScroll").transform.localPosition.x, 0);
+		Assert.Equal(1001, Global.PlayerInfo.CurrentMainShip.Id);
+		Assert.Equal("Name: Sparrow", Text("NamePanel/Label_Name"));
 	}
 
 	[Fact]

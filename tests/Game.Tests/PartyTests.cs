@@ -23,6 +23,16 @@ public class PartyTests : GameTest
 			Tap("PopupPartyInviteItem" + i + "/Button_Invite");
 	}
 
+	// a new start of the game on the same PlayerPrefs
+	void Restart()
+	{
+		Global.PlayerInfo = new PlayerInfo();
+		Global.GroupInfo = new GroupInfo();
+		Global.LobbyPanelType = TopMenuEvent.TopMenuPanelType.Panel_Hanger;
+		QKakaoDummyMgr.bInit = false;
+		Boot();
+	}
+
 	bool ButtonOn(string path)
 	{
 		return GameObject.Find(path).GetComponent<UIButton>().isEnabled;
@@ -95,7 +105,7 @@ public class PartyTests : GameTest
 		Assert.Matches("^00:1[78]:", Text("SubPanelRed/Label_RedPanelTime"));
 		Assert.Null(GameObject.Find("SubPanelBlue"));
 
-		Tap("Panel_Hanger");
+		Restart();
 		Assert.Equal("0 players", Text("PartyAlarmPanel/Label_Join"));
 		Global.GroupInfo.groupData.myEndTime = DateTime.Now.AddMinutes(5);
 		EngineDriver.Step();
@@ -123,10 +133,7 @@ public class PartyTests : GameTest
 		Tap(Box + "Button_OK");
 		Assert.Equal("Fly at dawn", Text("PartyMainPanel/Label_InfoMessage"));
 
-		Global.PlayerInfo = new PlayerInfo();
-		Global.GroupInfo = new GroupInfo();
-		QKakaoDummyMgr.bInit = false;
-		Boot();
+		Restart();
 		Tap("Panel_Party");
 		Assert.Equal("Fly at dawn", Text("PartyMainPanel/Label_InfoMessage"));
 		Assert.Null(GameObject.Find("PartyEventPopupPanel"));

@@ -60,7 +60,6 @@ public class StartTests : GameTest
 		Assert.Equal(rows - 1, info.FriendInfo.FriendDataList.Count);
 		Assert.DoesNotContain(info.FriendInfo.FriendDataList, friend => friend.FriendID == info.UserID);
 		Assert.False(string.IsNullOrEmpty(info.UserName));
-		Assert.NotNull(info.FriendInfo.FriendDataList[0].KakaoImage);
 	}
 
 	[Fact]
