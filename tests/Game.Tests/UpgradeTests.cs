@@ -29,9 +29,12 @@ public class UpgradeTests : GameTest
 		Assert.True(GameObject.Find(MainPage + "Slot1/Owned").GetComponent<UISprite>().enabled);
 		Assert.True(GameObject.Find("Panel_BuyUpgrade/Button_Upgrade").GetComponent<UIButton>().isEnabled);
 
-		proShipInfo saved = ProtoManager.Instance.ToObj<proShipInfo>(ProtoManager.Instance.StringToBytes(PlayerPrefs.GetString("MainShipInfo1")));
-		Assert.Equal(1002, saved.Id);
-		Assert.False(saved.IsLocked);
+
+		Global.PlayerInfo = new PlayerInfo();
+		QKakaoDummyMgr.bInit = false;
+		Boot();
+		Assert.Equal(100, Global.PlayerInfo.Core);
+		Assert.False(Global.PlayerInfo.Inventory.FindMainShip(2).IsLocked);
 	}
 
 	[Fact]
