@@ -9,12 +9,33 @@ public abstract class GameTest
 	{
 		EngineDriver.Reset();
 		Scenes.Register();
+		NewProcess();
+	}
+
+	static void NewProcess()
+	{
 		Global.PlayerInfo = new PlayerInfo();
 		Global.AccountInfo = new AccountInfo();
 		Global.ClientInfo = new ClientInfo();
 		Global.GroupInfo = new GroupInfo();
 		Global.LobbyPanelType = TopMenuEvent.TopMenuPanelType.Panel_Hanger;
 		QKakaoDummyMgr.bInit = false;
+	}
+
+	// the game started again on the same PlayerPrefs
+	protected void Restart()
+	{
+		NewProcess();
+		Boot();
+	}
+
+	// the game started again on the PlayerPrefs kept in that file
+	protected void RestartOn(string prefsFile)
+	{
+		EngineDriver.Reset();
+		EngineDriver.UsePlayerPrefsFile(prefsFile);
+		Scenes.Register();
+		Restart();
 	}
 
 	// the host's start: LoginScene, then frames until the lobby is loaded

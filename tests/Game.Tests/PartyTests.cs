@@ -23,16 +23,6 @@ public class PartyTests : GameTest
 			Tap("PopupPartyInviteItem" + i + "/Button_Invite");
 	}
 
-	// a new start of the game on the same PlayerPrefs
-	void Restart()
-	{
-		Global.PlayerInfo = new PlayerInfo();
-		Global.GroupInfo = new GroupInfo();
-		Global.LobbyPanelType = TopMenuEvent.TopMenuPanelType.Panel_Hanger;
-		QKakaoDummyMgr.bInit = false;
-		Boot();
-	}
-
 	bool ButtonOn(string path)
 	{
 		return GameObject.Find(path).GetComponent<UIButton>().isEnabled;

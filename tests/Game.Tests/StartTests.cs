@@ -34,12 +34,7 @@ public class StartTests : GameTest
 		saved.IsLocked = false;
 		PlayerPrefs.SetString("MainShipInfo1", ProtoManager.Instance.BytesToString(ProtoManager.Instance.ToBytes(saved)));
 
-		EngineDriver.Reset();
-		EngineDriver.UsePlayerPrefsFile(file);
-		Scenes.Register();
-		Global.PlayerInfo = new PlayerInfo();
-		QKakaoDummyMgr.bInit = false;
-		Boot();
+		RestartOn(file);
 		File.Delete(file);
 
 		Assert.Equal(120, Global.PlayerInfo.Core);

@@ -30,9 +30,7 @@ public class UpgradeTests : GameTest
 		Assert.True(GameObject.Find("Panel_BuyUpgrade/Button_Upgrade").GetComponent<UIButton>().isEnabled);
 
 
-		Global.PlayerInfo = new PlayerInfo();
-		QKakaoDummyMgr.bInit = false;
-		Boot();
+		Restart();
 		Assert.Equal(100, Global.PlayerInfo.Core);
 		Assert.False(Global.PlayerInfo.Inventory.FindMainShip(2).IsLocked);
 	}

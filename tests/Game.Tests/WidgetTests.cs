@@ -120,12 +120,7 @@ public class WidgetTests : GameTest
 			EngineDriver.Step();
 			Assert.NotNull(GameObject.FindWithTag("CommonPanel").transform.FindChild("LastWeekPanel(Clone)"));
 
-			EngineDriver.Reset();
-			EngineDriver.UsePlayerPrefsFile(file);
-			Scenes.Register();
-			Global.PlayerInfo = new PlayerInfo();
-			QKakaoDummyMgr.bInit = false;
-			Boot();
+			RestartOn(file);
 			EngineDriver.Step();
 			Assert.Null(GameObject.FindWithTag("CommonPanel").transform.FindChild("LastWeekPanel(Clone)"));
 		}
