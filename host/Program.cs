@@ -64,7 +64,7 @@ public static class Program
 		case "type":
 			if (words.Length < 3)
 				return Usage("type NAME TEXT");
-			if (!UICamera.Type(GameObject.Find(words[1]), string.Join(" ", words, 2, words.Length - 2)))
+			if (!UICamera.Type(GameObject.Find(words[1]), string.Join(" ", words, 2, words.Length - 2).Replace("\\b", "\b")))
 				Console.WriteLine("nothing to type into at " + words[1]);
 			EngineDriver.Step();
 			break;

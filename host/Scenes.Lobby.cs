@@ -28,13 +28,15 @@ public static partial class Scenes
 		camera.AddComponent<Camera>();
 		camera.AddComponent<UICamera>();
 
-		// the shop the boxes and the bottom menu open
+		// the shops, core and crystal, closed: the boxes and the bottom menu open one through ItemShopPanel, the top menu's
+		// Core and Crystal buttons each their own
 		GameObject shopPanel = Child(root, "BuyStorePanel");
 		ItemShopPanel shop = shopPanel.AddComponent<ItemShopPanel>();
 		shop.Shop = Child(shopPanel, "Shop");
 		Label(Child(shop.Shop, "Core"), "Label_Title", "Core shop");
 		Label(Child(shop.Shop, "Crystal"), "Label_Title", "Crystal shop");
-		shop.Shop.SetActive(false);
+		foreach (Transform kind in shop.Shop.transform)
+			kind.gameObject.SetActive(false);
 
 		GameObject bottom = Child(root, "CommonBottomMenuPrefab");
 		bottom.tag = "UI_CommonBottomMenu";

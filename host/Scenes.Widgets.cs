@@ -9,7 +9,7 @@ public static partial class Scenes
 	{
 		EngineDriver.RegisterPrefab("Prefabs/DebuggingPanel", BuildDebuggingPanel);
 
-		// the shop the currency buttons open, with the shop's message box
+		// the shops the currency buttons open, with the shop's message box
 		GameObject shop = root.GetComponentInChildren<ItemShopPanel>().Shop;
 		GameObject shopBox = Child(shop, "ShopMessageBox");
 
@@ -18,12 +18,12 @@ public static partial class Scenes
 		GameObject core = Tappable(top, "Button_Core");
 		Label(core, "Label", "");
 		CoreEventHandler coreHandler = core.AddComponent<CoreEventHandler>();
-		coreHandler.CoreShop = shop;
+		coreHandler.CoreShop = shop.transform.Find("Core").gameObject;
 		coreHandler.CoreShopMessageBox = shopBox;
 		GameObject crystal = Tappable(top, "Button_Crystal");
 		Label(crystal, "Label", "");
 		CrystalEventHandler crystalHandler = crystal.AddComponent<CrystalEventHandler>();
-		crystalHandler.CrytalShop = shop;
+		crystalHandler.CrytalShop = shop.transform.Find("Crystal").gameObject;
 		crystalHandler.CrytalShopMsgBox = shopBox;
 
 		GameObject level = Child(top, "LevelInfo");

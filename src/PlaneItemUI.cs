@@ -240,7 +240,7 @@ public class PlaneItemUI : MonoBehaviour
         }
         else
         {
-            MainShipInfo item = GridListMain[0];
+            MainShipInfo item = GridListMain.Find(ship => ship == Global.PlayerInfo.CurrentMainShip) ?? GridListMain[0];
             _Index = item.Idx;
             _ItemID = item.Id;
             _ItemTextureName = item.Detail.Icon_Resource;
@@ -351,6 +351,8 @@ public class PlaneItemUI : MonoBehaviour
                 }
 
                 playerInfo.CurrentMainShip = playerInfo.Inventory.FindMainShip(child._Index);
+                if (!playerInfo.CurrentMainShip.IsLocked)
+                    PlayerPrefs.SetString("mainShipIdx", _Index.ToString());
             }
 
             HangarUIManager.Get.UpdateUI();

@@ -39,6 +39,29 @@ public class LobbyTests : GameTest
 	}
 
 	[Fact]
+	public void ThePickedOwnedMainPlaneIsCurrentOnTheNextStart()
+	{
+		PlayerPrefs.SetInt("XinShouStep", 12);
+		PlayerPrefs.SetString("Core", "500");
+		Boot();
+		Tap("Button_MainPlane");
+		Tap(MainPage + "Slot1");
+		Tap("Panel_BuyUpgrade/Button_Buy");
+		Tap("Button_OK");
+		Tap(MainPage + "Slot0");
+		Tap(MainPage + "Slot1");
+
+		Restart();
+		Assert.Equal(1002, Global.PlayerInfo.CurrentMainShip.Id);
+
+		// a locked plane is only looked at
+		Tap("Button_MainPlane");
+		Tap(MainPage + "Slot2");
+		Restart();
+		Assert.Equal(1002, Global.PlayerInfo.CurrentMainShip.Id);
+	}
+
+	[Fact]
 	public void ADragRecentresTheListOnItsPageAndItsPlane()
 	{
 		Boot();

@@ -45,7 +45,7 @@ public class PartyTests : GameTest
 		Tap(Box + "Button_OK");
 
 		Assert.Equal("Sky Riders Of Th", Text("PartyMainPanel/Label_PartyName"));
-		Assert.Equal("Let us fly together!", Text("PartyMainPanel/Label_InfoMessage"));
+		Assert.Equal("Fly together!", Text("PartyMainPanel/Label_InfoMessage"));
 		Assert.Equal("Pilot", Text("PartyMemberPlane01/Label_Name"));
 		Assert.NotNull(GameObject.Find("PartyMemberPlane01/ImgLeader"));
 		Assert.NotNull(GameObject.Find("PartyMemberPlane02/EmptySlot"));
@@ -111,13 +111,26 @@ public class PartyTests : GameTest
 	}
 
 	[Fact]
+	public void ACommentTypedAfterErasingTheOldOneIsThePartysComment()
+	{
+		Boot();
+		CreateParty("Sky Riders");
+		Tap("PartyMainPanel/Button_Edit");
+		UICamera.Type(GameObject.Find(Box + "Input"), new string('\b', "Fly together!".Length) + "Fly at dawn");
+		Tap(Box + "Button_OK");
+
+		Assert.Equal("Fly at dawn", Global.GroupInfo.groupData.Comment);
+		Assert.Equal("Fly at dawn", Text("PartyMainPanel/Label_InfoMessage"));
+	}
+
+	[Fact]
 	public void TheCommentIsKeptAcrossARestartAndDisbandingEndsTheParty()
 	{
 		Boot();
 		CreateParty("Sky Riders");
 		Tap("PartyMainPanel/Button_Edit");
 		Assert.Equal("Enter a party comment.", Text(Box + "Label_Message"));
-		Assert.Equal("Let us fly together!", Text(Box + "Input/Label"));
+		Assert.Equal("Fly together!", Text(Box + "Input/Label"));
 		GameObject.Find(Box + "Input").GetComponent<UIInput>().text = "";
 		UICamera.Type(GameObject.Find(Box + "Input"), "Fly at dawn");
 		Tap(Box + "Button_OK");

@@ -1,4 +1,5 @@
-// Stand-in for NGUI 2.x's UIInput: an input field. Typed characters (OnInput) are added up to maxChars (0: no limit);
+// Stand-in for NGUI 2.x's UIInput: an input field. Typed characters (OnInput) are added up to maxChars (0: no limit),
+// a backspace ('\b') erases the last one;
 // its text shows on its label (its own, else the first below it).
 using UnityEngine;
 
@@ -27,9 +28,10 @@ public class UIInput : MonoBehaviour
 		string s = m_text;
 		foreach (char c in input)
 		{
-			if (maxChars > 0 && s.Length >= maxChars)
-				break;
-			s += c;
+			if (c == '\b')
+				s = s.Length > 0 ? s.Substring(0, s.Length - 1) : s;
+			else if (maxChars <= 0 || s.Length < maxChars)
+				s += c;
 		}
 		text = s;
 	}
