@@ -9,11 +9,13 @@ public static partial class Scenes
 		RegisterGameData();
 		RegisterLogin();
 		RegisterLobby();
+		RegisterGame();
 	}
 
 	static partial void RegisterGameData();
 	static partial void RegisterLogin();
 	static partial void RegisterLobby();
+	static partial void RegisterGame();
 	// the party tab's panel and popups, set as the top menu's Panel_Party
 	static partial void BuildParty(GameObject root, TopMenuEvent topMenu);
 	// the small lobby and HUD parts placed in the lobby built so far (its root is "UI Root (2D)")

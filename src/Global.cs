@@ -6,20 +6,32 @@ public static class Global
 	public static UtilFunction UtilFunction = new UtilFunction();
 	public static GroupInfo GroupInfo = new GroupInfo();
 	public static TopMenuEvent.TopMenuPanelType LobbyPanelType = TopMenuEvent.TopMenuPanelType.Panel_Hanger;
+	public static WorldBound WorldBound;
+
+	public static SpawnEnemyMgr SpawnMgr
+	{
+		get { return SpawnEnemyMgr.Get; }
+	}
 
 	public static QGameDataMgr GameDataMgr
 	{
 		get { return QGameDataMgr.Get; }
 	}
 
-	// made on first use: QPrefabMgr takes the scene's "Prefabs" pool when it is made
+	// made on first use, and again in a scene with a new "Prefabs" pool: QPrefabMgr takes the pool when it is made
 	static QPrefabMgr m_prefabMgr;
+	static SpawnPool m_prefabPool;
 	public static QPrefabMgr PrefabMgr
 	{
 		get
 		{
-			if (null == m_prefabMgr)
+			SpawnPool pool;
+			PoolManager.Pools.TryGetValue("Prefabs", out pool);
+			if (null == m_prefabMgr || m_prefabPool != pool)
+			{
 				m_prefabMgr = new QPrefabMgr();
+				m_prefabPool = pool;
+			}
 			return m_prefabMgr;
 		}
 	}

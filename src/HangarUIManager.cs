@@ -532,7 +532,8 @@ public class HangarUIManager : MonoBehaviour
 
 	void OnStartEvent()
 	{
-		
+		Global.PlayerInfo.GameInfo = new GameInfo(Global.PlayerInfo.CurrentMainShip);
+		Application.LoadLevel("MainGameScene");
 	}
 
 	#region NewPlaneGrade

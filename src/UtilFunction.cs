@@ -24,4 +24,16 @@ public class UtilFunction
 			return null;
 		return GetChild(root, name);
 	}
+
+	// inside the play field (the world bound on XZ), with a margin around it
+	public bool ContainsCamera(Vector3 position, float margin)
+	{
+		Bounds bound = Global.WorldBound.worldBound;
+		return !OutOfBound(new Bounds(bound.center, bound.size + new Vector3(margin * 2, 0, margin * 2)), position);
+	}
+
+	public bool OutOfBound(Bounds bound, Vector3 position)
+	{
+		return position.x < bound.min.x || position.x > bound.max.x || position.z < bound.min.z || position.z > bound.max.z;
+	}
 }

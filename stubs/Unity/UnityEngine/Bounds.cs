@@ -18,8 +18,23 @@ namespace UnityEngine
 			set { extents = value * 0.5f; }
 		}
 
-		public Vector3 min { get { return center - extents; } }
-		public Vector3 max { get { return center + extents; } }
+		public Vector3 min
+		{
+			get { return center - extents; }
+			set { SetMinMax(value, max); }
+		}
+
+		public Vector3 max
+		{
+			get { return center + extents; }
+			set { SetMinMax(min, value); }
+		}
+
+		void SetMinMax(Vector3 min, Vector3 max)
+		{
+			extents = (max - min) * 0.5f;
+			center = min + extents;
+		}
 
 		public bool Intersects(Bounds other)
 		{

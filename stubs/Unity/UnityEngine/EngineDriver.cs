@@ -506,9 +506,10 @@ namespace UnityEngine
 
 		// ---- messages ---------------------------------------------------------------------------
 
-		static MethodInfo FindMethod(Type type, string name)
+		// the most derived method of that name, the overload that takes the value (or none) first
+		static MethodInfo FindMethod(Type type, string name, int argCount)
 		{
-			string key = type.FullName + "::" + name;
+			string key = type.FullName + "::" + name + "/" + argCount;
 			MethodInfo found;
 			if (s_methods.TryGetValue(key, out found))
 				return found;
@@ -516,11 +517,9 @@ namespace UnityEngine
 			{
 				foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if (m.Name == name && m.GetParameters().Length <= 1 && !m.IsGenericMethodDefinition)
-					{
+					int count = m.GetParameters().Length;
+					if (m.Name == name && count <= 1 && !m.IsGenericMethodDefinition && (found == null || count == argCount))
 						found = m;
-						break;
-					}
 				}
 			}
 			s_methods[key] = found;
@@ -537,7 +536,7 @@ namespace UnityEngine
 		static object Call(Object target, string methodName, object value, out bool called)
 		{
 			called = false;
-			MethodInfo m = FindMethod(target.GetType(), methodName);
+			MethodInfo m = FindMethod(target.GetType(), methodName, value == null ? 0 : 1);
 			if (m == null)
 				return null;
 			called = true;

@@ -16,5 +16,10 @@ namespace UnityEngine
 		{
 			EngineDriver.AddInvoke(this, methodName, time, -1f);
 		}
+
+		public void InvokeRepeating(string methodName, float time, float repeatRate)
+		{
+			EngineDriver.AddInvoke(this, methodName, time, repeatRate);
+		}
 	}
 }

@@ -1,6 +1,6 @@
 // Stand-in for iTween: MoveTo and RotateTo add an iTween to the object that, after its delay, moves (local or world
-// position) or rotates it (Euler angles, the short way round) to the target over its time on the engine's frames, eased
-// ("easeInOutQuad", else iTween's default easeOutExpo), then sends oncomplete to oncompletetarget (else the object) and
+// position) or rotates it (Euler angles, the short way round) to the target over its time (or at its speed) on the
+// engine's frames, eased ("linear", "easeInOutQuad", else iTween's default easeOutExpo), then sends oncomplete to oncompletetarget (else the object) and
 // removes itself. A new tween of the same kind on an object replaces the running one. Argument names ignore case.
 using System.Collections;
 using UnityEngine;
@@ -17,6 +17,14 @@ public class iTween : MonoBehaviour
 	float m_elapsed;
 	bool m_running;
 	bool m_stopped;
+
+	public static Hashtable Hash(params object[] args)
+	{
+		Hashtable hash = new Hashtable();
+		for (int i = 0; i + 1 < args.Length; i += 2)
+			hash[args[i]] = args[i + 1];
+		return hash;
+	}
 
 	public static void MoveTo(GameObject target, Hashtable args)
 	{
@@ -67,6 +75,8 @@ public class iTween : MonoBehaviour
 			{
 				m_from = m_isLocal ? transform.localPosition : transform.position;
 				m_to = (Vector3)m_args["position"];
+				if (m_args.Contains("speed"))
+					m_time = (m_to - m_from).magnitude / System.Convert.ToSingle(m_args["speed"]);
 			}
 			else
 			{
@@ -110,6 +120,8 @@ public class iTween : MonoBehaviour
 	float Ease(float t)
 	{
 		string easeType = m_args.Contains("easetype") ? m_args["easetype"].ToString() : "easeOutExpo";
+		if (easeType == "linear")
+			return t;
 		if (easeType == "easeInOutQuad")
 			return t < 0.5f ? 2f * t * t : 1f - 2f * (1f - t) * (1f - t);
 		return t >= 1f ? 1f : 1f - Mathf.Pow(2f, -10f * t);

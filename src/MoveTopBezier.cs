@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class MoveTopBezier : MoveBezier
+{
+	public MoveTopBezier(EnemyBaseBehavior Behavior)
+		: base(Behavior)
+	{
+	}
+}

@@ -1,0 +1,10 @@
+public enum PlayerDirectionState
+{
+	None,
+	Damaged,
+	WaitTag,
+	Out,
+	Destroy,
+	GameOver,
+	AnimationTest
+}
