@@ -68,6 +68,17 @@ public static class Program
 				Console.WriteLine("nothing to type into at " + words[1]);
 			EngineDriver.Step();
 			break;
+		case "touch":
+			if (words.Length == 1)
+				Input.SetTouch(null);
+			else if (words.Length < 3)
+				return Usage("touch X Z");
+			else if (Global.WorldBound == null)
+				Console.WriteLine("no play field to touch");
+			else
+				Input.SetTouch(FieldToScreen(float.Parse(words[1], CultureInfo.InvariantCulture), float.Parse(words[2], CultureInfo.InvariantCulture)));
+			EngineDriver.Run(0.5f);
+			break;
 		case "show":
 			break;
 		default:
@@ -78,6 +89,13 @@ public static class Program
 		return true;
 	}
 
+	// the screen shows the play field (the world bound): a point of the field (x, z) is that screen point
+	static Vector2 FieldToScreen(float x, float z)
+	{
+		Bounds bound = Global.WorldBound.GetBound();
+		return new Vector2((x - bound.min.x) / bound.size.x * Screen.width, (z - bound.min.z) / bound.size.z * Screen.height);
+	}
+
 	static bool Usage(string usage)
 	{
 		Console.WriteLine("usage: " + usage);
@@ -85,13 +103,42 @@ public static class Program
 	}
 
 	// the screen: every active label's (and GUIText's) path and text, every active sprite's name, every object a touch reaches as [button] (what lies on the screen: a panel
-	// slid away to the side is off it)
+	// slid away to the side is off it; the play field's triggers are no buttons); in game the play (ShowPlay)
 	static void Show()
 	{
 		Console.WriteLine("[" + Application.loadedLevelName + "]");
 		foreach (GameObject root in RootObjects())
 			ShowTree(root.transform, root.name);
+		if (Application.loadedLevelName == "MainGameScene" || Application.loadedLevelName == "TutorialGameScene")
+			ShowPlay();
 		Console.WriteLine();
+	}
+
+	// in game: the player's ship (position, HP), each live enemy and enemy shot (name, position), the run's score and kills
+	static void ShowPlay()
+	{
+		GameObject player = GameObject.FindWithTag("Player");
+		if (player != null)
+		{
+			DamageInfo damage = player.GetComponent<DamageInfo>();
+			Console.WriteLine("  player at " + Where(player) + (damage != null ? " HP " + damage.CurrentHp : ""));
+		}
+		foreach (GameObject enemy in GameObject.FindGameObjectsWithTag("Enemy"))
+			Console.WriteLine("  enemy " + enemy.name + " at " + Where(enemy));
+		foreach (GameObject shot in GameObject.FindGameObjectsWithTag("EnemyMissile"))
+			Console.WriteLine("  shot " + shot.name + " at " + Where(shot));
+		foreach (ItemBehavior item in UnityEngine.Object.FindObjectsOfType(typeof(ItemBehavior)))
+			Console.WriteLine("  item " + item.name + " at " + Where(item.gameObject));
+		GameInfo game = Global.PlayerInfo.GameInfo;
+		if (game != null)
+			Console.WriteLine("  score " + game.Score + " kills " + game.ShootingDown);
+	}
+
+	// a position on the play field (x, z)
+	static string Where(GameObject go)
+	{
+		Vector3 p = go.transform.position;
+		return "(" + Mathf.RoundToInt(p.x) + ", " + Mathf.RoundToInt(p.z) + ")";
 	}
 
 	static System.Collections.Generic.List<GameObject> RootObjects()
@@ -113,7 +160,7 @@ public static class Program
 		if (label != null && label.enabled && !string.IsNullOrWhiteSpace(label.text))
 			Console.WriteLine("  " + path + ": " + label.text);
 		Collider touch = t.GetComponent<Collider>();
-		if (touch != null)
+		if (touch != null && !touch.isTrigger)
 			Console.WriteLine("  " + path + (touch.enabled ? " [button]" : " [button off]"));
 		GUIText guiText = t.GetComponent<GUIText>();
 		if (guiText != null && !string.IsNullOrWhiteSpace(guiText.text))

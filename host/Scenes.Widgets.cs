@@ -49,9 +49,9 @@ public static partial class Scenes
 		GameObject refresh = WithUIButton(Tappable(top, "Button_Refresh"));
 		refresh.AddComponent<ButtonTimeLocker>();
 
-		// the bottom menu: the message box's trial button
+		// the bottom menu: the start of a run (the hangar's OnStartEvent); its handler's test box stays unbound
 		GameObject bottom = Global.UtilFunction.GetChild(root, "CommonBottomMenuPrefab");
-		Tappable(bottom, "Button_EventStart").AddComponent<EventStartHandler>().msgBox = common.GetComponentInChildren<CommonMessageBox>();
+		Button(bottom, "Button_EventStart", Global.UtilFunction.GetChild(root, "HangarUIManager"), "OnStartEvent").AddComponent<EventStartHandler>();
 
 		// the hangar: the current plane's part gauges, the price and level panel, the stars, its slide between panels
 		GameObject hangar = Global.UtilFunction.GetChild(root, "HangarPanel");

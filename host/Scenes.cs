@@ -10,12 +10,14 @@ public static partial class Scenes
 		RegisterLogin();
 		RegisterLobby();
 		RegisterGame();
+		RegisterTutorial();
 	}
 
 	static partial void RegisterGameData();
 	static partial void RegisterLogin();
 	static partial void RegisterLobby();
 	static partial void RegisterGame();
+	static partial void RegisterTutorial();
 	// the party tab's panel and popups, set as the top menu's Panel_Party
 	static partial void BuildParty(GameObject root, TopMenuEvent topMenu);
 	// the small lobby and HUD parts placed in the lobby built so far (its root is "UI Root (2D)")

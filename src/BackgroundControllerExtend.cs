@@ -163,7 +163,7 @@ public class BackgroundControllerExtend : MonoBehaviour {
 
             int num = UnityEngine.Random.Range(0, 5);
             for (int i = 0; i < num; ++i) {
-                int    randIndex = UnityEngine.Random.Range(0, m_materials.Length - 1);
+                int    randIndex = UnityEngine.Random.Range(0, m_materials.Length);
                 GameObject thing     = CreateThing(m_materials[randIndex]);
                 thing.transform.parent = backgrounds[index].transform;
                 thing.transform.position = new Vector3(UnityEngine.Random.Range(-360, 360),
@@ -173,7 +173,7 @@ public class BackgroundControllerExtend : MonoBehaviour {
 
             num = UnityEngine.Random.Range(0, 10);
             if (num>5){
-                int    randIndex = UnityEngine.Random.Range(0, m_materialsBall.Length - 1);
+                int    randIndex = UnityEngine.Random.Range(0, m_materialsBall.Length);
                 GameObject thing     = CreateThing (m_materialsBall[randIndex]);
                 thing.transform.parent = backgrounds[index].transform;
                 thing.transform.position = new Vector3(UnityEngine.Random.Range(-360, 360),

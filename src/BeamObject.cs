@@ -20,7 +20,7 @@ public class BeamObject : BulletBase
     {
         Vector3 moveAmount = gameObject.transform.position + Time.smoothDeltaTime * new Vector3(0, 0, speed * (Global.WorldBound.worldBound.size.z / 2));
 
-        if (Global.WorldBound.worldBound.size.z < moveAmount.z)
+        if (Global.WorldBound.worldBound.max.z < moveAmount.z)
             return;
 
         gameObject.transform.position = moveAmount;

@@ -7,6 +7,7 @@ public class BossSpawner : MonoBehaviour
 	public GameObject bossPrefab;
 
 	private GameObject m_boss;
+	public GameObject Boss { get { return m_boss; } }	// 튜토리얼의 BossDestroy
 	private int m_appearIndex = 1;
 	private float m_time;
 
@@ -28,6 +29,9 @@ public class BossSpawner : MonoBehaviour
 		{
 			AppearBoss(appear.BossID01);
 			PassBoss();
+			LevelData stage = (LevelData)System.Activator.CreateInstance(System.Type.GetType(appear.StageScript));
+			stage.parentBehavior = this;
+			StartCoroutine(stage.DoScript());
 		}
 	}
 
@@ -44,6 +48,7 @@ public class BossSpawner : MonoBehaviour
 		Transform appear = transform.FindChild("Appear Position");
 
 		m_boss = Global.PrefabMgr.EnemySpawn(bossPrefab.transform);
+		Global.WorldBound.enemies.Add(new EnemyReference(m_boss));
 		m_boss.transform.position = spawn.position;
 		m_boss.transform.rotation = Quaternion.AngleAxis(180.0f, Vector3.up);
 

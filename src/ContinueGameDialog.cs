@@ -46,8 +46,7 @@ public class ContinueGameDialog : MonoBehaviour
         int selectablecount = Mathf.Min(Global.PlayerInfo.GameInfo.ContinueChance, (usablelistcount - Global.PlayerInfo.GameInfo.UsedMainShip.Count));
         if (selectablecount <= 0)
         {
-            RequestFinish();
-            gameObject.SetActiveRecursively(false);
+            transform.Find("newContinuePanel").gameObject.SetActive(true); // 보석 컨티뉴: 닫으면 판을 끝낸다(newContinueCloseClick)
             return;
         }
 

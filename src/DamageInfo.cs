@@ -1,6 +1,7 @@
 using UnityEngine;
 
 // 피해 정보: 때리는 쪽은 damage를, 맞는 쪽은 hp를 가진다. 맞으면 OnDamaged, hp가 0이 되면 OnHitDestroy를 보낸다.
+// Imotal이거나 쉴드 버프(BuffInfo)가 붙어 있으면 피해를 받지 않는다. 플레이어의 hp는 기체 프리팹의 값이다.
 public class DamageInfo : MonoBehaviour
 {
 	public class DamageResult
@@ -42,7 +43,7 @@ public class DamageInfo : MonoBehaviour
 
 	public void OnDamage(DamageInfo attacker)
 	{
-		if(Imotal || m_currentHp <= 0)
+		if(Imotal || m_currentHp <= 0 || null != GetComponent<BuffInfo>())
 		{
 			return;
 		}

@@ -13,6 +13,11 @@ public static class Global
 		get { return SpawnEnemyMgr.Get; }
 	}
 
+	public static SpawnTutorialMgr SpawnTutorialMgr
+	{
+		get { return SpawnTutorialMgr.Get; }
+	}
+
 	public static QGameDataMgr GameDataMgr
 	{
 		get { return QGameDataMgr.Get; }

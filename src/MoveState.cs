@@ -20,6 +20,7 @@ public class MoveState
 
 	protected float SpawnIntervalTime = 0.3f;
 	Vector3 m_lastPosition;
+	bool m_firing;
 
 	public MoveState(EnemyBaseBehavior Behavior)
 	{
@@ -38,8 +39,10 @@ public class MoveState
 		StartFire();
 	}
 
+	// 퇴장: 편대 자리에서 떠나며 쏘기 시작한다 (이미 쏘고 있으면 그대로)
 	public virtual void MoveToDisAppear()
 	{
+		StartFire();
 		MoveToSpeed(Owner.gameObject, DisappearPosition, MoveSpeed, "DespawnSelf");
 	}
 
@@ -48,10 +51,13 @@ public class MoveState
 		DirectionMoveToTime(Owner.gameObject, AppearPosition, AppearPosition - Owner.transform.position, 1.0f, "MoveToDisappearPos");
 	}
 
+	// 등장 위치까지 1초 동안 날아간 뒤 곡선을 시작한다
 	public virtual void DelayBezierMoveToAppear()
 	{
-		MoveDelayTime = 0.0f;
+		iTween.MoveTo(Owner.gameObject, iTween.Hash("position", AppearPosition, "time", 1.0f, "easetype", "easeInOutQuad"));
+		MoveDelayTime = 1.0f;
 		bStateMove = true;
+		StartFire();
 	}
 
 	public virtual void DelayBeamChaserDisAppear()
@@ -148,8 +154,9 @@ public class MoveState
 
 	protected void StartFire()
 	{
-		if(StartFireDelayTime > 0.0f && FireDelayTime > 0.0f)
+		if(StartFireDelayTime > 0.0f && FireDelayTime > 0.0f && !m_firing)
 		{
+			m_firing = true;
 			Owner.InvokeRepeating("EventFire", StartFireDelayTime, FireDelayTime);
 		}
 	}

@@ -20,10 +20,9 @@ public class PlayerBombExplosion : MonoBehaviour {
 		
 	
 	// Use this for initialization
-	void Start () {
+	void Awake () {
 		damageInfo = GetComponent<DamageInfo>();
 		bombDamage = GetComponent<InstantBombDamage>();
-		OnSpawned();
 	}
 	
 	void OnSpawned()

@@ -60,7 +60,6 @@ public class PlayerBombInfo : MonoBehaviour {
 	
 	void applyAbilities()
 	{
-		maxBombPoint = int.Parse(PlayerPrefs.GetString("ItemBomb"));
 		chargePoint = MyShipInfo.Detail.ChargeBP;
 		Current = 0;
 		if(MyShipInfo.Detail.IsFullBPStart)
@@ -103,6 +102,7 @@ public class PlayerBombInfo : MonoBehaviour {
 	
 	public void Reset()
 	{
+		Current = 0;
 		if(Global.PlayerInfo.GameInfo.OnBombEmpty != null && Current == 0)
 			Global.PlayerInfo.GameInfo.OnBombEmpty();
 	}

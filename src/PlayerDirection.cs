@@ -79,7 +79,7 @@ public class PlayerDirection : MonoBehaviour {
 			ExitBattleFieldPlayer();
 			break;
 		case PlayerDirectionState.Destroy:
-			CameraShake(2.5f, PlayerDirectionState.GameOver);
+			CameraShake(2.5f, PlayerDirectionState.WaitTag);
 			break;
 		case PlayerDirectionState.GameOver:
 			GameOver();

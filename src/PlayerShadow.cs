@@ -17,6 +17,7 @@ public class PlayerShadow : MonoBehaviour
         if(followObject) followTransform = followObject.GetComponent<Transform>();
 
         if (followTransform) position = transform.position - followTransform.position;
+        if (inverse == true) transform.Rotate(new Vector3(0, 1, 0) * 180);
         Debug.Log(followObject.name);
 	}
 	
@@ -26,11 +27,6 @@ public class PlayerShadow : MonoBehaviour
 		{
 
             transform.position = followTransform.position + position;
-
-            if (inverse == true)
-            {
-                transform.Rotate(new Vector3(0, 1, 0) * 180);
-            }
 		}
 
 	}

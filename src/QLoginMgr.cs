@@ -2,7 +2,8 @@ using System;
 using UnityEngine;
 
 // LoginScene's start: once the dummy Kakao login is done, this offline port answers the login itself
-// (RES_INIT from the Kakao token and PlayerPrefs), fills the profile, fetches the friends and goes to the lobby.
+// (RES_INIT from the Kakao token and PlayerPrefs), fills the profile, fetches the friends and goes to the lobby
+// (a new player to the tutorial first).
 public class QLoginMgr : MonoBehaviour
 {
 	void Awake()
@@ -31,6 +32,13 @@ public class QLoginMgr : MonoBehaviour
 			Global.GroupInfo.groupData = ProtoManager.Instance.ToObj<GroupData>(ProtoManager.Instance.StringToBytes(PlayerPrefs.GetString("GroupData")));
 		QKakaoDummyMgr.Get.SendFriendInfo();
 
+		// a new player flies the tutorial first (until it is done), then the lobby
+		if (PlayerPrefs.GetString("TutorialDone") != "true")
+		{
+			Global.PlayerInfo.GameInfo = new GameInfo(Global.PlayerInfo.CurrentMainShip);
+			Application.LoadLevel("TutorialGameScene");
+			return;
+		}
 		Application.LoadLevel("RenewalLobbyScene");
 	}
 

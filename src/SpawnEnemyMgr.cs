@@ -541,6 +541,7 @@ public class SpawnEnemyMgr : MonoBehaviour {
 			mHandler.SetMovePattern(SpawnPositionPattern, SpawnIndex);
 			mHandler.SetBezierPosition(mBezierPos);
 		}
+		Global.WorldBound.enemies.Add(new EnemyReference(TargetObject));
 		TargetObject.BroadcastMessage ("AfterSpawned");
 		return TargetObject;
 	}

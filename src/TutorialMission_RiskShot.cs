@@ -82,7 +82,7 @@ public class TutorialMission_RiskShot : TutorialMissionBase {
 		
 		Vector3 vecMove = vecDir * m_moveSpeed * Time.deltaTime;
 
-		OnMoveComplete();
+		if(distance <= vecMove.magnitude) OnMoveComplete();
 		TutorialCmdHelper.Get.PlayerMovePos(posCurrent + vecMove);
 	}
 

@@ -5,6 +5,7 @@ public class WorldBound : MonoBehaviour
 {
 	public Vector3 size = new Vector3(640.0f, 100.0f, 960.0f);
 	public Bounds worldBound;
+	public System.Collections.Generic.List<EnemyReference> enemies = new System.Collections.Generic.List<EnemyReference>();
 
 	void Awake()
 	{

@@ -38,13 +38,22 @@ public abstract class GameTest
 		Restart();
 	}
 
-	// the host's start: LoginScene, then frames until the lobby is loaded
+	// the host's start: LoginScene, then frames until the lobby is loaded (the tutorial marked played: TutorialTests fly it)
 	protected void Boot()
 	{
+		PlayerPrefs.SetString("TutorialDone", "true");
 		Application.LoadLevel("LoginScene");
 		for (int i = 0; i < 30 && Application.loadedLevelName != "RenewalLobbyScene"; i++)
 			EngineDriver.Step();
 		EngineDriver.Run(0.5f);
+	}
+
+	// a run from the hangar's start button: the next frame builds MainGameScene (its scripts start on the frame after)
+	protected void StartRun()
+	{
+		Boot();
+		Assert.True(UICamera.Tap(GameObject.Find("Button_EventStart")), "nothing to tap at Button_EventStart");
+		EngineDriver.Step();
 	}
 
 	// the player's touch on the object of that name or path, then half a second

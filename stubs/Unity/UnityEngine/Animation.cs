@@ -1,4 +1,4 @@
-// Stand-ins for UnityEngine.Animation and AnimationClip (not Unity): which clip plays, since when and for how long; nothing moves.
+// Stand-ins for UnityEngine.Animation, AnimationClip and AnimationState (not Unity): which clip plays, since when and for how long; nothing moves.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -7,6 +7,12 @@ namespace UnityEngine
 	{
 		public float length = 1f;
 		public WrapMode wrapMode = WrapMode.Default;
+	}
+
+	// a clip's state in its Animation: its length
+	public class AnimationState
+	{
+		public float length;
 	}
 
 	public class Animation : Behaviour
@@ -40,6 +46,15 @@ namespace UnityEngine
 					return c;
 			}
 			return null;
+		}
+
+		public AnimationState this[string name]
+		{
+			get
+			{
+				AnimationClip c = GetClip(name);
+				return c == null ? null : new AnimationState { length = c.length };
+			}
 		}
 
 		public bool Play()

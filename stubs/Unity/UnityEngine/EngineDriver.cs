@@ -83,6 +83,7 @@ namespace UnityEngine
 			Random.seed = 0;
 			PlayerPrefs.Open(null);
 			Application.s_loadedLevelName = "";
+			Input.SetTouch(null);
 		}
 
 		static void MarkDestroyed(GameObject go)

@@ -1,7 +1,8 @@
-// Stand-in for UnityEngine.ParticleSystem (not Unity): alive for its duration after Play; no particles.
+// Stand-in for UnityEngine.ParticleSystem (not Unity): alive for its duration after Play; no particles. With playOnAwake it
+// plays each time its object is activated, as Unity's does (a Behaviour here only for that OnEnable).
 namespace UnityEngine
 {
-	public class ParticleSystem : Component
+	public class ParticleSystem : Behaviour
 	{
 		public float duration = 1f;
 		public bool loop;
@@ -10,7 +11,7 @@ namespace UnityEngine
 		float m_startTime = -1f;
 		bool m_stopped = true;
 
-		void Awake()
+		void OnEnable()
 		{
 			if (playOnAwake)
 				Play();

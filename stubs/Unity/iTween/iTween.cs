@@ -1,7 +1,8 @@
 // Stand-in for iTween: MoveTo and RotateTo add an iTween to the object that, after its delay, moves (local or world
 // position) or rotates it (Euler angles, the short way round) to the target over its time (or at its speed) on the
 // engine's frames, eased ("linear", "easeInOutQuad", else iTween's default easeOutExpo), then sends oncomplete to oncompletetarget (else the object) and
-// removes itself. A new tween of the same kind on an object replaces the running one. Argument names ignore case.
+// removes itself. A new tween of the same kind on an object replaces the running one, unless
+// it is the same as the running one (iTween's guard for tweens started every frame). Argument names ignore case.
 using System.Collections;
 using UnityEngine;
 
@@ -41,23 +42,38 @@ public class iTween : MonoBehaviour
 
 	static void Launch(GameObject target, string type, Hashtable args)
 	{
+		Hashtable clean = new Hashtable();
+		foreach (DictionaryEntry e in args)
+			clean[e.Key.ToString().ToLowerInvariant()] = e.Value;
 		foreach (iTween running in target.GetComponents<iTween>())
 		{
-			if (running.m_type == type)
+			if (running.m_type == type && !running.m_stopped)
 			{
+				if (running.m_running && Same(running.m_args, clean))
+					return;
 				running.m_stopped = true;
 				Destroy(running);
 			}
 		}
-		Hashtable clean = new Hashtable();
-		foreach (DictionaryEntry e in args)
-			clean[e.Key.ToString().ToLowerInvariant()] = e.Value;
 		iTween tween = target.AddComponent<iTween>();
 		tween.m_type = type;
 		tween.m_args = clean;
 		tween.m_time = clean.Contains("time") ? System.Convert.ToSingle(clean["time"]) : 1f;
 		tween.m_delay = clean.Contains("delay") ? System.Convert.ToSingle(clean["delay"]) : 0f;
 		tween.m_isLocal = clean.Contains("islocal") && (bool)clean["islocal"];
+	}
+
+	// the same arguments: iTween lets the running tween go on (a tween started again every frame)
+	static bool Same(Hashtable a, Hashtable b)
+	{
+		if (a.Count != b.Count)
+			return false;
+		foreach (DictionaryEntry e in b)
+		{
+			if (!a.Contains(e.Key) || !Equals(a[e.Key], e.Value))
+				return false;
+		}
+		return true;
 	}
 
 	void Update()
