@@ -162,4 +162,27 @@ public class GameEnemyTests : GameTest
 		Assert.Equal(2, hp.CurrentHp);
 		Assert.True(shot == null);
 	}
+
+	[Fact]
+	public void BossSkillsSummonTheirEnemiesAndTheJumpGoesToRowThirtyPastTheBoss()
+	{
+		StartRun();
+		WithoutShip();
+		SpawnEnemyMgr mgr = SpawnEnemyMgr.Get;
+		mgr.testBossSS = true;
+		mgr.testBossSS2 = true;
+		mgr.testBossSS3 = true;
+		EngineDriver.Step();
+
+		List<int> ids = Enemies().ConvertAll(e => e.GetEnemyPrefabNum());
+		Assert.Single(ids.FindAll(id => id == SpawnEnemyBossSkill.GuardMachineID));
+		Assert.Equal(5, ids.FindAll(id => id == SpawnEnemyBossSkill.RiderID).Count);
+		Assert.Equal(3, ids.FindAll(id => id == SpawnEnemyBossSkill.ShorkMissileID).Count);
+
+		mgr.JumpStage1();
+		Assert.Equal(30, mgr.CurrentSpawnIndex);
+		EngineDriver.Run(125f);
+		// the boss of BossAppear's row 1 (at 120 s) was passed
+		Assert.False(GameObject.Find("BossSpawner").GetComponent<BossSpawner>().Appeared);
+	}
 }
