@@ -46,9 +46,7 @@ public static partial class Scenes
 	{
 		GameObject go = Child(parent, name);
 		go.AddComponent<ItemBehavior>();
-		BoxCollider box = go.AddComponent<BoxCollider>();
-		box.isTrigger = true;
-		box.size = new Vector3(40f, 40f, 40f);
+		Trigger(go, 40f);
 		return go;
 	}
 }

@@ -10,10 +10,7 @@ public class BombButtonHandler : MonoBehaviour
 
 	void Start()
 	{
-		if(null != Global.PlayerInfo.GameInfo)
-		{
-			Global.PlayerInfo.GameInfo.OnBombDisable += () => m_disabled = true;
-		}
+		Global.PlayerInfo.GameInfo.OnBombDisable += () => m_disabled = true;
 	}
 
 	void Update()

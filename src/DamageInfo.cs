@@ -7,7 +7,6 @@ public class DamageInfo : MonoBehaviour
 	public class DamageResult
 	{
 		public GameObject attacker;
-		public int damage;
 	}
 
 	public int damage = 1;
@@ -52,7 +51,6 @@ public class DamageInfo : MonoBehaviour
 
 		DamageResult result = new DamageResult();
 		result.attacker = attacker.gameObject;
-		result.damage = attacker.damage;
 		gameObject.SendMessage("OnDamaged", result, SendMessageOptions.DontRequireReceiver);
 
 		if(m_currentHp <= 0)

@@ -42,11 +42,8 @@ public class EnemyBehavior : MonoBehaviour
 
 		GameInfo info = Global.PlayerInfo.GameInfo;
 		RewardInfo reward = GetComponent<RewardInfo>();
-		if(null != info)
-		{
-			info.Score += (null != reward) ? reward.Score : 0;
-			info.ShootingDown++;
-		}
+		info.Score += (null != reward) ? reward.Score : 0;
+		info.ShootingDown++;
 		if(null != TutorialMgr.Get)
 		{
 			TutorialMgr.Get.OnEnemyDestroy();

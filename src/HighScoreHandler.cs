@@ -8,7 +8,7 @@ public class HighScoreHandler : ResultPanelHandler
 	void Update()
 	{
 		GameInfo info = Global.PlayerInfo.GameInfo;
-		if (null != info && info.CalculateTotalScore() > info.HighScore)
+		if (info.CalculateTotalScore() > info.HighScore)
 		{
 			renewHighScore = true;
 		}

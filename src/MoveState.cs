@@ -8,8 +8,6 @@ public class MoveState
 	protected EnemyBaseBehavior Owner;
 	protected Vector3 AppearPosition;
 	protected Vector3 DisappearPosition;
-	protected SPAWNPOSITION_PATTERN SpawnPattern;
-	protected int SpawnIndex;
 	protected SQUADRON_TYPE SquadronType;
 	protected bool bStateMove;
 	protected bool bStateAppear;
@@ -108,8 +106,6 @@ public class MoveState
 
 	public virtual void SetMovePattern(SPAWNPOSITION_PATTERN Pattern, int Index)
 	{
-		SpawnPattern = Pattern;
-		SpawnIndex = Index;
 	}
 
 	// 편대의 순서대로 조금씩 늦게 출발한다

@@ -43,10 +43,6 @@ public class PlayerBehavior : MonoBehaviour
 	{
 		State = state;
 		GameInfo info = Global.PlayerInfo.GameInfo;
-		if(null == info)
-		{
-			return;
-		}
 		GameInfo.GameEvent gameEvent = (state == PLAY_STATE.STATE_DEAD) ? info.OnPlayerDied : info.OnPlayerPlay;
 		if(null != gameEvent)
 		{

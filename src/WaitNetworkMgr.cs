@@ -11,12 +11,8 @@ public class WaitNetworkMgr : MonoBehaviour
 		{
 			if (null == m_instance)
 			{
-				m_instance = (WaitNetworkMgr)FindObjectOfType(typeof(WaitNetworkMgr));
-				if (null == m_instance)
-				{
-					GameObject go = new GameObject("WaitNetworkMgr");
-					m_instance = (WaitNetworkMgr)go.AddComponent(typeof(WaitNetworkMgr));
-				}
+				GameObject go = new GameObject("WaitNetworkMgr");
+				m_instance = (WaitNetworkMgr)go.AddComponent(typeof(WaitNetworkMgr));
 			}
 			return m_instance;
 		}
