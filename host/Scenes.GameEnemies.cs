@@ -3,7 +3,7 @@ using UnityEngine;
 
 // MainGameScene's enemies: SpawnEnemyMgr with its named points around the world bound (x -320..320, z -480..480), the
 // enemy prefabs it and the Preloader spawn (blank placeholders: behaviour, info, reward, damage, a trigger box, tag
-// "Enemy", the gun, the missiles), the "BossSpawner" with its two positions and the boss placeholder.
+// "Enemy", the gun, the missiles), the zems they drop, the "BossSpawner" with its two positions and the boss placeholder.
 public static partial class Scenes
 {
 	static partial void BuildGameEnemies(GameObject world, Preloader preloader)
@@ -12,6 +12,7 @@ public static partial class Scenes
 		GameObject destruct = Prefab(() => Particle("DestructParticle"));
 		GameObject aimed = Prefab(() => Missile("EnemyMissile", typeof(EnemyMissileBehavior), hit));
 		GameObject straight = Prefab(() => Missile("EnemyMissileFixed", typeof(EnemyMissileBehavior), hit));
+		straight.GetComponent<EnemyMissileBehavior>().aimed = false;
 		GameObject[] shots = { aimed, straight };
 
 		GameObject go = Child(world, "SpawnEnemyMgr");
@@ -54,6 +55,18 @@ public static partial class Scenes
 			preloader.RocketRider[i] = Prefab(() => RocketRider("RocketRider0" + (i + 1), destruct, rocket));
 		}
 		preloader.ProtectShield = Prefab(() => new GameObject("ProtectShield"));
+		// the zems a kill drops, 1 to 4 a pick-up
+		GameObject[] zems = new GameObject[4];
+		for (int i = 0; i < 4; i++)
+		{
+			zems[i] = Prefab(() => Coin(null, "Zem" + (i + 1)));
+			zems[i].GetComponent<ItemBehavior>().speed = 100f;
+			zems[i].GetComponent<ItemBehavior>().zem = i + 1;
+		}
+		preloader.Zem1 = zems[0];
+		preloader.Zem2 = zems[1];
+		preloader.Zem3 = zems[2];
+		preloader.Zem4 = zems[3];
 
 		mgr.BrokenPlaneObject = preloader.floating[0];
 		mgr.GuardMachineObject = Prefab(() => GuardMachine(destruct, shots));
@@ -160,6 +173,7 @@ public static partial class Scenes
 	{
 		GameObject go = new GameObject("Boss");
 		go.tag = "Enemy";
+		go.AddComponent<RewardInfo>();
 		go.AddComponent<DamageInfo>();
 		go.AddComponent<EnemyBehavior>().destructParticle = destruct;
 		Trigger(go, 200f);

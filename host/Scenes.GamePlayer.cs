@@ -2,7 +2,7 @@ using UnityEngine;
 
 // MainGameScene's player: "PlayerControlMgr" with one ship prefab per plane type of PlaneAbility (tag "Player": the ship,
 // its damage and presentation, the bomb gauge, the sub-weapon with its bullet of the plane's WeaponAddShot pattern, the main
-// shot, a trigger box, "BusterFx", the guns), "PlayerSpawnPos", the player's particles and animations in the Preloader,
+// shot, a trigger box, "BusterFx", its shadow, the guns), "PlayerSpawnPos", the player's particles and animations in the Preloader,
 // the hit's ScreenEffect and the bomb button with its gauge.
 public static partial class Scenes
 {
@@ -66,6 +66,9 @@ public static partial class Scenes
 		go.AddComponent<PlayerBombInfo>();
 		Trigger(go, 40f);
 		Child(go, "BusterFx");
+		GameObject shadow = Child(go, "Shadow");
+		shadow.transform.localPosition = new Vector3(20f, -40f, -20f);
+		shadow.AddComponent<PlayerShadow>();
 		Child(go, "RiskArea").AddComponent<RiskArea>();
 
 		SubWeaponEquip sub = go.AddComponent<SubWeaponEquip>();

@@ -58,6 +58,8 @@ public class BossSpawner : MonoBehaviour
 		{
 			damageInfo.hp = ability.HP;
 			damageInfo.damage = ability.BodyDamage;
+			m_boss.GetComponent<RewardInfo>().Score = ability.Score;
+			m_boss.GetComponent<EnemyBehavior>().isBoss = ability.IsBoss;
 		}
 		iTween.MoveTo(m_boss, iTween.Hash("position", appear.position, "time", 3.0f, "easetype", "easeInOutQuad"));
 	}

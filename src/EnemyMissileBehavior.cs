@@ -1,6 +1,6 @@
 using UnityEngine;
 
-// 에너미 미사일: AfterSpawned()는 플레이어를 겨누고, AfterSpawned(offset)는 정면에서 offset만큼 벌어져 날아간다.
+// 에너미 미사일: AfterSpawned()는 플레이어를 겨누고(aimed가 꺼진 정면샷은 정면으로), AfterSpawned(offset)는 정면에서 offset만큼 벌어져 날아간다.
 // 화면을 벗어나면 사라지고, 플레이어에 맞으면 자기 DamageInfo를 준다.
 public class EnemyMissileBehavior : MonoBehaviour
 {
@@ -10,11 +10,12 @@ public class EnemyMissileBehavior : MonoBehaviour
 	public Vector3 targetDir;
 	public Transform hitPoint;
 	public GameObject destructParticle;
+	public bool aimed = true;		// missileList[0]: 겨누는 샷, missileList[1]: 정면샷
 
 	void AfterSpawned()
 	{
 		GameObject player = GameObject.FindGameObjectWithTag("Player");
-		Vector3 dir = (player != null) ? player.transform.position - transform.position : -Vector3.forward;
+		Vector3 dir = (aimed && player != null) ? player.transform.position - transform.position : -Vector3.forward;
 		dir.y = 0.0f;
 		Fire(dir);
 	}

@@ -2,7 +2,7 @@ using UnityEngine;
 
 // 플레이어 기체: 조종(controlOn)이 켜져 있으면 손가락을 따라 월드 영역 안에서 움직이고, 총(bulletOn)이 켜져 있으면
 // fireInterval마다 주무기(bullet: MissileBullet, 빔은 BeamObject)를 쏜다. 나오면 STATE_PLAY(OnPlayerPlay), 파괴되면 STATE_DEAD(OnPlayerDied:
-// 웨이브가 멈추고 PlayerDirection이 파괴 연출 뒤 컨티뉴 창을 연다).
+// 웨이브가 멈추고 PlayerDirection이 파괴 연출 뒤 컨티뉴 창을 연다). 보조무기(SubWeaponEquip)는 STATE_PLAY에서만 쏜다.
 // 화면은 월드 영역을 그대로 비춘다: 화면의 (0,0)~(Screen.width,Screen.height)가 영역의 왼쪽 아래~오른쪽 위.
 public class PlayerBehavior : MonoBehaviour
 {
@@ -42,6 +42,9 @@ public class PlayerBehavior : MonoBehaviour
 	public void SetState(PLAY_STATE state)
 	{
 		State = state;
+		SubWeaponEquip sub = GetComponent<SubWeaponEquip>();
+		sub.enabled = (state == PLAY_STATE.STATE_PLAY);
+		sub.CancelInvoke();
 		GameInfo info = Global.PlayerInfo.GameInfo;
 		GameInfo.GameEvent gameEvent = (state == PLAY_STATE.STATE_DEAD) ? info.OnPlayerDied : info.OnPlayerPlay;
 		if(null != gameEvent)

@@ -60,6 +60,7 @@ public class PlayerBombInfo : MonoBehaviour {
 	
 	void applyAbilities()
 	{
+		maxBombPoint = int.Parse(PlayerPrefs.GetString("ItemBomb"));
 		chargePoint = MyShipInfo.Detail.ChargeBP;
 		Current = 0;
 		if(MyShipInfo.Detail.IsFullBPStart)

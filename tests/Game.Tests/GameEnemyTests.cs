@@ -137,7 +137,7 @@ public class GameEnemyTests : GameTest
 	}
 
 	[Fact]
-	public void AnAimedShotHitsThePlayerAndCostsItHp()
+	public void AnAimedShotHitsThePlayerAndCostsItHpAFrontShotFliesStraightDown()
 	{
 		StartRun();
 		WithoutShip();
@@ -161,6 +161,13 @@ public class GameEnemyTests : GameTest
 			EngineDriver.Step();
 		Assert.Equal(2, hp.CurrentHp);
 		Assert.True(shot == null);
+
+		// Rider B's one shot (AttackCount 1) goes straight down, not at the player
+		GameObject riderB = SpawnEnemyMgr.Get.Spawn(202, new Vector3(-200f, 0f, 300f), 0, SQUADRON_TYPE.SQUADRON_TYPE_HORIZONTAL, SPAWNPOSITION_PATTERN.SPAWNPOSITION_PATTERN_TOP,
+			MOVE_TYPE.MOVE_TYPE_BEELINE, DISAPPEAR_TYPE.DISAPPEAR_TYPE_ATTACK, new Vector3(-200f, 0f, -540f), bezier);
+		EngineDriver.Step();
+		riderB.GetComponent<EnemyBaseBehavior>().EventFire();
+		Assert.Equal(new Vector3(0f, 0f, -1f), GameObject.Find("EnemyMissileFixed(Clone)").GetComponent<EnemyMissileBehavior>().targetDir);
 	}
 
 	[Fact]
@@ -184,5 +191,43 @@ public class GameEnemyTests : GameTest
 		EngineDriver.Run(125f);
 		// the boss of BossAppear's row 1 (at 120 s) was passed
 		Assert.False(GameObject.Find("BossSpawner").GetComponent<BossSpawner>().Appeared);
+	}
+
+	// a kill drops zem pick-ups (lootCount of them, each at lootZemRate %), each of as many zems as its LootZem row draws; they
+	// flow down, the ship flying through one takes its zems into the run's core, and the run's finish into the player's
+	[Fact]
+	public void AKillDropsItsZemsTheShipTakesThemAndTheFinishAddsThemToTheCore()
+	{
+		StartRun();
+		EngineDriver.Step();
+		SpawnEnemyMgr.Get.enabled = false;
+		GameObject ship = GameObject.FindWithTag("Player");
+		ship.GetComponent<PlayerBehavior>().bulletOn = false;
+		ship.GetComponent<SubWeaponEquip>().enabled = false;
+		int core = Global.PlayerInfo.Core;
+
+		GameObject rider = SpawnEnemyMgr.Get.Spawn(201, new Vector3(0f, 0f, 300f), 0, SQUADRON_TYPE.SQUADRON_TYPE_HORIZONTAL, SPAWNPOSITION_PATTERN.SPAWNPOSITION_PATTERN_TOP,
+			MOVE_TYPE.MOVE_TYPE_BEELINE, DISAPPEAR_TYPE.DISAPPEAR_TYPE_ATTACK, new Vector3(0f, 0f, -540f), new Vector2[2]);
+		EngineDriver.Step();
+		RewardInfo reward = rider.GetComponent<RewardInfo>();
+		Assert.Equal(1, reward.lootCount);
+		reward.lootZemRate = 100;
+		QGameDataMgr.Get.FindLootZemData(reward.LootZemId).Zem = new int[] { 0, 0, 100, 0 };
+		DamageInfo blow = new GameObject("Blow").AddComponent<DamageInfo>();
+		blow.damage = 1000;
+		rider.GetComponent<DamageInfo>().OnDamage(blow);
+
+		GameObject zem = GameObject.Find("Zem3(Clone)");
+		float z = zem.transform.position.z;
+		EngineDriver.Step();
+		Assert.True(zem.transform.position.z < z);
+		ship.transform.position = zem.transform.position;
+		EngineDriver.Step();
+		Assert.True(zem == null || !zem.activeSelf);
+		Assert.Equal(3, Global.PlayerInfo.GameInfo.TakeCore);
+
+		GameObject.Find("ContinuePanel").GetComponent<ContinueGameDialog>().RequestFinish();
+		Assert.Equal(core + 3, Global.PlayerInfo.Core);
+		Assert.Equal((core + 3).ToString(), PlayerPrefs.GetString("Core"));
 	}
 }

@@ -103,17 +103,23 @@ public class GamePlayerTests : GameTest
 	}
 
 	[Fact]
-	public void AContinuedShipComesInShieldedTheDeadOneLeavesAndTheNextDeathOffersTheContinueAgain()
+	public void AContinuedShipComesInShieldedFiringTheDeadOneLeavesSilentAndTheNextDeathOffersTheContinueAgain()
 	{
 		GameObject ship = StartQuietRun();
 		DamageInfo blow = new GameObject("Blow").AddComponent<DamageInfo>();
 		blow.damage = 3;
 		ship.GetComponent<DamageInfo>().OnDamage(blow);
 
+		// the dead ship's sub-weapon fires no more
+		List<Object> fired = new List<Object>(Object.FindObjectsOfType(typeof(PlayerSubBullet)));
+		EngineDriver.Run(1.5f);
+		Assert.Empty(new List<Object>(Object.FindObjectsOfType(typeof(PlayerSubBullet))).FindAll(bullet => !fired.Contains(bullet)));
+
 		GameObject.Find("PlayerControlMgr").SendMessage("ContinueGame");
 		EngineDriver.Run(3f);
 		GameObject next = GameObject.FindWithTag("Player");
 		Assert.NotSame(ship, next);
+		Assert.NotEmpty(new List<Object>(Object.FindObjectsOfType(typeof(PlayerSubBullet))).FindAll(bullet => !fired.Contains(bullet)));
 		Assert.Equal(3, Hp(next));
 		MissileOn(next);
 		Assert.Equal(3, Hp(next));
@@ -201,9 +207,10 @@ public class GamePlayerTests : GameTest
 	}
 
 	[Fact]
-	public void TheBombFillsFiresOnlyWhenFullAndDamagesEveryEnemyInReachOverItsTicks()
+	public void TheBombFillsFiresOnlyWhenFullAndDamagesEveryEnemyInReachOverItsTicksAndNotFromALostShip()
 	{
-		PlayerPrefs.SetString("ItemBomb", "1");
+		// the gauge holds as many points as the bomb items held
+		PlayerPrefs.SetString("ItemBomb", "30");
 		GameObject ship = StartQuietRun();
 		PlayerBombInfo bomb = ship.GetComponent<PlayerBombInfo>();
 
@@ -213,7 +220,7 @@ public class GamePlayerTests : GameTest
 		Assert.InRange(bomb.Current, 2, bomb.maxBombPoint - 1);
 		Tap("Button_Bomb");
 		Assert.Null(Object.FindObjectOfType(typeof(PlayerBombBehavior)));
-		Assert.Equal("BOMB " + bomb.Current + "/50", Text("Button_Bomb/Label_Gauge"));
+		Assert.Equal("BOMB " + bomb.Current + "/30", Text("Button_Bomb/Label_Gauge"));
 
 		while (!bomb.IsFull)
 			EngineDriver.Step();
@@ -236,5 +243,15 @@ public class GamePlayerTests : GameTest
 		foreach (GameObject target in targets)
 			Assert.Equal(1000 - 100 - 5 * 10, Hp(target));
 		Assert.Null(Object.FindObjectOfType(typeof(PlayerBombBehavior)));
+
+		// a lost ship fires none, its gauge kept
+		bomb.ChargeFull();
+		DamageInfo blow = new GameObject("Blow").AddComponent<DamageInfo>();
+		blow.damage = 3;
+		ship.GetComponent<DamageInfo>().OnDamage(blow);
+		Assert.True(UICamera.Tap(GameObject.Find("Button_Bomb")));
+		EngineDriver.Step();
+		Assert.Null(Object.FindObjectOfType(typeof(PlayerBombBehavior)));
+		Assert.True(bomb.IsFull);
 	}
 }

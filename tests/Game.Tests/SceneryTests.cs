@@ -86,21 +86,26 @@ public class SceneryTests : GameTest
 		Assert.Equal(background.startColor.r, quad.material.color.r, 3);
 	}
 
-	// the ship's shadow keeps its offset from the ship, turned round once when inverse
+	// the run's ship has its shadow: it keeps its offset from the ship, turned round once when inverse
 	[Fact]
 	public void ShadowFollowsTheShipTurnedOnce()
 	{
-		GameObject ship = new GameObject("Ship");
-		PlayerShadow shadow = new GameObject("Shadow").AddComponent<PlayerShadow>();
-		shadow.transform.parent = ship.transform;
-		shadow.transform.localPosition = new Vector3(10f, -20f, -30f);
-		shadow.inverse = true;
+		Boot();
+		Global.PlayerInfo.GameInfo = new GameInfo(Global.PlayerInfo.CurrentMainShip);
+		Application.LoadLevel("MainGameScene");
+		EngineDriver.Step();
+		foreach (GameObject prefab in ((PlayerControlMgr)Object.FindObjectOfType(typeof(PlayerControlMgr))).playerPrefabList)
+			prefab.transform.Find("Shadow").GetComponent<PlayerShadow>().inverse = true;
+		EngineDriver.Run(2 * Time.Step);
+		GameObject ship = GameObject.FindWithTag("Player");
+		Transform shadow = ship.transform.Find("Shadow");
+		Vector3 offset = shadow.position - ship.transform.position;
 		for (int i = 0; i < 3; i++)
 		{
 			ship.transform.position += new Vector3(5f, 0f, 0f);
 			EngineDriver.Step();
-			Assert.Equal(ship.transform.position + new Vector3(10f, -20f, -30f), shadow.transform.position);
-			Assert.Equal(180f, shadow.transform.eulerAngles.y, 3);
+			Assert.Equal(ship.transform.position + offset, shadow.position);
+			Assert.Equal(180f, shadow.eulerAngles.y, 3);
 		}
 	}
 
@@ -145,9 +150,10 @@ public class SceneryTests : GameTest
 	}
 
 	// the BossAppear row's StageScript (LevelTemplate) runs when its boss appears; the boss and the waves' enemies are its
-	// enemies: the stage ends 5 s after the last of them is gone
+	// enemies: the stage ends 5 s after the last of them is gone. The boss's kill scores its BossAbility row and is a boss
+	// kill, which the run's finish keeps as the best.
 	[Fact]
-	public void BossRowsStageEndsOnlyAfterItsEnemiesAreGoneAndFiveSeconds()
+	public void BossRowsStageEndsOnlyAfterItsEnemiesAreGoneAndFiveSecondsAndTheBossKillCounts()
 	{
 		StringWriter log = new StringWriter();
 		TextWriter stderr = System.Console.Error;
@@ -164,12 +170,23 @@ public class SceneryTests : GameTest
 
 			EngineDriver.Run(10f);
 			Assert.DoesNotContain("Stage End", log.ToString());
+			GameInfo info = Global.PlayerInfo.GameInfo;
+			int score = info.Score, kills = info.ShootingDown;
+			DamageInfo blow = new GameObject("Blow").AddComponent<DamageInfo>();
+			blow.damage = 1000;
+			bossSpawner.Boss.GetComponent<DamageInfo>().OnDamage(blow);
+			Assert.Equal(score + 1000, info.Score);
+			Assert.Equal(kills, info.ShootingDown);
+			Assert.Equal(1, info.m_TotalBossOnce);
 			foreach (EnemyReference enemy in Global.WorldBound.enemies)
 				Object.Destroy(enemy.Target);
 			EngineDriver.Run(4.9f);
 			Assert.DoesNotContain("Stage End", log.ToString());
 			EngineDriver.Run(0.2f);
 			Assert.Contains("Stage End", log.ToString());
+
+			GameObject.Find("ContinuePanel").GetComponent<ContinueGameDialog>().RequestFinish();
+			Assert.Equal("1", PlayerPrefs.GetString("HighBossKill"));
 		}
 		finally
 		{

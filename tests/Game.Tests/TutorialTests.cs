@@ -49,6 +49,7 @@ public class TutorialTests : GameTest
 	{
 		BootNewPlayer();
 		Assert.Equal("TutorialGameScene", Application.loadedLevelName);
+		Assert.Equal("BOMB off", Text("Button_Bomb/Label_Gauge"));		// no bomb item, the gauge empty
 
 		Answer(eMessage.MSG_TutorialHelp2);
 		Assert.Equal("Drag to move the plane", Text("TutorialTooltip/Label_Text"));
@@ -75,6 +76,7 @@ public class TutorialTests : GameTest
 		Answer(eMessage.MSG_TutorialHelp10);
 
 		Answer(eMessage.MSG_TutorialHelp14);
+		Assert.Equal("BOMB 50/50", Text("Button_Bomb/Label_Gauge"));	// the tutorial charged it
 		Tap("Button_Bomb");
 		RunUntilHelp(3f);
 		Assert.False(GameObject.Find("BossSpawner").GetComponent<BossSpawner>().Appeared);

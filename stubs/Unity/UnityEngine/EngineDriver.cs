@@ -636,6 +636,11 @@ namespace UnityEngine
 			s_invokes.Add(new InvokeEntry { owner = owner, methodName = methodName, time = Time.time + time, repeatRate = repeatRate });
 		}
 
+		internal static void CancelInvokes(MonoBehaviour owner)
+		{
+			s_invokes.RemoveAll(e => e.owner == owner);
+		}
+
 		static void RunInvokes()
 		{
 			foreach (InvokeEntry e in s_invokes.ToArray())

@@ -21,5 +21,10 @@ namespace UnityEngine
 		{
 			EngineDriver.AddInvoke(this, methodName, time, repeatRate);
 		}
+
+		public void CancelInvoke()
+		{
+			EngineDriver.CancelInvokes(this);
+		}
 	}
 }
