@@ -158,6 +158,10 @@ public class BackgroundControllerExtend : MonoBehaviour {
 
             SetRandTexture(index);
             for (int i = 0; i < backgrounds[index].transform.childCount; i++) {
+                MeshFilter thingMesh = backgrounds[index].transform.GetChild(i).GetComponent<MeshFilter>();
+                if (null != thingMesh) {
+                    Destroy(thingMesh.mesh);    // 런타임에 만든 메시는 오브젝트와 함께 지워지지 않는다
+                }
                 Destroy(backgrounds[index].transform.GetChild(i).gameObject);
             }
 

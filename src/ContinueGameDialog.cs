@@ -23,7 +23,8 @@ public class ContinueGameDialog : MonoBehaviour
         if( bready )
         {
             //LoadingScene 으로 이동
-            UILoadingView loading = GameObject.Find("UILoadingView").GetComponent<UILoadingView>();
+            GameObject loadingView = GameObject.Find("UILoadingView");
+            UILoadingView loading = (null != loadingView) ? loadingView.GetComponent<UILoadingView>() : null;
             if( loading != null )
             {
                 loading.LoadingPop("LoadingScene");
@@ -32,6 +33,7 @@ public class ContinueGameDialog : MonoBehaviour
             else
             {
                 Application.LoadLevel("LoadingScene");
+                return;
             }
         }
 
@@ -218,7 +220,8 @@ public class ContinueGameDialog : MonoBehaviour
         else
         {
 
-            UILoadingView loading = GameObject.Find("UILoadingView").GetComponent<UILoadingView>();
+            GameObject loadingView = GameObject.Find("UILoadingView");
+            UILoadingView loading = (null != loadingView) ? loadingView.GetComponent<UILoadingView>() : null;
             Global.LobbyPanelType = TopMenuEvent.TopMenuPanelType.Panel_Ranking;
             if (loading != null)
             {

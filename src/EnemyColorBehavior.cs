@@ -29,7 +29,7 @@ public class EnemyColorBehavior : MonoBehaviour
 	{
 		if( null != childSkin.renderer )
 		{
-			childSkin.renderer.material.color = hitColor;
+			childSkin.renderer.material.color = color;
 			return;
 		}
 		
@@ -39,7 +39,7 @@ public class EnemyColorBehavior : MonoBehaviour
 			if( null != ch.gameObject.renderer )
 			{
 				Debug.Log("render found!!");
-				ch.transform.gameObject.renderer.material.color = hitColor;
+				ch.transform.gameObject.renderer.material.color = color;
 			}
 		}		
 	}
@@ -80,7 +80,7 @@ public class EnemyColorBehavior : MonoBehaviour
 		//HP가 70%이하가 되면 그때부터 점차 뻘개 지기시작함..
 		if( hpPer < 70f )
 		{
-			nowColor.r = 55f + (hpPer/100f)*200f;
+			nowColor.g = nowColor.b = (55f + (hpPer/100f)*200f)/255f;
 		}
 		else
 		{

@@ -33,6 +33,7 @@ public class HudLabelFps : MonoBehaviour
             System.Diagnostics.Process thisProc = System.Diagnostics.Process.GetCurrentProcess();
             long mem = thisProc.PrivateMemorySize64;
             long vuse = thisProc.VirtualMemorySize64;
+            thisProc.Dispose();
 
             format += string.Format("\n used:{0}k \n total:{1}k", mem / 1024, vuse / 1024);
             labelFps.text = format;

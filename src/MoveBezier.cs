@@ -46,7 +46,7 @@ public class MoveBezier : MoveState
 					
 		            Quaternion fRotate = Quaternion.AngleAxis(fAngle, new Vector3(0.0f, 1.0f, 0.0f));
 					
-					fRotate *= Quaternion.AngleAxis(fAngle2, new Vector3(0.0f, 0.0f, 0.0f));
+					fRotate *= Quaternion.AngleAxis(fAngle2, new Vector3(0.0f, 0.0f, 1.0f));
 					
 					Owner.transform.rotation = Quaternion.Slerp(Owner.transform.rotation,fRotate,Time.smoothDeltaTime*5.0f);
 					

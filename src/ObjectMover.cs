@@ -68,7 +68,7 @@ public class ObjectMover : MonoBehaviour {
 		SyncDirection();
 		UpdateVelocity();
 		
-		Vector3 pos = this.Direction*Time.deltaTime*Speed+this.gameObject.transform.position;
+		Vector3 pos = this.Direction*Time.deltaTime*Velocity+this.gameObject.transform.position;
 		this.gameObject.transform.position = pos;
 		
 	}

@@ -102,8 +102,8 @@ public class PlayerDirection : MonoBehaviour {
 
 	public void DamagedPlayer()
 	{
-		playerDirectionState = PlayerDirectionState.Damaged;
 		SetRiderAnimation("Rider@Damaged");
+		playerDirectionState = PlayerDirectionState.Damaged;
 		isShake = true;
 		OriginMainCamaraPos = MainCameraTransform.position;
 		ShakeTime = Time.time;
@@ -164,6 +164,8 @@ public class PlayerDirection : MonoBehaviour {
 	public void DestroyPlayer()
 	{
 		playerDirectionState = PlayerDirectionState.Destroy;
+		OriginMainCamaraPos = MainCameraTransform.position;
+		ShakeTime = Time.time;
 		
 		if(Global.PrefabMgr.preloader.PlayerDestroyEffectParticle == null)
 		{
@@ -241,8 +243,6 @@ public class PlayerDirection : MonoBehaviour {
 		if(isAnimation)
 			return;
 		
-		isAnimation = true;
-		
 		GameObject obj = null;
 		switch(AnimationObjName){
 			case "Rider@Appearance":
@@ -256,8 +256,10 @@ public class PlayerDirection : MonoBehaviour {
 		if(obj == null)
 			return;
 		
-		transform.parent = obj.transform;
+		isAnimation = true;
+		
 		obj.transform.position = transform.position;
+		transform.parent = obj.transform;
 		
 		anim = transform.parent.GetComponent<Animation>();
 		if(anim == null)
@@ -283,12 +285,13 @@ public class PlayerDirection : MonoBehaviour {
 		
 		transform.parent = null;
 		
-		transform.rotation = new Quaternion(0, 0, 0, 0);
+		transform.rotation = Quaternion.identity;
 		
 		isAnimation = false;
 		
 		Destroy(player);
-		playerDirectionState = PlayerDirectionState.None;
+		if(playerDirectionState == PlayerDirectionState.AnimationTest)
+			playerDirectionState = PlayerDirectionState.None;
 	}
 	
 }

@@ -43,7 +43,7 @@ public class SubWeaponEquip : MonoBehaviour {
     /// </summary>
     private void ChangeSubBulletLevel() {
         // 현재 서브 무기 레벨 갱신
-		CurrentBulletLevel = Global.PlayerInfo.CurrentMainShip.Weapon.Detail.PartsLevel;
+		CurrentBulletLevel = (Global.PlayerInfo.GameInfo != null ? Global.PlayerInfo.GameInfo.CurrentMainShip : Global.PlayerInfo.CurrentMainShip).Weapon.Detail.PartsLevel;
         // 현재 무기 레벨에 중첩되는 추가샷 정보 가져옴.
         if (Global.PlayerInfo.GameInfo != null)
         {

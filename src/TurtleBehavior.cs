@@ -56,7 +56,7 @@ public class TurtleBehavior : EnemyBaseBehavior
 	// 원래 보우머신은 상조하는게 없으므로 부모에게 FireRocket을 상속받는 꼼수는 어려우니, 여기서 미사일까지 만든다.. 전체적으로 재수정 필요
 	public override void MissileTargetToFixed()
 	{		
-		float degree = 360 / AttackCount;
+		float degree = 360f / AttackCount;
 				
 		for(int Post = 1; Post <= AttackCount; Post++)
 		{
@@ -72,6 +72,6 @@ public class TurtleBehavior : EnemyBaseBehavior
 			InstanceObject.GetComponent<TurtleMissileBehavior>().FireRotationTurret(AttackCount, dir);
 		}
 		
-		gunTransform.transform.Rotate(gunTransform.forward); // 마지막 Forward 만큼 다시 회전시키고 원점 리셋;
+		gunTransform.transform.localRotation = Quaternion.identity; // 한 바퀴 돌았으니 원점 리셋;
 	}
 }

@@ -64,6 +64,9 @@ public class TutorialMission_EnemyDestroy : TutorialMissionBase {
 
 	public override void OnEnemyDestroy()
 	{
+		if(m_eState != eState.eGame)
+			return;
+
 		m_destroyCount++;
 
 		if(m_destroyCount >= m_CompleteCount)

@@ -132,7 +132,7 @@ public class TutorialMission_RiskShot : TutorialMissionBase {
 		case eState.eRiskShotDemoMove:
 			break;
 		case eState.eRiskShotEvent:
-			m_currentTime = 3.0f;
+			m_currentTime = 0.0f;
 			break;
 		case eState.eRiskShotTestMent:
 			CommonMessageBox.Get.SendMsg(eMessage.MSG_TutorialHelp12, CommonMessageBox.MessageType.Message_OK, OnResultMsgBoxRiskShotTestMent);

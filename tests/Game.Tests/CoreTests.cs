@@ -52,5 +52,9 @@ public class CoreTests : GameTest
 		EngineDriver.Run(1f);
 		Assert.Equal(3f, go.transform.position.x, 3);
 		Assert.Equal(-3f, go.transform.position.z, 3);
+
+		mover.Stop();
+		EngineDriver.Run(1f);
+		Assert.Equal(-3f, go.transform.position.z, 3);
 	}
 }

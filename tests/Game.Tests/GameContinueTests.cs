@@ -38,6 +38,7 @@ public class GameContinueTests : GameTest
 	public void ADeathWithAPlaneLeftOffersItAndGoContinuesWithIt()
 	{
 		Fly(true);
+		Global.PlayerInfo.Inventory.FindMainShip(2).Weapon.Id = 100202;	// Falcon's gun at level 2, Sparrow's at 1
 		Die(100);
 		Assert.Equal("Pick up to 1 planes", Text("TargetPanel/Label_TagInfo"));
 		Assert.Equal("plane_1002", GameObject.Find("Grid/ContinueItem(Clone)/Sprite_Ship").GetComponent<UISprite>().spriteName);
@@ -46,6 +47,10 @@ public class GameContinueTests : GameTest
 		Assert.Equal(1002, Global.PlayerInfo.GameInfo.CurrentMainShip.Id);
 		Assert.Equal(1, m_continues.Count);
 		Assert.Null(GameObject.Find("TargetPanel"));
+		// the sub-weapon of the Falcon that comes in fires at its own gun's level
+		SubWeaponEquip sub = GameObject.FindWithTag("Player").GetComponent<SubWeaponEquip>();
+		Assert.Equal(2, sub.CurrentBulletLevel);
+		Assert.Equal(QGameDataMgr.Get.FindWeaponAddShotData(1002, 2).ShotCooltime / 100f, sub.fireInterval);
 	}
 
 	[Fact]

@@ -127,8 +127,11 @@ public class GamePlayerTests : GameTest
 		Assert.True(ship == null);
 
 		// its death opens the continue again (no plane left: the crystal continue)
+		// after the camera's shake (2.5 s) and the wait for a tag (1 s)
 		next.GetComponent<DamageInfo>().OnDamage(blow);
-		EngineDriver.Run(4.5f);
+		EngineDriver.Run(3f);
+		Assert.Null(GameObject.Find("newContinuePanel"));
+		EngineDriver.Run(1.5f);
 		Assert.NotNull(GameObject.Find("newContinuePanel"));
 	}
 
@@ -149,6 +152,12 @@ public class GamePlayerTests : GameTest
 		Assert.Equal(10, Hp(target));
 		EngineDriver.Step();
 		Assert.Equal(Color.red, color.childSkin.renderer.material.color);
+		// the flash over, the skin shows the HP left: half, so green and blue at (55 + 100) / 255
+		EngineDriver.Run(color.colorChangeTime + Time.Step);
+		Color tint = color.childSkin.renderer.material.color;
+		Assert.Equal(1f, tint.r);
+		Assert.Equal(155f / 255f, tint.g, 4);
+		Assert.Equal(155f / 255f, tint.b, 4);
 
 		EngineDriver.Run(0.5f);
 		Assert.True(target == null || !target.activeSelf);

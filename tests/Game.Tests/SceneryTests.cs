@@ -49,22 +49,30 @@ public class SceneryTests : GameTest
 		Assert.Equal(new List<int> { 0, 1, 0, 1 }, wraps);
 	}
 
-	// every decoration material shows up in time (Random.Range's max is exclusive: Length, not Length - 1)
+	// every decoration material shows up in time (Random.Range's max is exclusive: Length, not Length - 1);
+	// a decoration cleared when its quad wraps takes its mesh with it
 	[Fact]
-	public void BackgroundDecorationsUseEveryMaterial()
+	public void BackgroundDecorationsUseEveryMaterialAndLeaveNoMeshBehind()
 	{
 		BackgroundControllerExtend background = LoadGame();
 		HashSet<string> seen = new HashSet<string>();
+		Dictionary<Mesh, GameObject> things = new Dictionary<Mesh, GameObject>();
 		for (int frame = 0; frame < 60 * 30; frame++)
 		{
 			EngineDriver.Step();
 			foreach (MeshRenderer r in background.GetComponentsInChildren<MeshRenderer>())
 				seen.Add(r.material.name);
+			foreach (MeshFilter f in background.GetComponentsInChildren<MeshFilter>())
+				if (f.name == "thing")
+					things[f.mesh] = f.gameObject;
 		}
 		foreach (Material m in background.m_materials)
 			Assert.Contains(m.name, seen);
 		foreach (Material m in background.m_materialsBall)
 			Assert.Contains(m.name, seen);
+		List<Mesh> cleared = new List<Mesh>(things.Keys).FindAll(mesh => things[mesh] == null);
+		Assert.NotEmpty(cleared);
+		Assert.All(cleared, mesh => Assert.True(mesh == null));
 	}
 
 	[Fact]

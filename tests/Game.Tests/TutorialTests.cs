@@ -32,7 +32,7 @@ public class TutorialTests : GameTest
 		Tap("CommonMessageBox/Box/Button_OK");
 	}
 
-	// up to EnemyDestroy's game, the ship's guns off so only the test's kills count
+	// up to EnemyDestroy's first box
 	void UpToEnemyDestroy()
 	{
 		BootNewPlayer();
@@ -40,8 +40,6 @@ public class TutorialTests : GameTest
 		Touch(0f, 300f);
 		RunUntilHelp(5f);
 		Answer(eMessage.MSG_TutorialHelp3);
-		Answer(eMessage.MSG_TutorialHelp4);
-		TutorialCmdHelper.Get.PlayerBullet(false);
 	}
 
 	[Fact]
@@ -72,7 +70,9 @@ public class TutorialTests : GameTest
 		Assert.True(GameObject.Find("BossSpawner").GetComponent<BossSpawner>().Appeared);
 		RunUntilHelp(11f);
 		Answer(eMessage.MSG_TutorialHelp9);
-		RunUntilHelp(3f);						// the scripted moves, then the try
+		EngineDriver.Run(3f);					// the scripted move (1 s), then the try: 3 s
+		Assert.Null(GameObject.Find("CommonMessageBox/Box"));
+		RunUntilHelp(1.5f);
 		Answer(eMessage.MSG_TutorialHelp10);
 
 		Answer(eMessage.MSG_TutorialHelp14);
@@ -90,6 +90,11 @@ public class TutorialTests : GameTest
 	public void EnemyDestroyCompletesAtItsCountOfKills()
 	{
 		UpToEnemyDestroy();
+		for (int i = 0; i < 5; i++)				// kills before the game count for nothing
+			TutorialMgr.Get.OnEnemyDestroy();
+		EngineDriver.Step();
+		Answer(eMessage.MSG_TutorialHelp4);
+		TutorialCmdHelper.Get.PlayerBullet(false);	// the ship's guns off so only the test's kills count
 
 		for (int i = 0; i < 4; i++)
 			TutorialMgr.Get.OnEnemyDestroy();
