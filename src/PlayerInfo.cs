@@ -627,13 +627,13 @@ public class PlayerInfo
 		{
 			PlayerPrefs.SetString("HighScore","0");
 		}
-		HighScore = int.Parse(PlayerPrefs.GetString("HighScore"));
+		HighScore = long.Parse(PlayerPrefs.GetString("HighScore"));
 
 		if(string.IsNullOrEmpty(PlayerPrefs.GetString("RecentScore")))
 		{
 			PlayerPrefs.SetString("RecentScore","0");
 		}
-		RecentScore = int.Parse(PlayerPrefs.GetString("RecentScore"));
+		RecentScore = long.Parse(PlayerPrefs.GetString("RecentScore"));
 
         //----------------------메인 비행기----------------------
 		string MainFlightInfoLength = "MainFlightInfoLength";

@@ -30,6 +30,8 @@ public class StartTests : GameTest
 		EngineDriver.UsePlayerPrefsFile(file);
 		Boot();
 		Global.PlayerInfo.Core = 120;
+		Global.PlayerInfo.HighScore = 3000000000L;
+		Global.PlayerInfo.RecentScore = 2500000000L;
 		proShipInfo saved = ProtoManager.Instance.ToObj<proShipInfo>(ProtoManager.Instance.StringToBytes(PlayerPrefs.GetString("MainShipInfo1")));
 		saved.IsLocked = false;
 		PlayerPrefs.SetString("MainShipInfo1", ProtoManager.Instance.BytesToString(ProtoManager.Instance.ToBytes(saved)));
@@ -38,6 +40,8 @@ public class StartTests : GameTest
 		File.Delete(file);
 
 		Assert.Equal(120, Global.PlayerInfo.Core);
+		Assert.Equal(3000000000L, Global.PlayerInfo.HighScore);
+		Assert.Equal(2500000000L, Global.PlayerInfo.RecentScore);
 		MainShipInfo ship = Global.PlayerInfo.Inventory.FindMainShip(2);
 		Assert.Equal(1002, ship.Id);
 		Assert.False(ship.IsLocked);
