@@ -23,9 +23,8 @@ public class PlaneItemGrid : MonoBehaviour {
 			UIGrid grid = gameObject.GetComponent<UIGrid>() as UIGrid;
 			if (null == grid) {
 				gameObject.AddComponent<UIGrid>();
-			} else {
-				RootGrid = this.gameObject;
 			}
+			RootGrid = this.gameObject;
 		}
 
         panel = NGUITools.FindInParents<UIPanel>(gameObject);

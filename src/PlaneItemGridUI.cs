@@ -74,6 +74,7 @@ public class PlaneItemGridUI : MonoBehaviour {
             else
             {
                 ItemTextureSprite.color = Color.white;
+                BackgroundTextureSprite.spriteName = BackgroundTextureName;
             }
         }
     }

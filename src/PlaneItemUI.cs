@@ -108,6 +108,10 @@ public class PlaneItemUI : MonoBehaviour
                 if( ItemTextureSprite != null )
                 {
                     ItemTextureSprite.color = Color.gray;
+                }
+
+                if( BackgroundTextureSprite != null )
+                {
                     BackgroundTextureSprite.spriteName = "FIT_SLOT_LOCK";
                 }
 
@@ -121,6 +125,11 @@ public class PlaneItemUI : MonoBehaviour
                 if (ItemTextureSprite != null)
                 {
                     ItemTextureSprite.color = Color.white;
+                }
+
+                if (BackgroundTextureSprite != null)
+                {
+                    BackgroundTextureSprite.spriteName = BackgroundTextureName;
                 }
 
                 if(OwnedTextureSprite != null)
@@ -451,7 +460,8 @@ public class PlaneItemUI : MonoBehaviour
                 if(item.IsLock)
 				{
                     NGUITools.SetActive(item.MoneyTypeSprite.gameObject, true);
-                    NGUITools.SetActive(item.MoneyCountLabel.gameObject, true);
+                    if (item.MoneyCountLabel != null)
+                        NGUITools.SetActive(item.MoneyCountLabel.gameObject, true);
                     item.MoneyTypeSprite.GetComponent<UISprite>().enabled = true;
                     if (buyType == BUY_TYPE.Core)
                     {
@@ -464,7 +474,8 @@ public class PlaneItemUI : MonoBehaviour
 				}
                 else{
                     NGUITools.SetActive(item.MoneyTypeSprite.gameObject, false);
-                    NGUITools.SetActive(item.MoneyCountLabel.gameObject, false);
+                    if (item.MoneyCountLabel != null)
+                        NGUITools.SetActive(item.MoneyCountLabel.gameObject, false);
                 }
                 break;
         }

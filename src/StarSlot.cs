@@ -30,19 +30,19 @@ public class StarSlot : MonoBehaviour
 
     public void DelItem()
     {
-        int childCount = transform.GetChildCount();
+        int childCount = RootGrid.transform.GetChildCount();
         if( childCount <= 0 )
         {
             return;
         }
-        Transform child = transform.GetChild(childCount - 1);
+        Transform child = RootGrid.transform.GetChild(childCount - 1);
         GameObject go = child.gameObject;
         NGUITools.DestroyImmediate(go);
     }
 
     public void DelAllItem()
     {
-        int childCount = transform.GetChildCount();
+        int childCount = RootGrid.transform.GetChildCount();
         if (childCount <= 0)
         {
             return;
@@ -50,7 +50,7 @@ public class StarSlot : MonoBehaviour
 
         for (int i = childCount - 1; i >= 0; i--)
         {
-            Transform child = transform.GetChild(i);
+            Transform child = RootGrid.transform.GetChild(i);
             if (child == null)
             {
                 continue;

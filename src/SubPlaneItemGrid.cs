@@ -29,10 +29,7 @@ public class SubPlaneItemGrid : MonoBehaviour
             {
                 gameObject.AddComponent<UIGrid>();
             }
-            else
-            {
-                RootGrid = gameObject;
-            }
+            RootGrid = gameObject;
         }
 
         panel = NGUITools.FindInParents<UIPanel>(gameObject);

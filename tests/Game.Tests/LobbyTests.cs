@@ -88,6 +88,24 @@ public class LobbyTests : GameTest
 		Assert.StartsWith("Name: ", Text("SubNamePanel/Label_Name"));
 	}
 
+	// a list whose grid the scene neither binds nor gives a UIGrid makes its own and fills it
+	[Fact]
+	public void AListWithoutAGridOfItsOwnMakesOne()
+	{
+		Boot();
+		GameObject main = HangarUIManager.Get.MainGrid, sub = HangarUIManager.Get.SubGrid;
+		Object.DestroyImmediate(main.GetComponent<UIGrid>());
+		Object.DestroyImmediate(sub.GetComponent<UIGrid>());
+		main.GetComponent<PlaneItemGrid>().RootGrid = null;
+		sub.GetComponent<SubPlaneItemGrid>().RootGrid = null;
+
+		Tap("Button_MainPlane");
+		Assert.Equal("500", Text(MainPage + "Slot1/Label_Money"));
+		Tap("Button_SubPlane");
+		Tap("SubGrid/ItemPref_SubPlane(Clone)/Grid/Slot2");
+		Assert.Equal(102, Global.PlayerInfo.CurrentSub.Id);
+	}
+
 	[Fact]
 	public void ThePreviewSwitchesViewAndLoadsTheModel()
 	{

@@ -54,6 +54,17 @@ public class WidgetTests : GameTest
 		Assert.Equal(slot.ItemCount, slot.transform.childCount);
 		slot.DelAllItem();
 		Assert.Equal(0, slot.transform.childCount);
+
+		// stars held in a grid of their own are the ones taken away
+		GameObject grid = new GameObject("Stars", typeof(UIGrid));
+		grid.transform.parent = slot.transform.parent;
+		slot.RootGrid = grid;
+		slot.AddItem();
+		slot.AddItem();
+		slot.DelItem();
+		Assert.Equal(1, grid.transform.childCount);
+		slot.DelAllItem();
+		Assert.Equal(0, grid.transform.childCount);
 	}
 
 	// a screen wider than 2:3 gets bars left and right, a taller one above and below
