@@ -614,7 +614,7 @@ public class HangarUIManager : MonoBehaviour
 					BattleAlarmPanel._BattleTime = "00:00:00";
 				}
 				else {
-					BattleAlarmPanel._BattleTime = string.Format("{0}:{1}:{2}", tempTimer.Hours.ToString("00"), tempTimer.Minutes.ToString("00"), tempTimer.Seconds.ToString("00"));
+					BattleAlarmPanel._BattleTime = string.Format("{0}:{1}:{2}", ((int)tempTimer.TotalHours).ToString("00"), tempTimer.Minutes.ToString("00"), tempTimer.Seconds.ToString("00"));
 				}
 			}
 			

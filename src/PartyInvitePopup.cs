@@ -89,7 +89,7 @@ public class PartyInvitePopup : MonoBehaviour {
             }
             else
             {
-                item.SetData(friendList[item.index]);
+                item.SetData(data);
             }
 
             PartyEventHandler[] eventHandler = obj.GetComponentsInChildren<PartyEventHandler>();
@@ -116,9 +116,23 @@ public class PartyInvitePopup : MonoBehaviour {
         UIDraggablePanel scrollView = NGUITools.FindInParents<UIDraggablePanel>(gameObject);
         if(null != scrollView)
         {
-            scrollView.onDragFinished = OnMaxDraged;
+            scrollView.onDragFinished = OnDraged;
         }
 	}
+
+    // a drag up the list loads the friends after it, a drag back down the friends before it
+    private void OnDraged()
+    {
+        UIDraggablePanel scrollView = NGUITools.FindInParents<UIDraggablePanel>(gameObject);
+        if(scrollView.currentMomentum.y > 0f)
+        {
+            OnMaxDraged();
+        }
+        else if(scrollView.currentMomentum.y < 0f)
+        {
+            OnFirstDraged();
+        }
+    }
 
     private void OnMaxDraged()
     {

@@ -324,7 +324,7 @@ public class PartyPanel: MonoBehaviour {
 			}
 			else
 			{
-				strUIText = string.Format("{0}:{1}:{2}",remain.Hours.ToString("00"),remain.Minutes.ToString("00"),remain.Seconds.ToString("00"));
+				strUIText = string.Format("{0}:{1}:{2}",((int)remain.TotalHours).ToString("00"),remain.Minutes.ToString("00"),remain.Seconds.ToString("00"));
 			}
 		}
 		break;
@@ -499,8 +499,7 @@ public class PartyPanel: MonoBehaviour {
 
 	private void OnTabActive()
 	{
-        if(Global.GroupInfo.groupData == null || 
-            string.IsNullOrEmpty(Global.PlayerInfo.GroupID))
+        if(string.IsNullOrEmpty(Global.PlayerInfo.GroupID))
         {
             VisibleControl();    
         }else

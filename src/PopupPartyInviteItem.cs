@@ -79,7 +79,7 @@ public class PopupPartyInviteItem : MonoBehaviour {
 
             if(null != scoreData)
             {
-                btnControl.isEnabled = scoreData.SendGroup;
+                btnControl.isEnabled = btnControl.isEnabled && scoreData.SendGroup;
             }
         }
     }

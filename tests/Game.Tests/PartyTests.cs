@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -60,6 +61,9 @@ public class PartyTests : GameTest
 	public void FriendsJoinUntilThePartyIsFullAndItsPlaneUnlocks()
 	{
 		Boot();
+		List<FriendData> friends = Global.PlayerInfo.FriendInfo.FriendDataList;
+		// Alice may be sent a party invite: once she is a member her button still goes off
+		Global.PlayerInfo.UpdateScoreData(new List<ScoreData> { new ScoreData { Id = friends[0].FriendID, SendGroup = true } });
 		CreateParty("Sky Riders");
 		Tap("SubPanelBlue/Button_Invite");
 		Assert.Equal("Alice", Text("PopupPartyInviteItem0/Label_Name"));
@@ -67,6 +71,12 @@ public class PartyTests : GameTest
 		Assert.False(ButtonOn("PopupPartyInviteItem0/Button_Invite"));
 		Assert.True(ButtonOn("PopupPartyInviteItem1/Button_Invite"));
 		Assert.Equal("Alice", Text("PartyMemberPlane02/Label_Name"));
+
+		// opened again on a reordered list, each row still shows the friend its Invite asks
+		friends.Reverse();
+		Tap("PartyInvitePopupPanel/Button_Close");
+		Tap("SubPanelBlue/Button_Invite");
+		Assert.Equal("Dave", Text("PopupPartyInviteItem3/Label_Name"));
 		for (int i = 1; i < 4; i++)
 			Tap("PopupPartyInviteItem" + i + "/Button_Invite");
 
@@ -78,6 +88,30 @@ public class PartyTests : GameTest
 		Tap("Panel_Hanger");
 		Tap("Button_MainPlane");
 		Assert.False(Global.PlayerInfo.Inventory.FindMainShipByDataId(1102).IsLocked);
+	}
+
+	// past 30 friends the list holds 30 rows: a drag up the list loads the next friends into the rows above, a drag back
+	// down the earlier friends again
+	[Fact]
+	public void TheInviteListPagesForwardAndBackOnADrag()
+	{
+		Boot();
+		List<FriendData> friends = Global.PlayerInfo.FriendInfo.FriendDataList;
+		for (int i = friends.Count; i < 45; i++)
+			friends.Add(new FriendData { FriendID = "friend" + i, szName = "Friend " + i });
+		CreateParty("Sky Riders");
+		Tap("SubPanelBlue/Button_Invite");
+		Assert.Equal("Alice", Text("PopupPartyInviteItem0/Label_Name"));
+
+		Assert.True(UICamera.Drag(GameObject.Find("PopupPartyInviteItem20"), new Vector2(0f, 300f)));
+		EngineDriver.Run(1f);
+		Assert.Equal("Friend 30", Text("PopupPartyInviteItem0/Label_Name"));
+		Assert.Equal("Friend 29", Text("PopupPartyInviteItem29/Label_Name"));
+
+		Assert.True(UICamera.Drag(GameObject.Find("PopupPartyInviteItem20"), new Vector2(0f, -300f)));
+		EngineDriver.Run(1f);
+		Assert.Equal("Alice", Text("PopupPartyInviteItem0/Label_Name"));
+		Assert.Equal("Friend 29", Text("PopupPartyInviteItem29/Label_Name"));
 	}
 
 	[Fact]

@@ -11,6 +11,13 @@ public class UIDraggablePanel : MonoBehaviour
 
 	Vector3 m_startPosition;
 	bool m_pressed;
+	Vector3 m_momentum;
+
+	// the way this press's drags went: their sum (NGUI damps it; its direction is the same)
+	public Vector3 currentMomentum
+	{
+		get { return m_momentum; }
+	}
 
 	void Awake()
 	{
@@ -30,6 +37,7 @@ public class UIDraggablePanel : MonoBehaviour
 		m_pressed = pressed;
 		if (pressed)
 		{
+			m_momentum = Vector3.zero;
 			SpringPanel sp = GetComponent<SpringPanel>();
 			if (sp != null)
 				sp.enabled = false;
@@ -47,6 +55,7 @@ public class UIDraggablePanel : MonoBehaviour
 	{
 		if (!enabled || !gameObject.activeInHierarchy || !m_pressed)
 			return;
+		m_momentum += new Vector3(delta.x, delta.y, 0f);
 		MoveRelative(new Vector3(delta.x, delta.y, 0f));
 	}
 
