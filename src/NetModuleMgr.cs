@@ -231,6 +231,11 @@ public class NetModuleMgr : MonoBehaviour
     	if(www.error != null)
     	{              	
 			Debug.Log("err:" + www.error);
+
+            if (null != ac)
+            {
+				ac(null);
+            }
     	}
     	else
 		{        		

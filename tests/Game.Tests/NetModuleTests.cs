@@ -66,10 +66,11 @@ public class NetModuleTests : GameTest
 	}
 
 	[Fact]
-	public void WithoutTheServerTheCallLogsTheErrorAndTheEventStaysSilent()
+	public void WithoutTheServerTheCallLogsTheErrorAndTheEventGetsNoReply()
 	{
-		string login = null;
-		Action<string> onLogin = text => login = text;
+		string login = "";
+		bool called = false;
+		Action<string> onLogin = text => { login = text; called = true; };
 		StringWriter log = new StringWriter();
 		TextWriter stderr = Console.Error;
 		NetModuleMgr.LoginEvent += onLogin;
@@ -86,6 +87,7 @@ public class NetModuleTests : GameTest
 		}
 
 		Assert.Contains("err:", log.ToString());
+		Assert.True(called);
 		Assert.Null(login);
 	}
 }
