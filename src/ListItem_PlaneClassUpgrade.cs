@@ -130,7 +130,7 @@ public class ListItem_PlaneClassUpgrade : MonoBehaviour {
         get { return UpgradeState; }
         set {
             UpgradeState = value;
-            NGUITools.SetActive(Sprite_HaveMark, false);
+            NGUITools.SetActive(Sprite_HaveMark, UpgradeState == UPGRADE_PANEL_STATE.eTake);
         }
     }
 

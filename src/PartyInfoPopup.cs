@@ -6,10 +6,10 @@ public class PartyInfoPopup : MonoBehaviour
 	
 	public enum PartyInfoLabelType
 	{
-		Label_PartyInfo_1_1, Label_PartyInfo_1_2,
-		Label_PartyInfo_2_1, Label_PartyInfo_2_2,
-		Label_PartyInfo_3_1,
-		Label_PartyInfo_4_1,
+		PartyInfo_1_1, PartyInfo_1_2,
+		PartyInfo_2_1, PartyInfo_2_2,
+		PartyInfo_3_1,
+		PartyInfo_4_1,
 		PartyInfo_Name,
 		PartyInfoCreateMethod,
 		MaxPartyInfoLabel,
@@ -36,7 +36,7 @@ public class PartyInfoPopup : MonoBehaviour
 	
 	void InitLabel()
 	{
-		for(PartyInfoLabelType i = PartyInfoLabelType.Label_PartyInfo_1_1; i < PartyInfoLabelType.MaxPartyInfoLabel; ++i)
+		for(PartyInfoLabelType i = PartyInfoLabelType.PartyInfo_1_1; i < PartyInfoLabelType.MaxPartyInfoLabel; ++i)
 		{
 			string name = "Label_"+i;
 			labels[(int)i] = Global.UtilFunction.GetChild(gameObject, name);

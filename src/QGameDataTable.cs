@@ -66,6 +66,7 @@ public class QGameDataTable
 		catch ( Exception )
 		{
 			Debug.LogError(eType.ToString());
+			return false;
 		}
 		
 		return true;
