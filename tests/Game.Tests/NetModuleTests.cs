@@ -69,8 +69,7 @@ public class NetModuleTests : GameTest
 	public void WithoutTheServerTheCallLogsTheErrorAndTheEventGetsNoReply()
 	{
 		string login = "";
-		bool called = false;
-		Action<string> onLogin = text => { login = text; called = true; };
+		Action<string> onLogin = text => login = text;
 		StringWriter log = new StringWriter();
 		TextWriter stderr = Console.Error;
 		NetModuleMgr.LoginEvent += onLogin;
@@ -87,7 +86,6 @@ public class NetModuleTests : GameTest
 		}
 
 		Assert.Contains("err:", log.ToString());
-		Assert.True(called);
-		Assert.Null(login);
+		Assert.Null(login);		// called, with no reply
 	}
 }
