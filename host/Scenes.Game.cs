@@ -45,12 +45,12 @@ public static partial class Scenes
 		BuildGameScenery(world);
 	}
 
-	// the waves: SpawnEnemyMgr with its points, the BossSpawner, the enemy prefabs (issue 12)
+	// the waves: SpawnEnemyMgr with its points, the BossSpawner, the enemy prefabs
 	static partial void BuildGameEnemies(GameObject world, Preloader preloader);
-	// the player's ship: PlayerControlMgr, "PlayerSpawnPos", the ship prefabs, the bomb button, the screen effect (issue 13)
+	// the player's ship: PlayerControlMgr, "PlayerSpawnPos", the ship prefabs, the bomb button, the screen effect
 	static partial void BuildGamePlayer(GameObject world, GameObject ui, Preloader preloader);
-	// the continue dialogs, the shop, the loading view, the high-score and result windows (issue 14)
+	// the continue dialogs, the shop, the loading view, the high-score and result windows
 	static partial void BuildGameContinue(GameObject ui);
-	// the background and the stage script's owner (issue 15)
+	// the background and the stage script's owner
 	static partial void BuildGameScenery(GameObject world);
 }

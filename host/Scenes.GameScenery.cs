@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-// MainGameScene's scenery (issue 15): the scrolling background, a root object as the scene holds it, so that it
+// MainGameScene's scenery: the scrolling background, a root object as the scene holds it, so that it
 // builds its quads itself on Start. The art is missing: placeholder textures and materials of the sizes the code reads.
 // The stage scripts need no object of their own: the BossSpawner runs them.
 public static partial class Scenes
