@@ -24,14 +24,14 @@ public class BezierCurve
 	public Vector2 ComputeBezier4(Vector2 p1, Vector2 p2, Vector2 p3, Vector2 p4, float mu)
 	{
 		float _muinv = 1.0f - mu;
-		float _muinvsqrt = _muinv*_muinv;
-		float _muinvcube = _muinvsqrt*_muinv;
-		float _musqrt = mu*mu;
-		float _mucube = _musqrt*mu;
+		float _muinvsquare = _muinv*_muinv;
+		float _muinvcube = _muinvsquare*_muinv;
+		float _musquare = mu*mu;
+		float _mucube = _musquare*mu;
 		Vector2 point;
 		
-		float m1 = 3.0f * mu * _muinvsqrt;
-		float m2 = 3.0f * _musqrt * (1.0f - mu);
+		float m1 = 3.0f * mu * _muinvsquare;
+		float m2 = 3.0f * _musquare * (1.0f - mu);
 		
 		point.x = (_muinvcube*p1.x + m1*p2.x + m2*p3.x + _mucube*p4.x);
 		point.y = (_muinvcube*p1.y + m1*p2.y + m2*p3.y + _mucube*p4.y);

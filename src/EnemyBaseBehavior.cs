@@ -441,7 +441,7 @@ public class EnemyBaseBehavior : MonoBehaviour
 		if(mAttackStart == 0f)
 			return;	
 		
-		float addRandom = (float)(UnityEngine.Random.Range(0, 6) * 0.1f);
+		float addRandom = UnityEngine.Random.Range(0, 6) * 0.1f;
 		MoveHandler.StartFireDelayTime = (mAttackStart / 100.0f) + addRandom;
 		
 		MoveHandler.SetFireDelayTime(mAttackCool / 100.0f);

@@ -79,13 +79,13 @@ public class EnemyBehavior : MonoBehaviour
 			}
 
 			int pick = Random.Range(0, 100);
-			int count = 0;
-			while(count < zems.Length - 1 && pick >= lootZem.Zem[count])
+			int index = 0;
+			while(index < zems.Length - 1 && pick >= lootZem.Zem[index])
 			{
-				pick -= lootZem.Zem[count];
-				count++;
+				pick -= lootZem.Zem[index];
+				index++;
 			}
-			Global.PrefabMgr.Spawn(zems[count], transform.position, Quaternion.identity);
+			Global.PrefabMgr.Spawn(zems[index], transform.position, Quaternion.identity);
 		}
 	}
 }

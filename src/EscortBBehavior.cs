@@ -2,12 +2,12 @@ using UnityEngine;
 
 public class EscortBBehavior : EnemyBaseBehavior
 {
-	private float StayTime;
+	private float StayStartTime;
 	public float MaxStayTime = 5f;
 	private bool isStay = true;
     // Use this for initialization
     public override void Start() {
-		StayTime = Time.time;
+		StayStartTime = Time.time;
 		base.Start();
     }
 
@@ -17,7 +17,7 @@ public class EscortBBehavior : EnemyBaseBehavior
 		if(isStay)
 		{
 			MoveHandler.AngleRotate();
-			if(Time.time - StayTime > MaxStayTime)
+			if(Time.time - StayStartTime > MaxStayTime)
 			{
 				MoveHandler.SetbStateMove(true);
 				MoveHandler.MoveToDisAppear();		

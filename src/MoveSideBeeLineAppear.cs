@@ -30,8 +30,7 @@ public override void DelayBeeMoveToAppear()
 {
 	Vector3 moveDir = AppearPosition-Owner.transform.position;
 	DirectionMoveToTime(Owner.gameObject, AppearPosition, moveDir, 1, "MoveToDisappearPos");		
-	Quaternion quaternion = Quaternion.AngleAxis(180.0f, Vector3.up);
-    Owner.transform.rotation = quaternion;
+	Owner.transform.rotation = Quaternion.AngleAxis(180.0f, Vector3.up);
 }
 
 /*

@@ -25,8 +25,7 @@ public class MoveSideBeeLineBeamChaser : MoveBeeLine
 		
 		
         Owner.Invoke("EventFire", 1);		
-		Quaternion quaternion = Quaternion.AngleAxis(180.0f, Vector3.up);
-        Owner.transform.rotation = quaternion;
+		Owner.transform.rotation = Quaternion.AngleAxis(180.0f, Vector3.up);
 	}
 		
 	/*

@@ -25,8 +25,7 @@ public class MoveSideBeeLineGuardMachine : MoveBeeLine
 		
 		
 		Owner.InvokeRepeating("EventFire", StartFireDelayTime, FireDelayTime);
-		Quaternion quaternion = Quaternion.AngleAxis(180.0f, Vector3.up);
-        Owner.transform.rotation = quaternion;
+		Owner.transform.rotation = Quaternion.AngleAxis(180.0f, Vector3.up);
 	}
 	
 	/*
@@ -47,8 +46,6 @@ public class MoveSideBeeLineGuardMachine : MoveBeeLine
 	
 	 public override void AngleRotate()
     {
-		Quaternion quaternion;
-		
         Vector3 to;
 		Vector3 from = AppearPosition;
         	
@@ -59,12 +56,12 @@ public class MoveSideBeeLineGuardMachine : MoveBeeLine
         }
         to = player.transform.position - from;
         to.Normalize();
-        Transform transform = Owner.transform.FindChild("GuardMachine_cannon");
+        Transform cannon = Owner.transform.FindChild("GuardMachine_cannon");
         Quaternion rot = Quaternion.LookRotation(to, Vector3.up);
         rot.eulerAngles = new Vector3(270, rot.eulerAngles.y, 0);
-        if (transform != null)
+        if (cannon != null)
         {
-            transform.transform.rotation = Quaternion.Slerp(transform.transform.rotation, rot, Time.smoothDeltaTime*2);
+            cannon.rotation = Quaternion.Slerp(cannon.rotation, rot, Time.smoothDeltaTime*2);
         }
     }	
 }

@@ -25,8 +25,7 @@ public class MoveSideBeeLineTurtle : MoveBeeLine
 		
 		
 		Owner.InvokeRepeating("EventFire", StartFireDelayTime, FireDelayTime);
-		Quaternion quaternion = Quaternion.AngleAxis(180.0f, Vector3.up);
-        Owner.transform.rotation = quaternion;
+		Owner.transform.rotation = Quaternion.AngleAxis(180.0f, Vector3.up);
 	}
 	
 	/*

@@ -12,7 +12,7 @@ public class RiderBehavior : EnemyBaseBehavior
 			di.Imotal = true;
 			
 			GameObject Shield = Global.PrefabMgr.EnemySpawn(Global.PrefabMgr.preloader.ProtectShield.transform);
-			Shield.transform.parent = this.gameObject.gameObject.transform;
+			Shield.transform.parent = transform;
 			Shield.transform.localPosition = Vector3.zero;	
 		}
 	}

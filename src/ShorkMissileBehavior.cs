@@ -96,12 +96,11 @@ public class ShorkMissileBehavior : EnemyBaseBehavior
 	void DestroyGameObject()
 	{
 		// 열화생성
-		Transform t = GetComponent<Transform>();
 		if(destructParticle != null)
 		{
 			GameObject effObj = Global.PrefabMgr.ParticleSpawn(destructParticle.transform);
-			effObj.transform.position = t.position;
-			effObj.transform.rotation = t.rotation;
+			effObj.transform.position = transform.position;
+			effObj.transform.rotation = transform.rotation;
 		}
 		
 		Global.PrefabMgr.EnemyDespawn(this.gameObject); // TargetDestroy랑 혼용해서 사용함, 좋은 구조는 아님.

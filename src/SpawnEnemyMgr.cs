@@ -106,7 +106,7 @@ public class SpawnEnemyMgr : MonoBehaviour {
 
 	private void SpawnRoutine(){
 		if (AppearData != null && !mBossSpawner.GetComponent<BossSpawner> ().Appeared && !Global.PlayerInfo.GameInfo.IsStreamMode) {
-			float spawnTime = (float)(AppearData.SpawnTime / 100.0f);
+			float spawnTime = AppearData.SpawnTime / 100.0f;
 			if (spawnTime <= SpawnDeltaTime) {
 				if (SpawnEnemy (AppearData)) {
 					if (SpawnMaxCount == CurrentSpawnIndex) {
@@ -258,9 +258,9 @@ public class SpawnEnemyMgr : MonoBehaviour {
 		SpawnPositionPattern= GetSpawnPositionPattern((SPAWNPOSITION_PATTERN)mAppearData.SpawnPosition[IndexCount]);
 		SetDisAppearPosition(SpawnPositionPattern, (DISAPPEAR_TYPE)mAppearData.DisappearType[IndexCount], (SQUADRON_TYPE)mAppearData.AppearPattern[IndexCount], new Vector3(0,0,0) , 0, DisAppearPosition);
 		SetBezierPosition(SpawnPositionPattern);
-		if ((int)SpawnPositionPattern!=0){
+		if (SpawnPositionPattern!=SPAWNPOSITION_PATTERN.SPAWNPOSITION_PATTERN_NONE){
 			Vector3 SpawnPos = SpawnTable.GetSpawnLocation(SpawnPositionPattern,(SQUADRON_TYPE)mAppearData.AppearPattern[IndexCount],0);
-			if (mAppearData.AppearPattern[IndexCount] == 22 || mAppearData.AppearPattern[IndexCount] == 13){
+			if ((SQUADRON_TYPE)mAppearData.AppearPattern[IndexCount] == SQUADRON_TYPE.SQUADRON_TYPE_BEAMCHASER_R || (SQUADRON_TYPE)mAppearData.AppearPattern[IndexCount] == SQUADRON_TYPE.SQUADRON_TYPE_MISSILE){
 				SetRandomIndex(SpawnIndexEnemyMaxCount);
 			}
 			for (int SpawnSqaudIndexCount = IndexCount*5 ; SpawnSqaudIndexCount < 5+(IndexCount*5) ; SpawnSqaudIndexCount++){
@@ -287,7 +287,7 @@ public class SpawnEnemyMgr : MonoBehaviour {
 		SpawnPositionPattern= GetSpawnPositionPattern((SPAWNPOSITION_PATTERN)AppearData.SpawnPosition[0]);
 		SetDisAppearPosition(SpawnPositionPattern, (DISAPPEAR_TYPE)AppearData.DisappearType[0], (SQUADRON_TYPE)AppearData.AppearPattern[0], new Vector3(0,0,0), 0, DisAppearPosition);
 		SetBezierPosition(SpawnPositionPattern);
-		if ((int)SpawnPositionPattern!=0){
+		if (SpawnPositionPattern!=SPAWNPOSITION_PATTERN.SPAWNPOSITION_PATTERN_NONE){
 			for (int i = 0 ; i < 3 ; i++){
 				for (int SpawnSqaudIndexCount = 0 + i*5 ; SpawnSqaudIndexCount < 5+ i*5 ; SpawnSqaudIndexCount++){
 					int EnemyIndex = AppearData.Enemy[SpawnSqaudIndexCount];
@@ -335,7 +335,7 @@ public class SpawnEnemyMgr : MonoBehaviour {
 				SpawnIndexEnemyMaxCount++;
 			}
 		}
-		if (mAppearData.AppearPattern[0] == 17){
+		if ((SQUADRON_TYPE)mAppearData.AppearPattern[0] == SQUADRON_TYPE.SQUADRON_TYPE_DRON){
 			SpawnIndexEnemyMaxCount *= 3;
 			SpawnDron();
 		}else{
@@ -497,7 +497,7 @@ public class SpawnEnemyMgr : MonoBehaviour {
 		
 		RewardInfo mRewardInfo = TargetObject.GetComponent<RewardInfo>();
 		if ( mRewardInfo != null ){
-			mRewardInfo.lootCount = (int)EnemyAbility.LootCount;
+			mRewardInfo.lootCount = EnemyAbility.LootCount;
 			mRewardInfo.LootItemId = EnemyAbility.EnemyID;
 			mRewardInfo.LootZemId = EnemyAbility.EnemyID;
 			mRewardInfo.Score = EnemyAbility.Score;
@@ -531,7 +531,7 @@ public class SpawnEnemyMgr : MonoBehaviour {
 			mHandler.SetMissileAbility (EnemyAbility.ShotSpeed, EnemyAbility.AttackStart, EnemyAbility.AttackCool);
 			mHandler.SetQuickShotTime (EnemyAbility.QuickshotTime);
 			mHandler.SetEnemyPrefabNum (EnemyAbility.EnemyID);
-			mHandler.SetEnemyLevel ((int)EnemyAbility.Level);
+			mHandler.SetEnemyLevel (EnemyAbility.Level);
 			mHandler.SetEnemySpawnID (CurrentSpawnIndex);
 			mHandler.SetEnemyMaxCount (SpawnIndexEnemyMaxCount);
 			mHandler.SetMissileType(EnemyAbility.AttackType, EnemyAbility.AttackCount);

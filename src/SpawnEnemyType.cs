@@ -526,13 +526,11 @@ public class SpawnEnemyType {
 	
 	public Vector3 SetSpawnBrokenPlane( Vector3 SpawnPosition )
 	{
-		Vector3 BrokenPanePosition = SpawnPosition;
-		return BrokenPanePosition;
+		return SpawnPosition;
 	}
 	
 	public Vector3 SetDronSpawn( Vector3 SpawnPosition )
 	{
-		Vector3 pos = SpawnPosition;
-		return pos;
+		return SpawnPosition;
 	}	
 }

@@ -37,9 +37,7 @@ public class SupplyShipMissileBehavior : EnemyMissileBehavior
 		if( other.gameObject.CompareTag("Player") ) {
 					
 			hitPoint = other.gameObject.transform;
-			DamageInfo di2 = (DamageInfo)this.GetComponent<DamageInfo>();
-			
-			di.OnDamage(di2);
+			di.OnDamage(GetComponent<DamageInfo>());
 						
 			DestroyGameObject();
 		}

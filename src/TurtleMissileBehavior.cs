@@ -35,9 +35,7 @@ public class TurtleMissileBehavior : EnemyMissileBehavior {
 		DamageInfo di = other.GetComponent<DamageInfo>();
 		if( other.gameObject.CompareTag("Player") ) {
 			hitPoint = other.gameObject.transform;
-			DamageInfo di2 = (DamageInfo)this.GetComponent<DamageInfo>();
-			
-			di.OnDamage(di2);
+			di.OnDamage(GetComponent<DamageInfo>());
 						
 			DestroyGameObject();
 		}
