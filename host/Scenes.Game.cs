@@ -51,6 +51,6 @@ public static partial class Scenes
 	static partial void BuildGamePlayer(GameObject world, GameObject ui, Preloader preloader);
 	// the continue dialogs, the shop, the loading view, the high-score and result windows
 	static partial void BuildGameContinue(GameObject ui);
-	// the background and the stage script's owner
+	// the scrolling background
 	static partial void BuildGameScenery(GameObject world);
 }

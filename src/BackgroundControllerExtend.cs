@@ -76,8 +76,7 @@ public class BackgroundControllerExtend : MonoBehaviour {
                                                 );
             var attach = bgAttachList[j];
             if (null != attach) {
-                UnityEngine.Object preObj = Instantiate(attach) as UnityEngine.Object;
-                var                pre    = preObj as GameObject;
+                var pre = Instantiate(attach) as GameObject;
                 if (null != pre) {
                     pre.transform.parent = obj.gameObject.transform;
                 }
@@ -120,8 +119,7 @@ public class BackgroundControllerExtend : MonoBehaviour {
         backgrounds.Add(obj);
         var attach = bgAttachList[index];
         if (null != attach) {
-            UnityEngine.Object preObj = Instantiate(attach) as UnityEngine.Object;
-            var                pre    = preObj as GameObject;
+            var pre = Instantiate(attach) as GameObject;
             if (null != pre) {
                 pre.transform.parent = obj.transform;
             }
@@ -137,12 +135,12 @@ public class BackgroundControllerExtend : MonoBehaviour {
         int offset = 0;
         if (offsetTemp > 1) {
             offset     =  (int)offsetTemp;
-            offsetTemp -= (float)offset;
+            offsetTemp -= offset;
         }
         int index = -1;
         for (int i = 0; i < backgrounds.Count; i++) {
             GameObject bg = backgrounds[i];
-            bg.transform.position = bg.transform.position - new Vector3(0, 0, (float)offset);
+            bg.transform.position = bg.transform.position - new Vector3(0, 0, offset);
             if (bg.transform.position.z + backgroundHalfHeight < bottomScreenPosZ + 30) {
                 index = i;
             }
@@ -150,10 +148,10 @@ public class BackgroundControllerExtend : MonoBehaviour {
 
         if (index != -1) {
             int    topIndex = GetTopBackgoundIndex();
-            GameObject rt       = backgrounds[index];
+            GameObject wrapped  = backgrounds[index];
             GameObject topBg    = backgrounds[topIndex];
-            rt.transform.position = new Vector3(0,
-                                                rt.transform.position.y,
+            wrapped.transform.position = new Vector3(0,
+                                                wrapped.transform.position.y,
                                                 topBg.transform.position.z + BackgroundImageHeight - textureOffset * 2 + 0);
 
             SetRandTexture(index);
@@ -171,7 +169,7 @@ public class BackgroundControllerExtend : MonoBehaviour {
                 GameObject thing     = CreateThing(m_materials[randIndex]);
                 thing.transform.parent = backgrounds[index].transform;
                 thing.transform.position = new Vector3(UnityEngine.Random.Range(-360, 360),
-                                                       rt.transform.position.y+20,
+                                                       wrapped.transform.position.y+20,
                                                        topBg.transform.position.z + BackgroundImageHeight - textureOffset * 2 + UnityEngine.Random.Range(0,512));
             }
 
@@ -181,7 +179,7 @@ public class BackgroundControllerExtend : MonoBehaviour {
                 GameObject thing     = CreateThing (m_materialsBall[randIndex]);
                 thing.transform.parent = backgrounds[index].transform;
                 thing.transform.position = new Vector3(UnityEngine.Random.Range(-360, 360),
-                                                       rt.transform.position.y + 20,
+                                                       wrapped.transform.position.y + 20,
                                                        topBg.transform.position.z + BackgroundImageHeight - textureOffset * 2 + 0);
             }
         }

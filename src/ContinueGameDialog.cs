@@ -19,8 +19,8 @@ public class ContinueGameDialog : MonoBehaviour
 
     public void ShowDialog()
     {
-         bool bready = string.IsNullOrEmpty(Global.AccountInfo.AccessToken);
-        if( bready )
+         bool noAccessToken = string.IsNullOrEmpty(Global.AccountInfo.AccessToken);
+        if( noAccessToken )
         {
             //LoadingScene 으로 이동
             GameObject loadingView = GameObject.Find("UILoadingView");
@@ -58,8 +58,8 @@ public class ContinueGameDialog : MonoBehaviour
         targetPanel.gameObject.SetActiveRecursively(true);
         targetPanel.enabled = true;
 
-        UIPanel[] pos = targetPanel.GetComponentsInChildren<UIPanel>();
-        foreach (UIPanel p in pos)
+        UIPanel[] panels = targetPanel.GetComponentsInChildren<UIPanel>();
+        foreach (UIPanel p in panels)
         {
             p.enabled = true;
         }
@@ -96,7 +96,7 @@ public class ContinueGameDialog : MonoBehaviour
             return;
         }
         // 비행기 선택 정보 변경
-        MAIN_PLANE_TYPE type = target.GetComponent<ContinueGridPlaneItem>().planeType;
+        MAIN_PLANE_TYPE type = target.planeType;
         QDataPlaneAbility planeTypeData = QGameDataMgr.Get.FindPlaneAbilityData(type);
         MainShipInfo shipInfo = Global.PlayerInfo.Inventory.FindMainShipByDataId(planeTypeData.PlaneID);
         if (shipInfo.IsLocked)
@@ -140,9 +140,9 @@ public class ContinueGameDialog : MonoBehaviour
 
         string oldchengjiuinfo = PlayerPrefs.GetString("ChengJiuInfo");
         byte[] cjbyte = ProtoManager.Instance.StringToBytes(oldchengjiuinfo);
-        proChengJiuInfo _pro = ProtoManager.Instance.ToObj<proChengJiuInfo>(cjbyte);
-        _pro.CurrentTotalCore += Global.PlayerInfo.GameInfo.TakeCore;
-        cjbyte = ProtoManager.Instance.ToBytes<proChengJiuInfo>(_pro);
+        proChengJiuInfo chengJiuInfo = ProtoManager.Instance.ToObj<proChengJiuInfo>(cjbyte);
+        chengJiuInfo.CurrentTotalCore += Global.PlayerInfo.GameInfo.TakeCore;
+        cjbyte = ProtoManager.Instance.ToBytes<proChengJiuInfo>(chengJiuInfo);
         oldchengjiuinfo = ProtoManager.Instance.BytesToString(cjbyte);
         PlayerPrefs.SetString("ChengJiuInfo", oldchengjiuinfo);
 

@@ -13,12 +13,9 @@ public class LevelInfo : MonoBehaviour
     // Use this for initialization
     void Awake()
     {
-        Transform _exp = root.transform.FindChild("Exp");
-        m_labelExp = _exp.GetComponent<UILabel>();
-        Transform _level = root.transform.FindChild("Level");
-        m_labelLevel = _level.GetComponent<UILabel>();
-        Transform _slider = root.transform.FindChild("ExpGauge");
-        m_sliderExpGauge = _slider.GetComponent<UISlider>();
+        m_labelExp = root.transform.FindChild("Exp").GetComponent<UILabel>();
+        m_labelLevel = root.transform.FindChild("Level").GetComponent<UILabel>();
+        m_sliderExpGauge = root.transform.FindChild("ExpGauge").GetComponent<UISlider>();
 
         ExpText = Exp.ToString() + "%";
         LevelText = Level.ToString();

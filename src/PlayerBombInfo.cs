@@ -11,7 +11,7 @@ public class PlayerBombInfo : MonoBehaviour {
 	public float Percentage
 	{
 		get {
-			return (float)(currentPoint/(float)maxBombPoint);
+			return currentPoint/(float)maxBombPoint;
 		}
 	}
 	

@@ -68,8 +68,7 @@ public class PlayerDamageHandler : MonoBehaviour {
 			if(other)
 			{
 				Ray r = new Ray(gameObject.transform.position, (damageResult.attacker.transform.position - gameObject.transform.position).normalized);
-				RaycastHit rh;
-				rh = new RaycastHit();
+				RaycastHit rh = new RaycastHit();
 				other.Raycast(r, out rh, 100.0f);
 				PlayEffect(rh.point);
 			}

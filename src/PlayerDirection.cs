@@ -203,26 +203,26 @@ public class PlayerDirection : MonoBehaviour {
 	
 	void CameraShake(float MaxShakeTime, PlayerDirectionState nextState)
 	{
-		int Max = 0;
-		int Min = 0;
+		int min = 0;
+		int max = 0;
 		
 		switch(ShakeCount%2)
 		{
 			case 0:
-			Max = 0;
-			Min = 100;
+			min = 0;
+			max = 100;
 			break;
 			case 1:
-			Max = -100;
-			Min = 0;
+			min = -100;
+			max = 0;
 			break;
 		}
 		
 		ShakeCount = (ShakeCount == 0 ? 1 : 0);
 		
-		float x = Random.Range(Max, Min)/10f;
-		float y = Random.Range(Max, Min)/10f;
-		float z = Random.Range(Max, Min)/10f;
+		float x = Random.Range(min, max)/10f;
+		float y = Random.Range(min, max)/10f;
+		float z = Random.Range(min, max)/10f;
 		
 		MainCameraTransform.Translate(x, y, z);
 		
@@ -280,7 +280,7 @@ public class PlayerDirection : MonoBehaviour {
 	
 	void QuitRiderAnimation(){
 		
-		GameObject player = transform.parent.gameObject;
+		GameObject riderAnimation = transform.parent.gameObject;
 		
 		
 		transform.parent = null;
@@ -289,7 +289,7 @@ public class PlayerDirection : MonoBehaviour {
 		
 		isAnimation = false;
 		
-		Destroy(player);
+		Destroy(riderAnimation);
 		if(playerDirectionState == PlayerDirectionState.AnimationTest)
 			playerDirectionState = PlayerDirectionState.None;
 	}

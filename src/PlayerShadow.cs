@@ -3,7 +3,7 @@ using UnityEngine;
 public class PlayerShadow : MonoBehaviour 
 {
     private GameObject followObject;
-    private Vector3 position;
+    private Vector3 offset;
 
     private Transform followTransform;
     public Material targetMaterial;
@@ -16,7 +16,7 @@ public class PlayerShadow : MonoBehaviour
         followObject = transform.parent.gameObject;
         if(followObject) followTransform = followObject.GetComponent<Transform>();
 
-        if (followTransform) position = transform.position - followTransform.position;
+        if (followTransform) offset = transform.position - followTransform.position;
         if (inverse == true) transform.Rotate(new Vector3(0, 1, 0) * 180);
         Debug.Log(followObject.name);
 	}
@@ -26,7 +26,7 @@ public class PlayerShadow : MonoBehaviour
 		if (followTransform != null)
 		{
 
-            transform.position = followTransform.position + position;
+            transform.position = followTransform.position + offset;
 		}
 
 	}

@@ -16,7 +16,7 @@ public class SubWeaponEquip : MonoBehaviour {
     public int MaxBulletLevel = 1;                              // 최대 총알 레벨
     public Transform GunPos = null;							    // 현재 보유한 총의 발사 위치 (씬 로딩 후 할당됨)
     public Transform[] SubGunPos;                               // 서브 총 궤적들 (씬 로딩 후 할당됨)
-    private PLAYER_SUBWEAPON_TYPE SubWeaponType = 0;
+    private PLAYER_SUBWEAPON_TYPE SubWeaponType = PLAYER_SUBWEAPON_TYPE.SUBWEAPON_TYPE_NONE;
     QDataWeaponAddShot WeaponAddShotdata;
     private string	myShotType;
     private int		myShotDamage;
@@ -53,13 +53,13 @@ public class SubWeaponEquip : MonoBehaviour {
         {
             WeaponAddShotdata = QGameDataMgr.Get.FindWeaponAddShotData(Global.PlayerInfo.CurrentMainShip.Id, CurrentBulletLevel);
         }
-		fireInterval = (float)WeaponAddShotdata.ShotCooltime/(float)100;
-		myShotType = (string)WeaponAddShotdata.ShotType;
-		myShotBulletCount = (int)WeaponAddShotdata.ShotCount;
+		fireInterval = WeaponAddShotdata.ShotCooltime/100.0f;
+		myShotType = WeaponAddShotdata.ShotType;
+		myShotBulletCount = WeaponAddShotdata.ShotCount;
         BulletCount = myShotBulletCount;
-        myShotDamage = (int)WeaponAddShotdata.ShotDamage;
+        myShotDamage = WeaponAddShotdata.ShotDamage;
 	
-		myShotColliderSize = (float)WeaponAddShotdata.ColliderSize;
+		myShotColliderSize = WeaponAddShotdata.ColliderSize;
 
 		myshotFX = WeaponAddShotdata.ShotFX;
 
@@ -92,8 +92,7 @@ public class SubWeaponEquip : MonoBehaviour {
         tk2dSprite MineSprite = CurrentBullet.transform.FindChild("Sprite").GetComponent<tk2dSprite>();
         if (MineSprite)
         {
-            string textureName = myshotFX;
-            MineSprite.spriteId = MineSprite.GetSpriteIdByName(textureName);
+            MineSprite.spriteId = MineSprite.GetSpriteIdByName(myshotFX);
         }
     }
     /// <summary>

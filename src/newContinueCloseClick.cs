@@ -23,7 +23,7 @@ public class newContinueCloseClick : MonoBehaviour
 
     void OnClick()
     {
-        (base.transform.parent.GetComponent<newContinuePanel>()).Close();
-        (base.transform.parent.GetComponent<newContinuePanel>()).RequestFinish();
+        base.transform.parent.GetComponent<newContinuePanel>().Close();
+        base.transform.parent.GetComponent<newContinuePanel>().RequestFinish();
     }
 }

@@ -29,7 +29,7 @@ public class newContinueGameBtnClick : MonoBehaviour
         if (Global.PlayerInfo.Crystal >= 5)
         {
             Global.PlayerInfo.Crystal -= 5;
-            (base.transform.parent.GetComponent<newContinuePanel>()).Close();
+            base.transform.parent.GetComponent<newContinuePanel>().Close();
             GameObject.Find("PlayerControlMgr").SendMessage("ContinueGame");
         }
         else

@@ -180,7 +180,7 @@ public class GamePlayerTests : GameTest
 
 		EngineDriver.Run(0.9f);
 		BeamObject beam = (BeamObject)Object.FindObjectOfType(typeof(BeamObject));
-		Assert.InRange(beam.transform.position.z, 480f - 2f * 480f / 30f, 480f);
+		Assert.InRange(beam.transform.position.z, 480f - 2f * 480f * Time.Step, 480f);
 		Assert.Equal(10, Hp(target));
 	}
 
@@ -211,8 +211,8 @@ public class GamePlayerTests : GameTest
 			Assert.True(fresh[0].dir.x * fresh[1].dir.x < 0f && fresh[0].dir.z > 0.9f);
 			Assert.Equal(row.ShotDamage, fresh[0].GetComponent<DamageInfo>().damage);
 		}
-		Assert.InRange(volleys[2] - volleys[1], 0.5f, 0.5f + 1.5f / 30f);
-		Assert.InRange(volleys[1] - volleys[0], 0.5f, 0.5f + 1.5f / 30f);
+		Assert.InRange(volleys[2] - volleys[1], 0.5f, 0.5f + 1.5f * Time.Step);
+		Assert.InRange(volleys[1] - volleys[0], 0.5f, 0.5f + 1.5f * Time.Step);
 	}
 
 	[Fact]
