@@ -25,19 +25,19 @@ public class JuQingpanel : MonoBehaviour {
         if(JuQing.Instance.m_JuQings.ContainsKey(m_Index))
         {
             
-           string[] ss = JuQing.Instance.m_JuQings[m_Index];
+           string[] lines = JuQing.Instance.m_JuQings[m_Index];
            for (int i = 0; i < transform.childCount; i++)
            {
                Destroy(transform.GetChild(i).gameObject);
            }
 
-           if (ss.Length > m_Step)
+           if (lines.Length > m_Step)
            {
                GameObject go = (GameObject)Instantiate(Resources.Load("JuQing/JuQingBox"));
                go.transform.parent = transform;
                go.transform.localPosition = new Vector3(0, 0, 0);
                go.transform.localScale = new Vector3(1, 1, 1);
-               go.transform.FindChild("Message").GetComponent<UILabel>().text = ss[m_Step];
+               go.transform.FindChild("Message").GetComponent<UILabel>().text = lines[m_Step];
 
            }
            else

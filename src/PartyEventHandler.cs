@@ -44,7 +44,7 @@ public class PartyEventHandler : MonoBehaviour
 		CommonMessageBox comp = messageBox.GetComponent<CommonMessageBox>();
 		
 		
-		QDataMessage message = Global.GameDataMgr.FindMessage( 28 );
+		QDataMessage message = Global.GameDataMgr.FindMessage((int)eMessage.MSG_FormationCreation);
 		comp.SendMsg(message.Context, CommonMessageBox.MessageType.Message_OK_NO, func);
 	}
 	
@@ -63,10 +63,10 @@ public class PartyEventHandler : MonoBehaviour
 		CommonMessageBox comp = messageBox.GetComponent<CommonMessageBox>();
 		
 		
-		QDataMessage message2 = Global.GameDataMgr.FindMessage(82);
+		QDataMessage message = Global.GameDataMgr.FindMessage((int)eMessage.MSG_FormationNameInput);
 	    comp.SetInputString(string.Empty);
 	    comp.SetInputMaxChar(16);
-		comp.SendMsg(message2.Context, CommonMessageBox.MessageType.Message_INPUT_OK_NO, func);
+		comp.SendMsg(message.Context, CommonMessageBox.MessageType.Message_INPUT_OK_NO, func);
 	}
 
 	void OnOpenIvitePopup()
@@ -101,7 +101,7 @@ public class PartyEventHandler : MonoBehaviour
 
 		System.Action<bool> func = OnPartyDisband;
 		CommonMessageBox comp = messageBox.GetComponent<CommonMessageBox>();
-		QDataMessage message = Global.GameDataMgr.FindMessage( 65 );
+		QDataMessage message = Global.GameDataMgr.FindMessage((int)eMessage.MSG_FormationQuit);
 		comp.SendMsg(message.Context, CommonMessageBox.MessageType.Message_OK_NO, func);
 	}
 
@@ -111,7 +111,7 @@ public class PartyEventHandler : MonoBehaviour
 
 		System.Action<bool> func = OnPartyQuit;
 		CommonMessageBox comp = messageBox.GetComponent<CommonMessageBox>();
-		QDataMessage message = Global.GameDataMgr.FindMessage( 31 );
+		QDataMessage message = Global.GameDataMgr.FindMessage((int)eMessage.MSG_FormationDissolution);
 	    comp.SetInputString(string.Empty);
 		comp.SendMsg(message.Context, CommonMessageBox.MessageType.Message_OK_NO, func);
 	}
@@ -162,10 +162,10 @@ public class PartyEventHandler : MonoBehaviour
 		reqData.accesstoken = Global.AccountInfo.AccessToken;
 		reqData.userid = Global.PlayerInfo.UserID;
 		reqData.groupname = comp.GetInputString();		
-		QDataUIText defaultdataUITEXT = Global.GameDataMgr.FindUIText(eUIText.MSG_FormationDefaultText);
+		QDataUIText defaultText = Global.GameDataMgr.FindUIText(eUIText.MSG_FormationDefaultText);
 		
 		
-		reqData.comment = defaultdataUITEXT.Context;
+		reqData.comment = defaultText.Context;
 		
 		if(reqData.groupname.Length == 0)
 			return;
@@ -188,7 +188,7 @@ public class PartyEventHandler : MonoBehaviour
 		CommonMessageBox comp = messageBox.GetComponent<CommonMessageBox>();
 		
 		
-		QDataMessage message = Global.GameDataMgr.FindMessage( 74 );
+		QDataMessage message = Global.GameDataMgr.FindMessage((int)eMessage.MSG_FormationCommentEdit);
 		comp.SetInputString(Global.GroupInfo.groupData.Comment);	
 		comp.SetInputMaxChar(16);
 		

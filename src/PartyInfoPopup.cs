@@ -66,10 +66,10 @@ public class PartyInfoPopup : MonoBehaviour
 	{
 		string message = null;
 		
-		QDataUIText iiText = Global.GameDataMgr.FindUIText(texts[(int)type]);
-		if(null != iiText)
+		QDataUIText uiText = Global.GameDataMgr.FindUIText(texts[(int)type]);
+		if(null != uiText)
 		{
-			message = iiText.Context;
+			message = uiText.Context;
 		}
 		
 		return message;

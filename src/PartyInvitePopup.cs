@@ -43,7 +43,6 @@ public class PartyInvitePopup : MonoBehaviour {
             return;
         }
         
-        GameObject prefabObj = popupPartyInviteItem;
 		InviteScrollMng inviteGrid = GetComponentInChildren<InviteScrollMng>();
 
         List<FriendData> friendList = Global.PlayerInfo.FriendInfo.FriendDataList;
@@ -70,7 +69,7 @@ public class PartyInvitePopup : MonoBehaviour {
             GameObject obj = null;
             if(!createGrid)
             {
-                obj = inviteGrid.AddPrefab(prefabObj);
+                obj = inviteGrid.AddPrefab(popupPartyInviteItem);
             }
             else
             {
