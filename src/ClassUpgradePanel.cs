@@ -106,7 +106,6 @@ public class ClassUpgradePanel : MonoBehaviour {
                     planeTextureName = subShip.Detail.Icon_Resource;
                     ListItem_PlaneClassUpgrade subPanel = CreateSubItem(subShip);
                     if(null != subPanel) {
-                        SubShipInfo nextSubShip = info.Inventory.FindSubShipByDataId(subShip.Detail.StepUpSub);
                         subPanel._PanelType = ListItem_PlaneClassUpgrade.UIPANEL_TYPE.one;
 
                         SetPosition(subPanel, POSITION.eCenter);
@@ -168,7 +167,6 @@ public class ClassUpgradePanel : MonoBehaviour {
 
     private ListItem_PlaneClassUpgrade CreateMainPlaneItem(MainShipInfo ship,STEPUP_TYPE type) {
         int index = 0;
-        string title = string.Empty;
         switch(type) {
             case STEPUP_TYPE.PowerUp:   index = 0; break;
             case STEPUP_TYPE.Transform: index = 1; break;
@@ -216,9 +214,9 @@ public class ClassUpgradePanel : MonoBehaviour {
     }
 
     private ListItem_PlaneClassUpgrade AddItem(QDataPlaneAbility planeAbility) {
-        GameObject gameObject = NGUITools.AddChild(RootGrid, ClassUpgradeItemPrefab);
-        if(null != gameObject) {
-            ListItem_PlaneClassUpgrade item = gameObject.GetComponent<ListItem_PlaneClassUpgrade>();
+        GameObject itemObject = NGUITools.AddChild(RootGrid, ClassUpgradeItemPrefab);
+        if(null != itemObject) {
+            ListItem_PlaneClassUpgrade item = itemObject.GetComponent<ListItem_PlaneClassUpgrade>();
             item.init();
 
             item._Id            = planeAbility.PlaneID;
@@ -232,9 +230,9 @@ public class ClassUpgradePanel : MonoBehaviour {
     }
 
     private ListItem_PlaneClassUpgrade AddItem(QDataSubAbility subAbility) {
-        GameObject gameObject = NGUITools.AddChild(RootGrid, ClassUpgradeItemPrefab);
-        if(null != gameObject) {
-            ListItem_PlaneClassUpgrade item = gameObject.GetComponent<ListItem_PlaneClassUpgrade>();
+        GameObject itemObject = NGUITools.AddChild(RootGrid, ClassUpgradeItemPrefab);
+        if(null != itemObject) {
+            ListItem_PlaneClassUpgrade item = itemObject.GetComponent<ListItem_PlaneClassUpgrade>();
             item.init();
 
             item._Id = subAbility.SubID;

@@ -25,8 +25,8 @@ public class CoreEventHandler : MonoBehaviour
     void UpdateCoreLabel()
     {
         // 재화 판매창에 Core 텍스트 레이블 갱신
-        Transform button = gameObject.transform.FindChild("Label");
-        UILabel coreLabel = button.GetComponent<UILabel>();
+        Transform labelChild = gameObject.transform.FindChild("Label");
+        UILabel coreLabel = labelChild.GetComponent<UILabel>();
         PlayerInfo info = Global.PlayerInfo;
         coreLabel.text = info.Core.ToString();
         CoreMoney = info.Core;

@@ -24,8 +24,8 @@ public class CrystalEventHandler : MonoBehaviour
     void UpdateCrystalLabel()
     {
         // 재화 판매창에 Crystal 텍스트 레이블 갱신
-        Transform button = gameObject.transform.FindChild("Label");
-        UILabel crystalLabel = button.GetComponent<UILabel>();
+        Transform labelChild = gameObject.transform.FindChild("Label");
+        UILabel crystalLabel = labelChild.GetComponent<UILabel>();
         PlayerInfo info = Global.PlayerInfo;
         crystalLabel.text = info.Crystal.ToString();
         CrystalMoney = info.Crystal;

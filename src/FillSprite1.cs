@@ -11,6 +11,6 @@ public class FillSprite1 : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        this.GetComponent<UIFilledSprite>().fillAmount = (float)Global.PlayerInfo.CurrentMainShip.Weapon.Detail.PartsLevel/8f;
+        this.GetComponent<UIFilledSprite>().fillAmount = Global.PlayerInfo.CurrentMainShip.Weapon.Detail.PartsLevel/8f;
     }
 }

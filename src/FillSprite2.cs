@@ -11,6 +11,6 @@ public class FillSprite2 : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        this.GetComponent<UIFilledSprite>().fillAmount = (float)Global.PlayerInfo.CurrentMainShip.Bomb.Detail.PartsLevel/5f;
+        this.GetComponent<UIFilledSprite>().fillAmount = Global.PlayerInfo.CurrentMainShip.Bomb.Detail.PartsLevel/5f;
     }
 }

@@ -11,6 +11,6 @@ public class FillSprite3 : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        this.GetComponent<UIFilledSprite>().fillAmount = (float)Global.PlayerInfo.CurrentMainShip.Ability.Detail.PartsLevel/5f;
+        this.GetComponent<UIFilledSprite>().fillAmount = Global.PlayerInfo.CurrentMainShip.Ability.Detail.PartsLevel/5f;
     }
 }

@@ -109,16 +109,16 @@ public class HangarUIManager : MonoBehaviour
 		if(null ==  PlayerInf)	
 			return;		
 
-		GameObject Obj1 = GetCenterItem();
-		if(null == Obj1)
+		GameObject centerItem = GetCenterItem();
+		if(null == centerItem)
 			return;
-		PlaneItemUI itemEntity =  Obj1.GetComponent<PlaneItemUI>();
+		PlaneItemUI itemEntity =  centerItem.GetComponent<PlaneItemUI>();
 
 		string PlaneNameString = string.Empty;
 		string ContentString = string.Empty;
 		string SPValueString = string.Empty;
 		string Class = string.Empty;
-		string sub = string.Empty;
+		string LevelString = string.Empty;
 		Event_BuyAndUpgrade.BuyAndUpgrade myValue = Event_BuyAndUpgrade.BuyAndUpgrade.Type_Buy;
 		switch(itemEntity._PlaneType)
 		{
@@ -145,13 +145,10 @@ public class HangarUIManager : MonoBehaviour
 				if(ShipInfo.Detail.BuyType == BUY_TYPE.InLegion)
 				{
 					myValue = Event_BuyAndUpgrade.BuyAndUpgrade.Type_BuyDisable;
-
-					QDataMessage PopUp = QGameDataMgr.Get.FindMessage(59); 
 				}
 				else if(ShipInfo.Detail.BuyType == BUY_TYPE.Invite)
 				{
 					myValue = Event_BuyAndUpgrade.BuyAndUpgrade.Type_BuyDisable;
-					QDataMessage PopUp = QGameDataMgr.Get.FindMessage(59);
 				}
 			}
 			else
@@ -164,16 +161,15 @@ public class HangarUIManager : MonoBehaviour
 					myValue = Event_BuyAndUpgrade.BuyAndUpgrade.Type_Upgrade;
 
 				QDataUIText UpScore = QGameDataMgr.Get.FindUIText (eUIText.MSG_FitMainUpgradeScore);
-				String UpValueString = String.Format (UpScore.Context,
+				LevelString = String.Format (UpScore.Context,
 				                                      ShipInfo.Weapon.Detail.PartsLevel,
 				                                      ShipInfo.Bomb.Detail.PartsLevel,
-				                                      ShipInfo.Ability.Detail.PartsLevel);
-				sub = UpValueString;				
+				                                      ShipInfo.Ability.Detail.PartsLevel);				
 			}
 			if(PlayerInf.CurrentSub == null)
 				SubNamePanel.Hide();
-			MainNamePanel.SetName(PlaneNameString,ContentString , Class , SPValueString , sub);	
-			NamePanel.SetName(PlaneNameString,ContentString , Class , SPValueString , sub);			
+			MainNamePanel.SetName(PlaneNameString,ContentString , Class , SPValueString , LevelString);	
+			NamePanel.SetName(PlaneNameString,ContentString , Class , SPValueString , LevelString);			
 			break;
 		case UI_PLANETYPE.SUBPLANE:
 			// Sub 비행기일때의 작업
@@ -203,13 +199,12 @@ public class HangarUIManager : MonoBehaviour
 
 						QDataUIText UpScore = QGameDataMgr.Get.FindUIText (eUIText.MSG_FitSubpgradeScore);
 
-						String UpValueString = String.Format (UpScore.Context,
-						                                      sinfo.UpgradeData.Level);
-						sub = UpValueString;				
+						LevelString = String.Format (UpScore.Context,
+						                                      sinfo.UpgradeData.Level);				
 					}
 				}
-				SubNamePanel.SetName(PlaneNameString,ContentString , Class , SPValueString , sub);	
-				NamePanel.SetName(PlaneNameString,ContentString , Class , SPValueString , sub);			
+				SubNamePanel.SetName(PlaneNameString,ContentString , Class , SPValueString , LevelString);	
+				NamePanel.SetName(PlaneNameString,ContentString , Class , SPValueString , LevelString);			
 			}
 			break;
 		}
@@ -327,13 +322,13 @@ public class HangarUIManager : MonoBehaviour
 	}
 	private void BuyPlane()
 	{
-		GameObject Obj1 = GetCenterItem();
-		if(null != Obj1)
+		GameObject centerItem = GetCenterItem();
+		if(null != centerItem)
 		{
 			PlayerInfo pInfo = Global.PlayerInfo;
 			if(null != pInfo)
 			{
-				PlaneItemUI itemEntity =  Obj1.GetComponent<PlaneItemUI>();
+				PlaneItemUI itemEntity =  centerItem.GetComponent<PlaneItemUI>();
 				if(itemEntity._PlaneType == UI_PLANETYPE.MAINPLANE)
 				{
 					MainShipInfo mInfo = pInfo.CurrentMainShip;
@@ -481,11 +476,11 @@ public class HangarUIManager : MonoBehaviour
 	}
 	private void UpdatePopUpScript()
 	{
-		GameObject Obj1 = GetCenterItem();
-		if(null == Obj1)
+		GameObject centerItem = GetCenterItem();
+		if(null == centerItem)
 			return;
 		
-		PlaneItemUI itemEntity =  Obj1.GetComponent<PlaneItemUI>();
+		PlaneItemUI itemEntity =  centerItem.GetComponent<PlaneItemUI>();
 
 		int PopUpIndex = 0;
 		

@@ -121,7 +121,7 @@ public class ListItem_PlaneClassUpgrade : MonoBehaviour {
                 return;
 
             CoreButtonEnable = value;
-            ClassUpgradeButton_Core.gameObject.GetComponent<UIButton>().isEnabled = value;
+            ClassUpgradeButton_Core.GetComponent<UIButton>().isEnabled = value;
         }
     }
 
@@ -186,7 +186,7 @@ public class ListItem_PlaneClassUpgrade : MonoBehaviour {
         if(isFindShip) {
             NGUITools.SetActive(Panel_Core, false);
             NGUITools.SetActive(Panel_Label, true);
-            Panel_Label.gameObject.GetComponentInChildren<UILabel>().text = QGameDataMgr.Get.FindUIText(eUIText.MSG_UiToolTip2).Context;
+            Panel_Label.GetComponentInChildren<UILabel>().text = QGameDataMgr.Get.FindUIText(eUIText.MSG_UiToolTip2).Context;
         }
         else {
             bool lvMaxDone = false;
@@ -210,7 +210,7 @@ public class ListItem_PlaneClassUpgrade : MonoBehaviour {
             else {
                 NGUITools.SetActive(Panel_Core, false);
                 NGUITools.SetActive(Panel_Label, true);
-                Panel_Label.gameObject.GetComponentInChildren<UILabel>().text = QGameDataMgr.Get.FindUIText(eUIText.MSG_UiToolTip1).Context;
+                Panel_Label.GetComponentInChildren<UILabel>().text = QGameDataMgr.Get.FindUIText(eUIText.MSG_UiToolTip1).Context;
             }
         }
     }
@@ -234,7 +234,7 @@ public class ListItem_PlaneClassUpgrade : MonoBehaviour {
         // Core 보유량 보다 클래스업그레이드 비용이 많다면 "상점이동?" 메시지 출력
         if(null != info && info.Core < _Core)
         {
-            data = QGameDataMgr.Get.FindMessage(12);
+            data = QGameDataMgr.Get.FindMessage((int)eMessage.MSG_MoveCoreBuy);
             if(null != data){
                 MessageBox.SendMsg(data.Context, CommonMessageBox.MessageType.Message_OK_NO, RecvGoCorePanel );
             }
@@ -242,7 +242,7 @@ public class ListItem_PlaneClassUpgrade : MonoBehaviour {
         }
 
         // 클래스업그레이드가 가능하다면 소모될 Core, 구매하시겠습니까? 메시지 출력
-        data = QGameDataMgr.Get.FindMessage(79);
+        data = QGameDataMgr.Get.FindMessage((int)eMessage.MSG_FitHelpTip10);
         if( null != data)
         {
             MessageBox.SendMsg( string.Format(data.Context, Core), CommonMessageBox.MessageType.Message_OK_NO , RecvMsgBox_Core);

@@ -58,7 +58,6 @@ public class ListItem_Upgrade : MonoBehaviour {
             Label_NextLevel.enabled     = enable;
             Label_Core.enabled          = enable;
 
-            UILabel buttonLabel = UpgradeButtonTM.GetComponentInChildren<UILabel>();
             if(null != UpgradeButtonTM.GetComponent<UIButton>() && !enable) {
                 UpgradeButtonTM.GetComponent<UIButton>().enabled = false;
             }
@@ -158,12 +157,12 @@ public class ListItem_Upgrade : MonoBehaviour {
                 return;
             }
 
-            REQ_UPGRADE_SUB recvUpgradeSub   = new REQ_UPGRADE_SUB();
-            recvUpgradeSub.userid            = info.UserID;
-            recvUpgradeSub.accesstoken       = Global.AccountInfo.AccessToken;
-            recvUpgradeSub.flight_idx        = info.CurrentSub.Idx;
-            recvUpgradeSub.upgrade_id        = sub.LevelId + 1;
-            QUseNetworkHelper.Get.SendUpgradeSub(recvUpgradeSub);
+            REQ_UPGRADE_SUB reqUpgradeSub   = new REQ_UPGRADE_SUB();
+            reqUpgradeSub.userid            = info.UserID;
+            reqUpgradeSub.accesstoken       = Global.AccountInfo.AccessToken;
+            reqUpgradeSub.flight_idx        = info.CurrentSub.Idx;
+            reqUpgradeSub.upgrade_id        = sub.LevelId + 1;
+            QUseNetworkHelper.Get.SendUpgradeSub(reqUpgradeSub);
         }
         else {
             //파츠 업그레이드를 위한 레벨업 아이디를 만든다
@@ -213,14 +212,14 @@ public class ListItem_Upgrade : MonoBehaviour {
                     break;
             }
 
-            REQ_UPGRADE_MAIN begOwnMain = new REQ_UPGRADE_MAIN();
-            begOwnMain.userid           = info.UserID;
-            begOwnMain.accesstoken      = Global.AccountInfo.AccessToken;
-            begOwnMain.flight_idx       = info.CurrentMainShip.Idx;
-            begOwnMain.upgrade_type     = (int)UpgradeParts;
-            begOwnMain.upgrade_id       = upgradeId;
+            REQ_UPGRADE_MAIN reqUpgradeMain = new REQ_UPGRADE_MAIN();
+            reqUpgradeMain.userid           = info.UserID;
+            reqUpgradeMain.accesstoken      = Global.AccountInfo.AccessToken;
+            reqUpgradeMain.flight_idx       = info.CurrentMainShip.Idx;
+            reqUpgradeMain.upgrade_type     = (int)UpgradeParts;
+            reqUpgradeMain.upgrade_id       = upgradeId;
 
-            QUseNetworkHelper.Get.SendUpgradeMain(begOwnMain);
+            QUseNetworkHelper.Get.SendUpgradeMain(reqUpgradeMain);
         }
     }
 

@@ -20,7 +20,7 @@ public class PlaneItemGrid : MonoBehaviour {
 
 		if (null == RootGrid)
 		{
-			UIGrid grid = gameObject.GetComponent<UIGrid>() as UIGrid;
+			UIGrid grid = gameObject.GetComponent<UIGrid>();
 			if (null == grid) {
 				gameObject.AddComponent<UIGrid>();
 			}
@@ -64,9 +64,9 @@ public class PlaneItemGrid : MonoBehaviour {
 
             if (item.Detail.BuyType == BUY_TYPE.Invite)
             {
-                bool isLock = Info.InviteCount >= 30;
+                bool isUnlocked = Info.InviteCount >= 30;
 
-                if (isLock)
+                if (isUnlocked)
                 { 
                     item.IsLocked = false;
                 }
@@ -86,8 +86,8 @@ public class PlaneItemGrid : MonoBehaviour {
 					if( 8 * i + j < MainShipList.Count)
 						tempList.Add(MainShipList[8 * i + j]);
 				}
-				MainShipInfo temp = tempList[0];
-				PlaneItemUI ItemGridUI = FindGridItemByIndex(temp.Idx);
+				MainShipInfo firstShip = tempList[0];
+				PlaneItemUI ItemGridUI = FindGridItemByIndex(firstShip.Idx);
 				if (null == ItemGridUI)
 				{
 					ItemGridUI = NGUITools.AddChild(RootGrid, ItemPref_MainPlane).GetComponent<PlaneItemUI>();
@@ -130,11 +130,11 @@ public class PlaneItemGrid : MonoBehaviour {
 		{
 			return null;
 		}
-		for (int temp = 0; temp < items.Length; temp++)
+		for (int i = 0; i < items.Length; i++)
 		{
-			if (index == items[temp]._Index)
+			if (index == items[i]._Index)
 			{
-				return items[temp];
+				return items[i];
 			}
 		}
 
@@ -189,8 +189,8 @@ public class PlaneItemGrid : MonoBehaviour {
 		if (null == uiGrid)
 			return;
 
-         var uiCheckboxRoot = GetPlaneItemUI(itemID, true);
-		if (null == uiCheckboxRoot)
+         var childItem = GetPlaneItemUI(itemID, true);
+		if (null == childItem)
 			return;
 
 		var itemSize = RootGrid.GetComponent<UIGrid>().cellWidth;
@@ -206,7 +206,7 @@ public class PlaneItemGrid : MonoBehaviour {
 
 		var info = Global.PlayerInfo; 
 		if (info != null)
-			info.CurrentMainShip = info.Inventory.FindMainShip(uiCheckboxRoot._Index);
+			info.CurrentMainShip = info.Inventory.FindMainShip(childItem._Index);
 		IsModelChangeClick = true;
 	}
 
@@ -232,13 +232,13 @@ public class PlaneItemGrid : MonoBehaviour {
         if (null == item)
             return;
 
-        int TabCount = isNext ? 1 : -1;
-        int TabItemCount = item._ItemListCount + TabCount;
+        int increase = isNext ? 1 : -1;
+        int nextListCount = item._ItemListCount + increase;
 
-        PlaneItemUI temp = GetListCountPlaneItemUI(TabItemCount);
-        if (null != temp)
+        PlaneItemUI nextItem = GetListCountPlaneItemUI(nextListCount);
+        if (null != nextItem)
         {
-            SetSelect(temp._ItemID);
+            SetSelect(nextItem._ItemID);
         }
 
     }
@@ -252,8 +252,8 @@ public class PlaneItemGrid : MonoBehaviour {
             if (null != t)
             {
 				PlaneItemUI itemUI = t.GetComponent<PlaneItemUI>();
-				int count1 = itemUI.myGrid.transform.childCount;
-				for(int j = 0; j < count1; j++)
+				int gridChildCount = itemUI.myGrid.transform.childCount;
+				for(int j = 0; j < gridChildCount; j++)
 				{
 					Transform child = itemUI.myGrid.transform.GetChild(j);
 					if(null != child)

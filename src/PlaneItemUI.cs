@@ -297,19 +297,19 @@ public class PlaneItemUI : MonoBehaviour
 
         if( IsSub )
         {
-            PlaneItemUI child = myParent.transform.GetComponent<PlaneItemUI>();
+            PlaneItemUI parentItem = myParent.transform.GetComponent<PlaneItemUI>();
 
-            if (child == null)
+            if (parentItem == null)
             {
                 return;
             }
 
-            child._Index = _Index;
-            child._ItemID = _ItemID;
-            child._ItemTextureName = _ItemTextureName;
-            child._IsLock = _IsLock;
-            child._PlaneType = HangarUIManager.UI_PLANETYPE.SUBPLANE;
-            child._BackgroundTextureName = "FIT_SUB_SLOT";
+            parentItem._Index = _Index;
+            parentItem._ItemID = _ItemID;
+            parentItem._ItemTextureName = _ItemTextureName;
+            parentItem._IsLock = _IsLock;
+            parentItem._PlaneType = HangarUIManager.UI_PLANETYPE.SUBPLANE;
+            parentItem._BackgroundTextureName = "FIT_SUB_SLOT";
 
             PlayerInfo playerInfo = Global.PlayerInfo;
             if (playerInfo != null)
@@ -326,7 +326,7 @@ public class PlaneItemUI : MonoBehaviour
                 }
 
    
-                playerInfo.CurrentSub = playerInfo.Inventory.FindSubShip(child._Index);
+                playerInfo.CurrentSub = playerInfo.Inventory.FindSubShip(parentItem._Index);
             }            
 
 
@@ -336,19 +336,19 @@ public class PlaneItemUI : MonoBehaviour
         }
         else
         {
-            PlaneItemUI child = myParent.transform.GetComponent<PlaneItemUI>();
+            PlaneItemUI parentItem = myParent.transform.GetComponent<PlaneItemUI>();
 
-            if (child == null)
+            if (parentItem == null)
             {
                 return;
             }
 
-            child._Index = _Index;
-            child._ItemID = _ItemID;
-            child._ItemTextureName = _ItemTextureName;
-            child._IsLock = _IsLock;
-            child._PlaneType = HangarUIManager.UI_PLANETYPE.MAINPLANE;
-            child._BackgroundTextureName = "FIT_MAIN_SLOT";
+            parentItem._Index = _Index;
+            parentItem._ItemID = _ItemID;
+            parentItem._ItemTextureName = _ItemTextureName;
+            parentItem._IsLock = _IsLock;
+            parentItem._PlaneType = HangarUIManager.UI_PLANETYPE.MAINPLANE;
+            parentItem._BackgroundTextureName = "FIT_MAIN_SLOT";
 
             PlayerInfo playerInfo = Global.PlayerInfo;
             if (playerInfo != null)
@@ -359,7 +359,7 @@ public class PlaneItemUI : MonoBehaviour
                     PlayerPrefs.SetString("mainShipIdx", playerInfo.LastMainShip.Idx.ToString());
                 }
 
-                playerInfo.CurrentMainShip = playerInfo.Inventory.FindMainShip(child._Index);
+                playerInfo.CurrentMainShip = playerInfo.Inventory.FindMainShip(parentItem._Index);
                 if (!playerInfo.CurrentMainShip.IsLocked)
                     PlayerPrefs.SetString("mainShipIdx", _Index.ToString());
             }
@@ -391,12 +391,12 @@ public class PlaneItemUI : MonoBehaviour
                 if(mainShip.Detail.BuyType == BUY_TYPE.InLegion)
                 {
 
-                    QDataMessage msg = QGameDataMgr.Get.FindMessage(59);
+                    QDataMessage msg = QGameDataMgr.Get.FindMessage((int)eMessage.MSG_FitHelpTip3);
                     SetPanelState(item, PlaneItemUI.DisplayType.eScript, msg.Context);
                 }
                 else if (mainShip.Detail.BuyType == BUY_TYPE.Invite)
                 {
-                    QDataMessage msg = QGameDataMgr.Get.FindMessage(58);
+                    QDataMessage msg = QGameDataMgr.Get.FindMessage((int)eMessage.MSG_FitHelpTip2);
                     SetPanelState(item, PlaneItemUI.DisplayType.eScript,  msg.Context);
                 }
                 else

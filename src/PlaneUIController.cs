@@ -23,7 +23,6 @@ public class PlaneUIController : MonoBehaviour
         if (bUpdate == true)
         {
             bUpdate = false;
-            int myWeaponID = Global.PlayerInfo.CurrentMainShip.Weapon.Id;
             for (int i = 0; i < transform.childCount; i++ )
             {
                 if (transform.GetChild(i).gameObject.name != "Plane")

@@ -24,7 +24,7 @@ public class RenderToTextureModel : MonoBehaviour
 
         if (null != prefab )
         {
-            GameObject obj = CreatePrefab(prefab);
+            CreatePrefab(prefab);
         }
     }
 
@@ -41,7 +41,7 @@ public class RenderToTextureModel : MonoBehaviour
 
         if (null != prefab)
         {
-            GameObject obj = CreatePrefab(prefab);
+            CreatePrefab(prefab);
         }
     }
 

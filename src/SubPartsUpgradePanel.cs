@@ -81,20 +81,20 @@ public class SubPartsUpgradePanel : MonoBehaviour
 			gird._ItemID = subInfo.Id;
 			gird._UpgradeParts = ListItem_Upgrade.UI_UPGRADE_PARTS.eSub_Weapon;
 			
-			QDataUpGradeSub uppSub = QGameDataMgr.Get.FindUpgradeSubData( subInfo.LevelId );
-			if( uppSub != null)
+			QDataUpGradeSub upSub = QGameDataMgr.Get.FindUpgradeSubData( subInfo.LevelId );
+			if( upSub != null)
 			{										
 				gird._MaxLevel = subInfo.Detail.MaxUpgradeSub;
-				gird._Level = uppSub.Level;
+				gird._Level = upSub.Level;
 				
 				gird._Name = FindUIText(eUIText.MSG_FitSubText).Context;
 				gird._Script = FindUIText(eUIText.MSG_FitWeaponToolTip).Context;
 				gird._TextureName = "Weapon";
-				QDataUpGradeSub upnSub = QGameDataMgr.Get.FindUpgradeSubData( uppSub.NextUpgrade );
-				if(upnSub != null)
+				QDataUpGradeSub upSub2 = QGameDataMgr.Get.FindUpgradeSubData( upSub.NextUpgrade );
+				if(upSub2 != null)
 				{
-					gird._Core = upnSub.RequireCore;
-					gird._NextLevel = upnSub.Level;
+					gird._Core = upSub2.RequireCore;
+					gird._NextLevel = upSub2.Level;
 				}
 			}
 		}

@@ -55,7 +55,7 @@ public class SubPlaneItemGrid : MonoBehaviour
         List<SubShipInfo> subShipList = playerInfo.Inventory.SubShipList;
         subShipList.Sort(SortByItem);
         
-        UnityEngine.GameObject itemObject = NGUITools.AddChild(RootGrid, ItemPref_SubPlane);
+        GameObject itemObject = NGUITools.AddChild(RootGrid, ItemPref_SubPlane);
 
         PlaneItemUI item = itemObject.GetComponent<PlaneItemUI>();
         item.GridListSub = subShipList;
@@ -164,8 +164,8 @@ public class SubPlaneItemGrid : MonoBehaviour
         {
             return;
         }
-        PlaneItemUI items = GetPlaneItemUI(itemID, true);
-        if (null == items)
+        PlaneItemUI childItem = GetPlaneItemUI(itemID, true);
+        if (null == childItem)
         {
             return;
         }
@@ -182,7 +182,7 @@ public class SubPlaneItemGrid : MonoBehaviour
         PlayerInfo playerInfo = Global.PlayerInfo;
         if (playerInfo != null)
         {
-            playerInfo.CurrentSub = playerInfo.Inventory.FindSubShip(items._Index);
+            playerInfo.CurrentSub = playerInfo.Inventory.FindSubShip(childItem._Index);
         }
 
         IsModelChangeClick = true;

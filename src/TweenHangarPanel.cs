@@ -52,7 +52,7 @@ public class TweenHangarPanel : MonoBehaviour
 
     void SetState()
     {
-        TweenPosition tp = TweenPosition.Begin(gameObject, 0.3f, GetPosition(PositionState));
+        TweenPosition.Begin(gameObject, 0.3f, GetPosition(PositionState));
     }
 
     public Vector3 GetPosition(TweenState state)
