@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using UnityEngine;
 
@@ -16,7 +17,7 @@ public static class Program
 		Show();
 
 		string line;
-		while (!EngineDriver.QuitRequested && (line = Console.ReadLine()) != null)
+		while ((line = Console.ReadLine()) != null)
 		{
 			string[] words = line.Trim().Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 			if (words.Length == 0)
@@ -141,9 +142,9 @@ public static class Program
 		return "(" + Mathf.RoundToInt(p.x) + ", " + Mathf.RoundToInt(p.z) + ")";
 	}
 
-	static System.Collections.Generic.List<GameObject> RootObjects()
+	static List<GameObject> RootObjects()
 	{
-		System.Collections.Generic.List<GameObject> roots = new System.Collections.Generic.List<GameObject>();
+		List<GameObject> roots = new List<GameObject>();
 		foreach (Transform t in UnityEngine.Object.FindObjectsOfType(typeof(Transform)))
 		{
 			if (t.parent == null)

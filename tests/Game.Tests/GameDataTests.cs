@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Text;
 using UnityEngine;
 using Xunit;
 
@@ -26,7 +25,7 @@ public class GameDataTests : GameTest
 
 	static QGameDataTable Load(GAME_DATA_TYPE type, string name, string csv)
 	{
-		return new QGameDataTable(type, new TextAsset(name, csv, Encoding.UTF8.GetBytes(csv)));
+		return new QGameDataTable(type, new TextAsset(name, csv));
 	}
 
 	[Fact]

@@ -1,4 +1,4 @@
-// Stand-ins for UnityEngine.AudioSource and AudioClip (not Unity): the clip, the loop and whether it plays; no sound.
+// Stand-ins for UnityEngine.AudioSource and AudioClip (not Unity): the clip and the loop; no sound.
 namespace UnityEngine
 {
 	public class AudioClip : Object
@@ -10,13 +10,8 @@ namespace UnityEngine
 		public AudioClip clip;
 		public bool loop;
 
-		float m_startTime = -1f;
-		bool m_playing;
-
 		public void Play()
 		{
-			m_startTime = Time.time;
-			m_playing = true;
 		}
 	}
 }

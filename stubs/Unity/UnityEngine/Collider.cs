@@ -40,22 +40,6 @@ namespace UnityEngine
 		}
 	}
 
-	public class SphereCollider : Collider
-	{
-		public Vector3 center = Vector3.zero;
-		public float radius = 0.5f;
-
-		public override Bounds bounds
-		{
-			get
-			{
-				Vector3 s = Abs(transform.lossyScale);
-				float d = radius * 2f * Mathf.Max(s.x, Mathf.Max(s.y, s.z));
-				return new Bounds(transform.TransformPoint(center), new Vector3(d, d, d));
-			}
-		}
-	}
-
 	public class Rigidbody : Component
 	{
 	}

@@ -26,17 +26,15 @@ namespace UnityEngine
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal readonly MonoBehaviour m_owner;
-		internal readonly string m_methodName;
 		internal readonly Stack<IEnumerator> m_stack = new Stack<IEnumerator>();
 		internal bool m_done;
 		internal int m_resumeFrame;
 		internal float m_resumeTime;
 		internal YieldInstruction m_waitOn;
 
-		internal Coroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
+		internal Coroutine(MonoBehaviour owner, IEnumerator routine)
 		{
 			m_owner = owner;
-			m_methodName = methodName;
 			m_stack.Push(routine);
 		}
 

@@ -37,7 +37,6 @@ namespace UnityEngine
 		static int s_deferAwake;
 
 		internal static bool BuildingAsset;
-		public static bool QuitRequested;
 
 		// ---- the host's part ----------------------------------------------------------------
 
@@ -75,9 +74,7 @@ namespace UnityEngine
 			s_pendingLevel = null;
 			s_deferAwake = 0;
 			BuildingAsset = false;
-			QuitRequested = false;
 			Time.s_time = 0f;
-			Time.s_realtime = 0f;
 			Time.s_frameCount = 0;
 			Time.timeScale = 1f;
 			Random.seed = 0;
@@ -106,7 +103,6 @@ namespace UnityEngine
 		{
 			Time.s_frameCount++;
 			Time.s_time += Time.deltaTime;
-			Time.s_realtime += Time.Step;
 
 			List<MonoBehaviour> behaviours = LiveBehaviours();
 			foreach (MonoBehaviour b in behaviours)
@@ -219,7 +215,7 @@ namespace UnityEngine
 		// a prefab (an asset, outside the scene) that a scene binds to a field
 		public static GameObject BuildPrefab(Func<GameObject> build)
 		{
-			bool was = BuildingAsset;
+			bool wasAsset = BuildingAsset;
 			BuildingAsset = true;
 			try
 			{
@@ -227,7 +223,7 @@ namespace UnityEngine
 			}
 			finally
 			{
-				BuildingAsset = was;
+				BuildingAsset = wasAsset;
 			}
 		}
 
@@ -327,22 +323,21 @@ namespace UnityEngine
 				{
 					Message(b, "OnDisable", null);
 					if (b is MonoBehaviour)
-						StopCoroutines((MonoBehaviour)b, null);
+						StopCoroutines((MonoBehaviour)b);
 				}
 			}
 			if (s_deferAwake == 0)
 				AwakeTree(go, wereEnabled);
 		}
 
-		internal static Object Clone(Object original, Vector3? position, Quaternion? rotation)
+		internal static Object Clone(Object original)
 		{
 			GameObject source = original as GameObject;
 			if (source == null && original is Component)
 				source = ((Component)original).gameObject;
 			if (source == null)
 			{
-				Object copy = original.CloneShallow();
-				return copy;
+				return original.CloneShallow();
 			}
 			Dictionary<Object, Object> map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
 			List<Component> copies = new List<Component>();
@@ -356,10 +351,6 @@ namespace UnityEngine
 				root.name = source.name + "(Clone)";
 				foreach (Component c in copies)
 					RemapFields(c, map);
-				if (position.HasValue)
-					root.transform.position = position.Value;
-				if (rotation.HasValue)
-					root.transform.rotation = rotation.Value;
 			}
 			finally
 			{
@@ -572,7 +563,7 @@ namespace UnityEngine
 			object result = Call(target, methodName, value, out called);
 			IEnumerator routine = result as IEnumerator;
 			if (routine != null && target is MonoBehaviour)
-				StartCoroutine((MonoBehaviour)target, routine, methodName);
+				StartCoroutine((MonoBehaviour)target, routine);
 			return called;
 		}
 
@@ -592,24 +583,24 @@ namespace UnityEngine
 
 		// ---- coroutines and invokes -------------------------------------------------------------
 
-		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
+		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
 		{
 			if (!owner.gameObject.activeInHierarchy)
 			{
 				Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
 				return null;
 			}
-			Coroutine co = new Coroutine(owner, routine, methodName);
+			Coroutine co = new Coroutine(owner, routine);
 			if (co.Step())
 				s_coroutines.Add(co);
 			return co;
 		}
 
-		internal static void StopCoroutines(MonoBehaviour owner, string methodName)
+		internal static void StopCoroutines(MonoBehaviour owner)
 		{
 			foreach (Coroutine co in s_coroutines)
 			{
-				if (co.m_owner == (object)owner && (methodName == null || co.m_methodName == methodName))
+				if (co.m_owner == (object)owner)
 					co.m_done = true;
 			}
 			s_coroutines.RemoveAll(co => co.m_done);

@@ -9,7 +9,7 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
-			return EngineDriver.StartCoroutine(this, routine, null);
+			return EngineDriver.StartCoroutine(this, routine);
 		}
 
 		public void Invoke(string methodName, float time)

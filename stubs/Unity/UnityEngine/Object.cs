@@ -89,7 +89,7 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original)
 		{
-			return EngineDriver.Clone(original, null, null);
+			return EngineDriver.Clone(original);
 		}
 
 		public static Object FindObjectOfType(Type type)

@@ -19,8 +19,7 @@ namespace UnityEngine
 				string file = baseName + ext;
 				if (File.Exists(file))
 				{
-					byte[] bytes = File.ReadAllBytes(file);
-					return new TextAsset(Path.GetFileName(path), File.ReadAllText(file), bytes);
+					return new TextAsset(Path.GetFileName(path), File.ReadAllText(file));
 				}
 			}
 			return null;

@@ -4,13 +4,11 @@ namespace UnityEngine
 	public class TextAsset : Object
 	{
 		string m_text;
-		byte[] m_bytes;
 
-		public TextAsset(string name, string text, byte[] bytes)
+		public TextAsset(string name, string text)
 		{
 			this.name = name;
 			m_text = text;
-			m_bytes = bytes;
 		}
 
 		public string text

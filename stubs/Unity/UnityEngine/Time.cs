@@ -6,7 +6,6 @@ namespace UnityEngine
 		public const float Step = 1f / 30f;
 
 		internal static float s_time;
-		internal static float s_realtime;
 		internal static int s_frameCount;
 
 		public static float timeScale = 1f;
