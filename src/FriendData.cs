@@ -29,10 +29,7 @@ public class FriendData
 	{
 		get 
 		{
-			DateTime time = new DateTime();
-			time = resGroupInviteTime;
-			time = time.AddSeconds(_groupInvitePaneltyTime_Second); 
-			return time;
+			return resGroupInviteTime.AddSeconds(_groupInvitePaneltyTime_Second);
 		}
 	}
 	

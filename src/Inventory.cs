@@ -56,11 +56,7 @@ public class Inventory
 
 	public MainShipInfo FindMainShipByDataId(int id)
 	{
-		MainShipInfo ret = mainShipList.Where(p => p.Value.Id == id).Select(p => p.Value).FirstOrDefault();
-		if (ret != null)
-			return ret;
-
-		return null;
+		return mainShipList.Where(p => p.Value.Id == id).Select(p => p.Value).FirstOrDefault();
 	}
 
 	public SubShipInfo FindSubShip(int idx)
@@ -76,11 +72,7 @@ public class Inventory
 
 	public SubShipInfo FindSubShipByDataId(int id)
 	{
-		SubShipInfo ret = subShipList.Where(p => p.Value.Id == id).Select( p=> p.Value).FirstOrDefault();
-		if (ret != null)
-			return ret;
-
-		return null;
+		return subShipList.Where(p => p.Value.Id == id).Select( p=> p.Value).FirstOrDefault();
 	}
 
 	public void Remove(MainShipInfo mainShipInfo)

@@ -197,7 +197,7 @@ public class NetModuleMgr : MonoBehaviour
 		return DataSerializator.Serialize<T>(obj_data);
 	}
 
-	private void RequestRemoteAPI<T>(string cmd, T obj_data, bool use_crypt, Action<string> ac)
+	private void RequestRemoteAPI<T>(string cmd, T obj_data, bool use_crypt, Action<string> callback)
 	{
 		Debug.Log("call url :" + NetModuleMgr.BaseUrl + cmd);
 		
@@ -221,10 +221,10 @@ public class NetModuleMgr : MonoBehaviour
 		
 		WWW www = new WWW(handler, form.data, form.headers);
 		
-		StartCoroutine(AsyncRemoteAPI(www, ac));		
+		StartCoroutine(AsyncRemoteAPI(www, callback));		
 	}
 	
-	System.Collections.IEnumerator AsyncRemoteAPI(WWW www, Action<string> ac)
+	System.Collections.IEnumerator AsyncRemoteAPI(WWW www, Action<string> callback)
 	{
 		yield return www;
 
@@ -232,18 +232,18 @@ public class NetModuleMgr : MonoBehaviour
     	{              	
 			Debug.Log("err:" + www.error);
 
-            if (null != ac)
+            if (null != callback)
             {
-				ac(null);
+				callback(null);
             }
     	}
     	else
 		{        		
 			Debug.Log(www.text);
 
-            if (null != ac)
+            if (null != callback)
             {
-				ac(www.text);
+				callback(www.text);
             }			
     	}
 		

@@ -424,14 +424,14 @@ public class PlayerInfo
     public void DeleteMessage(string messageID)
 	{
 		if(messageID == "ALL"){ //전부 지우기 (파티초대 이외)
-			List<MsgData> Temp = new List<MsgData>();
+			List<MsgData> toDelete = new List<MsgData>();
 			foreach(MsgData item in this.MsgList){
-				if(item.MsgType != 4)
+				if(item.MsgType != (int)eMessageType.GroupInvite)
 				{
-					Temp.Add(item);
+					toDelete.Add(item);
 				}
 			}
-			foreach(MsgData item in Temp)
+			foreach(MsgData item in toDelete)
 			{
 				this.MsgList.Remove(item);
 			}
@@ -453,7 +453,7 @@ public class PlayerInfo
 		}
 		int Count = 0;
 		foreach(MsgData item in this.MsgList){
-			if(item.MsgType != 4)
+			if(item.MsgType != (int)eMessageType.GroupInvite)
 			{
 				Count += 1;
 			}
@@ -470,7 +470,7 @@ public class PlayerInfo
 		}
 		int Count = 0;
 		foreach(MsgData item in this.MsgList){
-			if(item.MsgType == 4)
+			if(item.MsgType == (int)eMessageType.GroupInvite)
 			{
 				Count += 1;
 			}
@@ -559,19 +559,19 @@ public class PlayerInfo
 
 	public void UpdateScoreData(List<ScoreData> updateScoreData)
 	{
-		var isNew = false;
+		var found = false;
 		foreach (var updateData in updateScoreData) {
 
-			isNew = false;
+			found = false;
 			foreach (var item in ScoreDataList) {
 				if (item.Id == updateData.Id) {
-					isNew = true;
+					found = true;
 					item.DataCopy(updateData);
 					break;
 				}
 			}
 
-			if (!isNew) {
+			if (!found) {
 				ScoreDataList.Add(updateData);
 			}
 		}
@@ -636,8 +636,7 @@ public class PlayerInfo
 		RecentScore = long.Parse(PlayerPrefs.GetString("RecentScore"));
 
         //----------------------메인 비행기----------------------
-		string MainFlightInfoLength = "MainFlightInfoLength";
-        PlayerPrefs.SetString(MainFlightInfoLength, QGameDataMgr.Get.GetPlaneAbilityCount().ToString());
+        PlayerPrefs.SetString("MainFlightInfoLength", QGameDataMgr.Get.GetPlaneAbilityCount().ToString());
  
 		Inventory.Clear();
 		int MainInfoLength = int.Parse (PlayerPrefs.GetString ("MainFlightInfoLength"));
@@ -661,9 +660,9 @@ public class PlayerInfo
 					info.BombId = mainShipInfo.Bomb.Id;
 
 					byte[] bytes = ProtoManager.Instance.ToBytes(info);
-					string string8 = ProtoManager.Instance.BytesToString(bytes);
+					string encoded = ProtoManager.Instance.BytesToString(bytes);
 
-					PlayerPrefs.SetString("MainShipInfo" + i, string8);
+					PlayerPrefs.SetString("MainShipInfo" + i, encoded);
 					Inventory.Add(mainShipInfo);
 				}else if( i == 1){								// 2
                     var mainShipInfo = new MainShipInfo()
@@ -683,9 +682,9 @@ public class PlayerInfo
 					info.BombId = mainShipInfo.Bomb.Id;
 					
 					byte[] bytes = ProtoManager.Instance.ToBytes(info);
-					string string8 = ProtoManager.Instance.BytesToString(bytes);
+					string encoded = ProtoManager.Instance.BytesToString(bytes);
 
-					PlayerPrefs.SetString("MainShipInfo" + i, string8);
+					PlayerPrefs.SetString("MainShipInfo" + i, encoded);
 					Inventory.Add(mainShipInfo);
 				}else if( i == 2){								// 3
                     var mainShipInfo = new MainShipInfo()
@@ -705,9 +704,9 @@ public class PlayerInfo
 					info.BombId = mainShipInfo.Bomb.Id;
 					
 					byte[] bytes = ProtoManager.Instance.ToBytes(info);
-					string string8 = ProtoManager.Instance.BytesToString(bytes);
+					string encoded = ProtoManager.Instance.BytesToString(bytes);
 
-					PlayerPrefs.SetString("MainShipInfo" + i, string8);
+					PlayerPrefs.SetString("MainShipInfo" + i, encoded);
 					Inventory.Add(mainShipInfo);
 				}else if( i == 3){								// 4
                     var mainShipInfo = new MainShipInfo()
@@ -727,9 +726,9 @@ public class PlayerInfo
 					info.BombId = mainShipInfo.Bomb.Id;
 					
 					byte[] bytes = ProtoManager.Instance.ToBytes(info);
-					string string8 = ProtoManager.Instance.BytesToString(bytes);
+					string encoded = ProtoManager.Instance.BytesToString(bytes);
 
-					PlayerPrefs.SetString("MainShipInfo" + i, string8);
+					PlayerPrefs.SetString("MainShipInfo" + i, encoded);
 					Inventory.Add(mainShipInfo);
 				}else if( i == 4){								// 5
                     var mainShipInfo = new MainShipInfo()
@@ -749,9 +748,9 @@ public class PlayerInfo
 					info.BombId = mainShipInfo.Bomb.Id;
 					
 					byte[] bytes = ProtoManager.Instance.ToBytes(info);
-					string string8 = ProtoManager.Instance.BytesToString(bytes);
+					string encoded = ProtoManager.Instance.BytesToString(bytes);
 
-					PlayerPrefs.SetString("MainShipInfo" + i, string8);
+					PlayerPrefs.SetString("MainShipInfo" + i, encoded);
 					Inventory.Add(mainShipInfo);
 				}else if( i == 5){
                     var mainShipInfo = new MainShipInfo()
@@ -771,23 +770,23 @@ public class PlayerInfo
 					info.BombId = mainShipInfo.Bomb.Id;
 					
 					byte[] bytes = ProtoManager.Instance.ToBytes(info);
-					string string8 = ProtoManager.Instance.BytesToString(bytes);
+					string encoded = ProtoManager.Instance.BytesToString(bytes);
 
-					PlayerPrefs.SetString("MainShipInfo" + i, string8);
+					PlayerPrefs.SetString("MainShipInfo" + i, encoded);
 					Inventory.Add(mainShipInfo);
 				}
             }
 			else
 			{
-				string string6 = PlayerPrefs.GetString("MainShipInfo" + i);
-				Byte[] GetBytes = ProtoManager.Instance.StringToBytes(string6);
-				proShipInfo ss = ProtoManager.Instance.ToObj<proShipInfo>(GetBytes);
+				string savedText = PlayerPrefs.GetString("MainShipInfo" + i);
+				Byte[] savedBytes = ProtoManager.Instance.StringToBytes(savedText);
+				proShipInfo savedShip = ProtoManager.Instance.ToObj<proShipInfo>(savedBytes);
 
 				MainShipInfo mainShipInfo = new MainShipInfo(){
-					Idx = ss.Idx, Id = ss.Id, IsLocked = ss.IsLocked
-                    ,Weapon = new WeaponInfo() { Id = ss.WeaponId }
-                    , Ability = new AbilityInfo() { Id = ss.AbilityId }
-                    , Bomb = new BombInfo() { Id = ss.BombId }
+					Idx = savedShip.Idx, Id = savedShip.Id, IsLocked = savedShip.IsLocked
+                    ,Weapon = new WeaponInfo() { Id = savedShip.WeaponId }
+                    , Ability = new AbilityInfo() { Id = savedShip.AbilityId }
+                    , Bomb = new BombInfo() { Id = savedShip.BombId }
                 };
 				Inventory.Add(mainShipInfo);
 			}
@@ -796,8 +795,7 @@ public class PlayerInfo
 
 
         //------------------------서브 비행기---------------------
-        string SubFlightInfoLength = "SubFlightInfoLength";
-        PlayerPrefs.SetString(SubFlightInfoLength, QGameDataMgr.Get.GetSubAbilityCount().ToString());
+        PlayerPrefs.SetString("SubFlightInfoLength", QGameDataMgr.Get.GetSubAbilityCount().ToString());
 
         int SubInfoLength = int.Parse(PlayerPrefs.GetString("SubFlightInfoLength"));
 
@@ -889,12 +887,12 @@ public class PlayerInfo
 			}
 			else
 			{
-				string string6 = PlayerPrefs.GetString("SubShipInfo" + i);
-				Byte[] GetBytes = ProtoManager.Instance.StringToBytes(string6);
-				proSubShipInfo ss = ProtoManager.Instance.ToObj<proSubShipInfo>(GetBytes);
+				string savedText = PlayerPrefs.GetString("SubShipInfo" + i);
+				Byte[] savedBytes = ProtoManager.Instance.StringToBytes(savedText);
+				proSubShipInfo savedSub = ProtoManager.Instance.ToObj<proSubShipInfo>(savedBytes);
 				
 				SubShipInfo SubshipInfo = new SubShipInfo(){
-					Idx = ss.Idx, Id = ss.Id, LevelId = ss.LevelId, IsLocked = ss.IsLocked
+					Idx = savedSub.Idx, Id = savedSub.Id, LevelId = savedSub.LevelId, IsLocked = savedSub.IsLocked
 				};
 				Inventory.Add(SubshipInfo);
 			}
@@ -1116,9 +1114,9 @@ public class PlayerInfo
 			proChengJiuInfo data = new proChengJiuInfo();
 			
 			byte[] bytes = ProtoManager.Instance.ToBytes(data);
-			string string8 = ProtoManager.Instance.BytesToString(bytes);
+			string encoded = ProtoManager.Instance.BytesToString(bytes);
 			
-			PlayerPrefs.SetString("ChengJiuInfo", string8);
+			PlayerPrefs.SetString("ChengJiuInfo", encoded);
 		}
 	}
 }

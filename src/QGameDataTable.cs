@@ -132,7 +132,7 @@ public class QGameDataTable
 	
 	public int GetCount()
 	{
-		return (int)m_containerData.Count;
+		return m_containerData.Count;
 	}
 	
 	public object GetHashTable()

@@ -9,7 +9,7 @@ public class QSystemInfoMgr : MonoBehaviour
         {
             if (null == m_instance)
             {
-                m_instance = new GameObject("QSystemInfoManager").AddComponent<QSystemInfoMgr>() as QSystemInfoMgr;
+                m_instance = new GameObject("QSystemInfoManager").AddComponent<QSystemInfoMgr>();
                 m_instance.Init();
             }
             return m_instance;

@@ -10,9 +10,7 @@ public class TodayMissionInfo {
 	
 	public TodayMissionInfo UpdateTodayMission(TodayMissionInfo todayinfo)
 	{
-		TodayMissionInfo tempinfo = new TodayMissionInfo();
-		
-		return tempinfo;
+		return new TodayMissionInfo();
 	}
 	
 	public bool CheckSuccessTodayMission(TodayMissionInfo todayinfo)
