@@ -164,7 +164,7 @@ public class HangarUIManager : MonoBehaviour
 				LevelString = String.Format (UpScore.Context,
 				                                      ShipInfo.Weapon.Detail.PartsLevel,
 				                                      ShipInfo.Bomb.Detail.PartsLevel,
-				                                      ShipInfo.Ability.Detail.PartsLevel);				
+				                                      ShipInfo.Ability.Detail.PartsLevel);
 			}
 			if(PlayerInf.CurrentSub == null)
 				SubNamePanel.Hide();
@@ -200,7 +200,7 @@ public class HangarUIManager : MonoBehaviour
 						QDataUIText UpScore = QGameDataMgr.Get.FindUIText (eUIText.MSG_FitSubpgradeScore);
 
 						LevelString = String.Format (UpScore.Context,
-						                                      sinfo.UpgradeData.Level);				
+						                                      sinfo.UpgradeData.Level);
 					}
 				}
 				SubNamePanel.SetName(PlaneNameString,ContentString , Class , SPValueString , LevelString);	
